@@ -1,0 +1,410 @@
+using System;
+using System.Collections.Generic;
+using hostdbmgd.Runtime;
+using System.Runtime.InteropServices;
+using static MnpNetDialogs.TrenchFormDataOver;
+
+namespace MnpNetDialogs
+{
+    /// <summary>
+    /// Base for every trench zone data holder; it keeps pointers into native dialog data and routes
+    /// the public clear, undo and undo-store calls to the zone-specific sub* overrides.
+    /// </summary>
+    public class TrenchFormDataOver : TrenchFormData
+    {
+        /// <summary>
+        /// Pointer to the main native dialog data; this object never allocates or frees it, so the
+        /// native side must keep it alive while this object is in use.
+        /// </summary>
+        unsafe protected MnpTrenchDialogData* m_trenchDialog;
+        unsafe protected MnpTrenchDialogData* m_reportDialog;
+        /// <summary>
+        /// Null when built by the one-argument constructor, so overrides of subUndoStore and
+        /// subUndo that read it need the two- or four-argument constructor.
+        /// </summary>
+        unsafe protected MnpTrenchDialogData* m_undoDialog;
+        /// <summary>
+        /// Nonzero selects the report dialog in the curDlg overrides; the two shorter constructors
+        /// always set it to zero.
+        /// </summary>
+        protected int regim;
+
+        /// <summary>
+        /// Default result for a zone kind that does not read native data; every sub* method that
+        /// returns int gives back the same 5100 until a subclass overrides it.
+        /// </summary>
+        unsafe protected virtual int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            return 5100;
+        }
+        protected virtual int subSetData(int index, [MarshalAs(UnmanagedType.U1)] bool allLength)
+        {
+            return 5100;
+        }
+        /// <summary>
+        /// Writes one zone row to the form between the two picket labels; the base does nothing, so
+        /// a zone kind without an override adds no rows.
+        /// </summary>
+        virtual protected void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+        }
+        virtual protected int subFormRead(TrenchForm form, int index)
+        {
+            return 5100;
+        }
+
+        protected virtual void subInsertZone(int index, [MarshalAs(UnmanagedType.U1)] bool insAllLength, double insDist1, double insDist2)
+        {
+        }
+        protected virtual void subDelZone(int index)
+        {
+        }
+        protected virtual void subClearZones()
+        {
+        }
+        protected virtual void subOnChangeLength([MarshalAs(UnmanagedType.U1)] bool allLength)
+        {
+        }
+        protected virtual void subUndoStore()
+        {
+        }
+        protected virtual void subUndo()
+        {
+        }
+        /// <summary>
+        /// Chooses which native dialog record the zone works on; the base always uses the main
+        /// dialog, and subclasses may switch to the report or another record.
+        /// </summary>
+        unsafe protected virtual MnpTrenchDialogData* curDlg()
+        {
+            return m_trenchDialog;
+        }
+
+        /// <summary>
+        /// Shared by all instances because it is static.
+        /// </summary>
+        static protected int defaultZone = -1;
+        protected double startDist;
+        protected double endDist;
+
+        unsafe public TrenchFormDataOver(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* ReportDialog, MnpTrenchDialogData* UndoDialog, Int32 Regim)
+        {
+            m_trenchDialog = TrenchDialog;
+            m_reportDialog = ReportDialog;
+            m_undoDialog = UndoDialog;
+            regim = Regim;
+            // Minus one marks both zone ends as not yet set.
+            startDist = endDist = -1.0;
+        }
+
+        /// <summary>
+        /// Without a report dialog; regim is forced to zero, so curDlg overrides never pick the
+        /// null report pointer through this path.
+        /// </summary>
+        unsafe public TrenchFormDataOver(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* UndoDialog)
+        {
+            m_trenchDialog = TrenchDialog;
+            m_undoDialog = UndoDialog;
+            m_reportDialog = null;
+            regim = 0;
+            startDist = endDist = -1.0;
+        }
+
+        /// <summary>
+        /// Main dialog only; clearing and undo then run with a null undo pointer, so the overrides
+        /// used with this constructor must not rely on it.
+        /// </summary>
+        unsafe public TrenchFormDataOver(MnpTrenchDialogData* TrenchDialog)
+        {
+            m_trenchDialog = TrenchDialog;
+            m_reportDialog = null;
+            m_undoDialog = null;
+            regim = 0;
+            startDist = endDist = -1.0;
+        }
+        /// <summary>
+        /// The snapshot must come before clearing, or Undo would restore the already cleared state.
+        /// </summary>
+        public override void clearZones()
+        {
+            UndoStore();
+            subClearZones();
+        }
+        public override void Undo()
+        {
+            subUndo();
+        }
+
+        public override void UndoStore()
+        {
+            subUndoStore();
+        }
+
+    }
+
+    /// <summary>
+    /// Cross-section zone; it reads the section type, slope and bottom width from the form.
+    /// </summary>
+    public class TrenchFormDataSection : TrenchFormDataOver
+    {
+        unsafe MnpTrenchDialogDataExt* m_dialogDataExt;
+        unsafe MnpTrenchDialogData* m_compressDialog;
+        string sectTypeStr;
+        double m_uklon;
+        double m_botWidth;
+        int sectSubTab;
+        int trueWidth;
+        int m_trenchCategory;
+
+        unsafe protected override MnpTrenchDialogData* curDlg()
+        {
+            // Report mode comes first; otherwise sub-tab 3 uses the main dialog and any other
+            // sub-tab uses the compress dialog.
+            return (regim != 0 ? m_reportDialog : sectSubTab == 3 ? m_trenchDialog : m_compressDialog);
+        }
+
+        unsafe protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getType(index, ref sectTypeStr, ref m_uklon, ref m_botWidth);
+        }
+    }
+
+    /// <summary>
+    /// Soil zone; a single soil text is carried between the dialog and the form.
+    /// </summary>
+    public class TrenchFormDataGrunt : TrenchFormDataOver
+    {
+        string gruntStr;
+
+        unsafe public TrenchFormDataGrunt(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* ReportDialog, MnpTrenchDialogData* UndoDialog, Int32 Regim)
+            : base(TrenchDialog, ReportDialog, UndoDialog, Regim)
+        {
+            gruntStr = "";
+        }
+        unsafe protected override MnpTrenchDialogData* curDlg()
+        {
+            // Report dialog when regim is nonzero, otherwise the main dialog.
+            return (regim != 0 ? m_reportDialog : m_trenchDialog);
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addGrunt(piket1, piket2, gruntStr);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getGrunt(index, ref gruntStr);
+        }
+    }
+
+    /// <summary>
+    /// Bedding zone; it holds three numeric values, each paired with a text, plus a file path taken
+    /// from native text.
+    /// </summary>
+    public class TrenchFormDataPodsyp : TrenchFormDataOver
+    {
+        double m_podsypka;
+        double m_prisypka;
+        double m_subst;
+
+        string podsypkaStr;
+        string prisypkaStr;
+        string substStr;
+        string razrabFilePath;
+
+        unsafe public TrenchFormDataPodsyp(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* UndoDialog, char* RazrabFilePath)
+            : base(TrenchDialog, UndoDialog)
+        {
+            m_podsypka = m_prisypka = m_subst = 0.0;
+            podsypkaStr = prisypkaStr = substStr = "";
+            // Copies the native text up to its terminator, so the caller's buffer is not needed
+            // after construction; a null pointer gives an empty string.
+            razrabFilePath = new string(RazrabFilePath);
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            // The constant 2 is passed through unchanged on every write.
+            form.addPodsyp(piket1, piket2, m_podsypka, m_prisypka, m_subst, 2, podsypkaStr, prisypkaStr, substStr);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getPodsyp(index, ref m_podsypka, ref m_prisypka, ref m_subst, ref podsypkaStr, ref prisypkaStr, ref substStr);
+        }
+    }
+
+    /// <summary>
+    /// Excavation zone; the excavation, top preparation, preparation and backfill texts travel
+    /// together with the top height and the anchoring flag.
+    /// </summary>
+    public class TrenchFormDataRazrab : TrenchFormDataOver
+    {
+        string razrabStr;
+        string zasypStr;
+        bool ankerovka;
+        string prepareTopStr;
+        string prepareStr;
+        double m_prepareTopH;
+        unsafe MnpTrenchDialogData* m_compressDialog;
+        int razrabSubTab;
+
+        protected override unsafe MnpTrenchDialogData* curDlg()
+        {
+            // Same selection rule as the section zone, but the main dialog is used on sub-tab 2.
+            return (regim != 0 ? m_reportDialog : razrabSubTab == 2 ? m_trenchDialog : m_compressDialog);
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addRazrab(piket1, piket2, razrabStr, prepareTopStr, prepareStr, m_prepareTopH, zasypStr, ankerovka);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getRazrab(index, ref razrabStr, ref prepareTopStr, ref prepareStr, ref m_prepareTopH, ref zasypStr, ref ankerovka);
+        }
+    }
+
+    /// <summary>
+    /// Tamping zone; built with the main dialog only, so no undo record is attached.
+    /// </summary>
+    public class TrenchFormDataTamping : TrenchFormDataOver
+    {
+        double m_thick;
+        double m_isolat;
+        double m_refThick;
+        bool m_tump;
+        string prisypkaStr;
+
+        unsafe public TrenchFormDataTamping(MnpTrenchDialogData* TrenchDialog)
+            : base(TrenchDialog)
+        {
+            m_thick = m_isolat = m_refThick = 0;
+            m_tump = false;
+            prisypkaStr = "";
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addTamping(piket1, piket2, m_thick, m_isolat, m_refThick, prisypkaStr, m_tump);
+        }
+    }
+
+    /// <summary>
+    /// Stone zone; it carries only the stone density text.
+    /// </summary>
+    public class TrenchFormDataStone : TrenchFormDataOver
+    {
+        string stoneDensityStr;
+
+        unsafe public TrenchFormDataStone(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* UndoDialog)
+            : base(TrenchDialog, UndoDialog)
+        {
+            stoneDensityStr = "";
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addStone(piket1, piket2, stoneDensityStr);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getStone(index, ref stoneDensityStr);
+        }
+    }
+
+    /// <summary>
+    /// Levelling zone; it holds the levelling type, the soil type text and the step.
+    /// </summary>
+    public class TrenchFormDataLevelling : TrenchFormDataOver
+    {
+        int m_levellingType;
+        string levellingGruntTypeStr;
+        double m_levellingStep;
+
+        unsafe public TrenchFormDataLevelling(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* UndoDialog)
+            : base(TrenchDialog, UndoDialog)
+        {
+            m_levellingType = 0;
+            levellingGruntTypeStr = "";
+            m_levellingStep = 0;
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addLevelling(piket1, piket2, m_levellingType, levellingGruntTypeStr, m_levellingStep);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getLevelling(index, ref m_levellingType, ref levellingGruntTypeStr, ref m_levellingStep);
+        }
+        /// <summary>
+        /// Adds the two soil type choices in this order; their position may be what m_levellingType
+        /// indexes.
+        /// </summary>
+        public override void setPopup(TrenchForm form)
+        {
+            form.addLevGruntTypePopup("Нескальный");
+            form.addLevGruntTypePopup("Скальный");
+        }
+    }
+
+    public class TrenchFormDataBottomPrepare : TrenchFormDataOver
+    {
+        double m_lugK;
+        double m_zasypK;
+        string zasypGruntStr;
+
+        unsafe public TrenchFormDataBottomPrepare(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* UndoDialog)
+            : base(TrenchDialog, UndoDialog)
+        {
+            m_lugK = 0;
+            m_zasypK = 0;
+            zasypGruntStr = "";
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addBottomPrepare(piket1, piket2, m_lugK, m_zasypK, zasypGruntStr);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getBottomPrepare(index, ref m_lugK, ref m_zasypK, ref zasypGruntStr);
+        }
+    }
+
+    /// <summary>
+    /// Extra properties zone, tied to one category named by native text.
+    /// </summary>
+    public class TrenchFormDataAdd : TrenchFormDataOver
+    {
+        string categoryStr;
+        string propertyStr;
+        int categoryIndex;
+        List<double> deepRangeList;
+
+        unsafe public TrenchFormDataAdd(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* UndoDialog, char* categoryName)
+            : base(TrenchDialog, UndoDialog)
+        {
+            // A null pointer or a text whose first UTF-16 unit is zero both give an empty category
+            // name.
+            categoryStr = ((categoryName != null) && (*(UInt16*)categoryName != 0)) ? new string(categoryName) : "";
+            propertyStr = "";
+            // Takes the category index from the dialog chosen by curDlg; the raw pointer is passed
+            // on even when it is null.
+            categoryIndex = Module1.kr(categoryName, curDlg());
+            deepRangeList = new List<double>();
+            // Keeps this object reachable until the end of the constructor, while the native call
+            // above may still be running.
+            GC.KeepAlive(this);
+        }
+
+        protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            form.addAdvanced(piket1, piket2, propertyStr, deepRangeList);
+        }
+        protected override int subFormRead(TrenchForm form, int index)
+        {
+            return form.getAdvanced(index, ref propertyStr);
+        }
+    }
+}

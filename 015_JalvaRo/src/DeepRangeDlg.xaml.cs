@@ -1,0 +1,53 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using WF = System.Windows.Forms;
+
+namespace JalvaRo
+{
+    /// <summary>Диалог указания начала и конца разреза поверхности данных фильтрации </summary>
+    public partial class DeepRangeDlg : Window
+    {
+        public WpfExt.SplitWpfBindObject bnd;
+
+        /// <summary>Конструктор</summary>
+        public DeepRangeDlg ()
+        {
+            // Runs before bnd is built, so deep1 and deep2 already exist when the window is handed
+            // to it.
+            InitializeComponent ();
+            
+            // B инжектим в возможности дефолтного механизма binding-а возможности SplitWpfBindObject
+            // см. описание в классe SplitWpfBindObject, о том зачем это нужно
+            bnd = new WpfExt.SplitWpfBindObject (this);
+        }
+
+        private void Window_Loaded (object sender, RoutedEventArgs e)
+        {
+            bnd.OnLoaded (); 
+        }
+
+        /// <summary>
+        /// LostFocus bubbles, so this fires for every child control that loses focus.
+        /// </summary>
+        private void Window_LostFocus (object sender, RoutedEventArgs e)
+        {
+            bnd.OnLostFocus (e);
+        }
+
+        /// <summary>
+        /// This dialog has no point-picking button, so only Loaded, LostFocus, OK and Cancel ever
+        /// reach bnd.
+        /// </summary>
+        private void buttonOk_Click (object sender, RoutedEventArgs e)
+        {
+            bnd.OnOk ();
+        }
+
+        private void buttonCancel_Click (object sender, RoutedEventArgs e)
+        {
+            bnd.OnCancel ();
+        }
+
+    }
+}

@@ -1,0 +1,1042 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Collections.Generic;
+
+namespace WpfExt {
+	public class BindField {
+		public virtual Object getControlPtr() {
+			return null;
+		}
+		public virtual void setControlValue() {}
+		public virtual void getControlValue() {}
+		public virtual bool testControlValue(bool errMessage) {
+			return true;
+		}
+		public virtual void store() {}
+		/// <summary>
+		/// The base returns the failure code; 5100 means success and -5001 failure throughout these
+		/// classes.
+		/// </summary>
+		public virtual int fieldInit(Control control) {
+			return -5001;
+		}
+		public virtual void restore() {}
+
+		// простая инициализация контрола без обращения к хосту
+		public virtual void fieldInitLight(Control control) {}
+
+		// проверять наличие тумблера полной длины по наличию объекта с именем fullLen
+		public static bool fullLenToggleExist(Control control) {
+			// Only the presence of the named element is checked; its type is ignored.
+			object object1 = control.FindName("fullLen");
+			return object1 != null;
+		}
+	}
+
+	public class BindTextRaw : BindField {
+		protected string value = "";
+		private TextBox textbox;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is TextBox) {
+				textbox = (TextBox)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddTextBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return textbox;
+		}
+		public override void setControlValue() {
+			if(textbox == null)
+				return;
+			textbox.Text = value;
+		}
+		public override void getControlValue() {
+			if(textbox == null)
+				return;
+			value = textbox.Text;
+		}
+		public override bool testControlValue(bool errMessage) {
+			if(textbox == null)
+				return false;
+			return true;
+		}
+	}
+
+	public class BindDoubleRaw : BindField {
+		protected double value;
+		protected string title;
+		private TextBox textbox;
+		private string valueAsString;
+		protected string name;
+		protected CheckType checktype;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is TextBox) {
+				textbox = (TextBox)object1;
+				// The display text is prepared here once; setControlValue only copies it into the
+				// box.
+				valueAsString = doubleToStringDlg(value, prec(value));
+				return 5100;
+			}
+			Utils.ErrorMessage("AddDoubleBind " + name);
+			return -5001;
+		}
+
+		public override void fieldInitLight(Control control) {
+			valueAsString = doubleToStringDlg(value, prec(value));
+		}
+
+		public override object getControlPtr() {
+			return textbox;
+		}
+		public override void setControlValue() {
+			if(textbox == null)
+				return;
+			textbox.Text = valueAsString;
+		}
+		public override void getControlValue() {
+			if(textbox == null)
+				return;
+			// Comparing with the cached text keeps the stored full-precision value when the user
+			// left the field untouched; reparsing the rounded text would lose digits.
+			if(textbox.Text == valueAsString)
+				return;
+			double value1 = 0.0;
+			// An unparsable entry leaves the value and cached text unchanged; testControlValue is
+			// what reports the error.
+			if(Utils.stringToDouble(ref value1, textbox.Text) != 5100)
+				return;
+			value = value1;
+			// The cache is rebuilt from the new value, so a later call with the same text returns
+			// early.
+			valueAsString = doubleToStringDlg(value1, prec(value1));
+		}
+		public override bool testControlValue(bool errMessage) {
+			if(textbox == null)
+				return false;
+			double value1 = 0.0;
+			if(Utils.stringToDouble(ref value1, textbox.Text) == 5100) {
+				if(checktype == CheckType.NoCheck)
+					return true;
+				if(checktype == CheckType.GZero && value1 > 0)
+					return true;
+				if(checktype == CheckType.GEZero && value1 >= 0.0)
+					return true;
+				if(checktype == CheckType.NZero && value1 != 0.0)
+					return true;
+			}
+			if(errMessage)
+				System.Windows.MessageBox.Show("Некорректное значение \"" + textbox.Text + "\" в поле \"" + title + "\"!", "СПЛИТ");
+			return false;
+		}
+
+		/// <summary>
+		/// At precision 6 or above the value is printed unrounded.
+		/// </summary>
+		private string doubleToStringDlg(double val, int prec) {
+			if(prec >= 6)
+				return Convert.ToString(val);
+			return Convert.ToString((double)Math.Round((double)val, prec));
+		}
+
+		private int prec(double val) {
+			// Precision grows as the magnitude shrinks so small values keep significant digits,
+			// e.g. 0.0005 gets 4 decimals and 0.00005 gets 5; 6 or more means no rounding at all.
+			int prec1 = 3;
+		    val = Math.Abs(val);
+			if(val >= 0.0075)
+				prec1 = 3;
+			else if(val >= 0.00075)
+				prec1 = 4;
+			else if(val >= 0.000075)
+				prec1 = 5;
+			else
+				prec1 = 6;
+			return prec1;
+		}
+
+		// динамическое создание поля ввода при инициализации диалога
+		// обоснование выбора тип ввода - см. у вызывающей функции
+		public int fieldDynamicCreate() {
+			textbox = new TextBox();
+			if(textbox == null)
+				return -5001;
+			valueAsString = doubleToStringDlg(value, prec(value));
+			return 5100;
+		}
+
+	}
+
+	public class BindAngleRaw : BindField {
+		protected int prec = 2;
+		protected double value;
+		protected string title;
+		private TextBox textbox;
+		private string valueAsString;
+		protected string name;
+		protected CheckType checktype;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is TextBox) {
+				textbox = (TextBox)object1;
+				valueAsString = AngleToString(value, prec);
+				return 5100;
+			}
+			Utils.ErrorMessage("AddAngleBind " + name);
+			return -5001;
+		}
+
+		public override void fieldInitLight(Control control) {
+			valueAsString = AngleToString(value, prec);
+		}
+
+		public override object getControlPtr() {
+			return textbox;
+		}
+		public override void setControlValue() {
+			if(textbox == null)
+				return;
+			textbox.Text = valueAsString;
+		}
+		public override void getControlValue() {
+			if(textbox == null)
+				return;
+			// Unchanged text keeps the stored angle exactly, because the text was rounded to prec
+			// digits.
+			if(textbox.Text == valueAsString)
+				return;
+			double value1 = 0.0;
+			if(StringToAngle(ref value1, textbox.Text) != 5100)
+				return;
+			value = value1;
+			valueAsString = AngleToString(value1, prec);
+		}
+		public override bool testControlValue(bool errMessage) {
+			if(textbox == null)
+				return false;
+			double value1 = 0.0;
+			if(StringToAngle(ref value1, textbox.Text) == 5100) {
+				double PI1 = 3.141592653589793;
+				if(checktype == CheckType.NoCheck)
+					return true;
+				// Angle checks also bound the value by pi: GZero is the open range (0, pi), GEZero
+				// the closed range [0, pi], NZero excludes 0, pi and -pi.
+				if(checktype == CheckType.GZero && value1 > 0.0 && value1 < PI1)
+					return true;
+				if(checktype == CheckType.GEZero && value1 >= 0.0 && value1 <= PI1)
+					return true;
+				if(checktype == CheckType.NZero && value1 != 0.0 && value1 != PI1 && value1 != -PI1)
+					return true;
+			}
+			if(errMessage)
+				System.Windows.MessageBox.Show("Некорректное значение \"" + textbox.Text + "\" в поле \"" +
+					title + "\"!", "СПЛИТ");
+			return false;
+		}
+
+		/// <summary>
+		/// Parsing and formatting are left to subclasses; the base parser always fails, so every
+		/// entry is rejected until one is overridden.
+		/// </summary>
+		protected virtual int StringToAngle(ref double ang, string s) {
+			return -5001;
+		}
+		protected virtual string AngleToString(double ang, int Prec) {
+			return "";
+		}
+	}
+
+	public class BindIntegerRaw : BindField {
+		protected int value;
+		protected string title;
+		private TextBox textbox;
+		protected string name;
+		protected CheckType checktype;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is TextBox) {
+				textbox = (TextBox)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("BindInteger " + name);
+			return -5001;
+		}
+
+		public override object getControlPtr() {
+			return textbox;
+		}
+		public override void setControlValue() {
+			if(textbox == null)
+				return;
+			textbox.Text = value.ToString();
+		}
+		public override void getControlValue() {
+			if(textbox == null)
+				return;
+			int value1 = 0;
+			if(Utils.stringToInteger(ref value1, textbox.Text) == 5100)
+				value = value1;
+		}
+		public override bool testControlValue(bool errMessage) {
+			if(textbox == null)
+				return false;
+			int value1 = 0;
+			if(Utils.stringToInteger(ref value1, textbox.Text) == 5100) {
+				if(checktype == CheckType.NoCheck)
+					return true;
+				if(checktype == CheckType.GZero && value1 > 0)
+					return true;
+				if(checktype == CheckType.GEZero && value1 >= 0)
+					return true;
+				if(checktype == CheckType.NZero && value1 != 0)
+					return true;
+			}
+			if(errMessage)
+				System.Windows.MessageBox.Show("Некорректное значение \"" + textbox.Text + "\" в поле \"" + title + "\"!", "СПЛИТ");
+			return false;
+		}
+
+		// динамическое создание поля ввода при инициализации диалога
+		// обоснование выбора тип ввода - см. у вызывающей функции
+		public int fieldDynamicCreate() {
+			textbox = new TextBox();
+			if(textbox == null)
+				return -5001;
+			return 5100;
+		}
+
+	}
+
+	public class BindListRaw : BindField {
+		protected Selector cbox;
+		protected int value;
+		protected string name;
+
+		// ключевые функции
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is Selector) {
+				cbox = (Selector)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddListBind " + name);
+			return -5001;
+		}
+
+		public override object getControlPtr() {
+			return cbox;
+		}
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			int num1 = cbox.Items.Count;
+			if(num1 < 1)
+				return;
+			// The stored index is clamped into the item range, so an out-of-range value selects
+			// the first or last item and is written back clamped.
+			if(value < 0)
+				value = 0;
+			if(value > num1 - 1)
+				value = num1 - 1;
+			cbox.SelectedIndex = value;
+		}
+		public override void getControlValue() {
+			// -1 is stored when there is no control or no items, so callers can tell "nothing to
+			// read" from the first item.
+			value = -1;
+			if(cbox == null)
+				return;
+			if(cbox.Items.Count < 1)
+				return;
+			value = cbox.SelectedIndex;
+		}
+	}
+
+	public class BindDynamicListRaw : BindListRaw {
+		// ключевые функции
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			// The list is rebuilt on every fill; ListCellFromIndex is asked for index 0, 1, 2...
+			// until it fails or returns null.
+			cbox.Items.Clear();
+
+			int i;
+			for(i = 0; true; ++i) {
+				int ret = -5001;
+				string str = ListCellFromIndex(ref ret, i);
+				if(ret != 5100 || str == null)
+					break;
+				WpfUtils.AddList(cbox, str);
+			}
+			int num1 = cbox.Items.Count;
+			if(num1 < 1)
+				return;
+			if(value < 0)
+				value = 0;
+			if(value > num1 - 1)
+				value = num1 - 1;
+			cbox.SelectedIndex = value;
+		}
+
+		// виртуальная функция - переопределяется в наследнике
+		protected virtual string ListCellFromIndex(ref int ret, int num) {
+			ret = -5001;
+			return null;
+		}
+
+		public int fieldDynamicCreate() {
+			cbox = new ComboBoxExt();
+			if(cbox == null)
+				return -5001;
+			return 5100;
+		}
+	}
+
+	public class BindDiameterRaw : BindField {
+		private Selector cbox;
+		protected double diameter;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is Selector) {
+				cbox = (Selector)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddDiameterBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return cbox;
+		}
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			cbox.Items.Clear();
+			int num1 = 0;
+			int index;
+			for(index = 0; true; ++index) {
+				int ret = -5001;
+				double num2 = DiameterFromIndex(ref ret, index);
+				if(ret != 5100)
+					break;
+				WpfUtils.AddList(cbox, Utils.doubleToString(num2, 0));
+				// Exact double equality picks the selected row; with no match the first row is
+				// selected.
+				if(num2 == diameter)
+					num1 = index;
+			}
+			int num3 = cbox.Items.Count;
+			if(num3 < 1)
+				return;
+			if(num1 < 0)
+				num1 = 0;
+			if(num1 > num3 - 1)
+				num1 = num3 - 1;
+			cbox.SelectedIndex = num1;
+		}
+		public override void getControlValue() {
+			if(cbox == null)
+				return;
+			if(cbox.Items.Count < 1)
+				return;
+			int index = cbox.SelectedIndex;
+			// No selection reads as the first diameter rather than leaving the value unchanged.
+			if(index < 0)
+				index = 0;
+			int ret = -5001;
+			double num = DiameterFromIndex(ref ret, index);
+			if(ret != 5100)
+				return;
+			diameter = num;
+		}
+
+		// виртуальная функция - переопределяется в наследнике
+		protected virtual double DiameterFromIndex(ref int ret, int num) {
+			ret = -5001;
+			return 0.0;
+		}
+	}
+
+	public class BindLayerRaw : BindField {
+		private Selector cbox;
+		protected string layerName = "";
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is Selector) {
+				cbox = (Selector)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddBlockBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return cbox;
+		}
+		// нуль соответствует пустому слою
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			cbox.Items.Clear();
+			// Row 0 is the current-layer entry and maps to an empty layerName, so host layer i
+			// sits in row i + 1.
+			WpfUtils.AddListSimple(cbox, "<Текущий>");
+			int num1 = 0;
+			int index1;
+			for(index1 = 0; true; ++index1) {
+				int ret = -5001;
+				string str = LayerNameFromIndex(ref ret, index1);
+				if(ret != 5100 || str == null)
+					break;
+				WpfUtils.AddListSimple(cbox, str);
+				if( str == layerName)
+					num1 = index1 + 1;
+			}
+			// A stored layer the host no longer lists is appended as an extra row so it stays
+			// selected and is not silently replaced.
+			if(num1 <= 0 && layerName != null && layerName != "")
+			{
+				WpfUtils.AddListSimple(cbox, layerName);
+				num1 = index1 + 1;
+			}
+			int num3 = cbox.Items.Count;
+			if(num3 < 1)
+				return;
+			if(num1 < 0)
+				num1 = 0;
+			if(num1 > num3 - 1)
+				num1 = num3 - 1;
+			cbox.SelectedIndex = num1;
+		}
+		// нуль соответствует пустому слою
+		public override void getControlValue() {
+			if(cbox == null)
+				return;
+			if(cbox.Items.Count < 1)
+				return;
+			int index1 = cbox.SelectedIndex;
+			if(index1 < 0)
+				index1 = 0;
+			if( index1 == 0 ) {
+				layerName = "";
+				return;
+			}
+			int ret = -5001;
+			// Rows are shifted by one because of the leading entry. Selecting the appended unknown
+			// layer asks for an index past the host list; that lookup fails and layerName keeps
+			// its old value.
+			string name1 = LayerNameFromIndex(ref ret, index1 - 1);
+			if(ret != 5100 || name1 == null)
+				return;
+			layerName = name1;
+		}
+		protected virtual string LayerNameFromIndex(ref int ret, int num) {
+			ret = -5001;
+			return null;
+		}
+
+		public int fieldDynamicCreate() {
+			cbox = new ComboBoxExt();
+			if(cbox == null)
+				return -5001;
+			return 5100;
+		}
+	}
+
+	public class BindColorListRaw : BindListRaw {
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			if(!(cbox is ColorListBox))
+				return;
+			ColorListBox colorListBox = (ColorListBox)cbox;
+			// Colour and weight lists skip the index clamping of the base list and hand the value
+			// straight to the specialised control; any other Selector is left untouched.
+			colorListBox.ColorIndex = value;
+		}
+		public override void getControlValue() {
+			if(cbox == null)
+				return;
+			if(!(cbox is ColorListBox))
+				return;
+			ColorListBox colorListBox = (ColorListBox)cbox;
+			value = colorListBox.ColorIndex;
+		}
+	}
+	public class BindWeightListRaw : BindListRaw {
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			if(!(cbox is WeightListBox))
+				return;
+			WeightListBox colorListBox = (WeightListBox)cbox;
+			colorListBox.WeightIndex = value;
+		}
+		public override void getControlValue() {
+			if(cbox == null)
+				return;
+			if(!(cbox is WeightListBox))
+				return;
+			WeightListBox colorListBox = (WeightListBox)cbox;
+			value = colorListBox.WeightIndex;
+		}
+	}
+
+	public class BindBlockRaw : BindField {
+		private Selector cbox;
+		protected string blockName = "";
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is Selector) {
+				cbox = (Selector)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddBlockBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return cbox;
+		}
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			cbox.Items.Clear();
+			int index2 = -1;
+			int index1;
+			for(index1 = 0; true; ++index1) {
+				int ret = -5001;
+				string str = BlockFromIndex(ref ret, index1);
+				if(ret != 5100 || str == null)
+					break;
+				WpfUtils.AddListSimple(cbox, str);
+				if(str == blockName)
+					index2 = index1;
+			}
+			// A missing block is shown with a marker suffix so the user sees it is undefined,
+			// except the "<Нет>" entry, which is shown as is.
+			if(index2 < 0 && blockName != null && blockName != "") {
+				if(blockName == "<Нет>") {
+					WpfUtils.AddListSimple(cbox, blockName);
+				} else {
+					WpfUtils.AddListSimple(cbox, blockName + " <Блок не определен!>");
+				}
+				// The extra row is placed after all host blocks, at index index1.
+				index2 = index1;
+			}
+			int num3 = cbox.Items.Count;
+			if(num3 < 1)
+				return;
+			if(index2 < 0)
+				index2 = 0;
+			if(index2 > num3 - 1)
+				index2 = num3 - 1;
+			cbox.SelectedIndex = index2;
+		}
+		public override void getControlValue() {
+			if(cbox == null)
+				return;
+			if(cbox.Items.Count < 1)
+				return;
+			int index = cbox.SelectedIndex;
+			ComboBox comboBox = cbox as ComboBox;
+			// In an editable combo box typed text leaves no selection; the name is taken from the
+			// text with the undefined-block suffix stripped, so an unchanged extra row reads back
+			// as the stored name.
+			if(comboBox != null && comboBox.IsEditable && index < 0)
+			{
+				// editable combobox - выдергивание имени: 
+				// из текста в редактируемом поле убираем "впечатанную" при отображении строку про неопределенный блок
+				blockName = comboBox.Text.Replace(" <Блок не определен!>", "");
+				return;
+			}
+			if(index < 0)
+				index = 0;
+			int ret = -5001;
+			// Without the leading entry of the layer and xref lists, block rows map one to one
+			// onto BlockFromIndex indices.
+			string name = BlockFromIndex(ref ret, index);
+			if(ret != 5100 || name == null)
+				return;
+			blockName = name;
+		}
+		protected virtual string BlockFromIndex(ref int ret, int num) {
+			ret = -5001;
+			return null;
+		}
+	}
+
+	public class BindXRefRaw : BindField {
+		private Selector cbox;
+		protected string blockName = "";
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is Selector) {
+				cbox = (Selector)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddXRefBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return cbox;
+		}
+		// нуль соответствует отсоединенной врезке
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			cbox.Items.Clear();
+			// Row 0 means a detached reference and maps to an empty blockName; host references
+			// start at row 1.
+			WpfUtils.AddListSimple(cbox, "<Нет>");
+			int num1 = 0;
+			int index1;
+			for(index1 = 0; true; ++index1) {
+				int ret = -5001;
+				string str = XrefFromIndex(ref ret, index1);
+				if(ret != 5100 || str == null)
+					break;
+				WpfUtils.AddListSimple(cbox, str);
+				if(str == blockName)
+					num1 = index1 + 1;
+			}
+			// A stored name the host does not list is kept visible with a detached-reference
+			// suffix and selected.
+			if(num1 <= 0 && blockName != null && blockName != "")
+			{
+				WpfUtils.AddListSimple(cbox, blockName + " <Ссылка отсоединена!>");
+				num1 = index1 + 1;
+			}
+			int num3 = cbox.Items.Count;
+			if(num3 < 1)
+				return;
+			if(num1 < 0)
+				num1 = 0;
+			if(num1 > num3 - 1)
+				num1 = num3 - 1;
+			cbox.SelectedIndex = num1;
+		}
+		// нуль соответствует отсоединенной врезке
+		public override void getControlValue() {
+			if(cbox == null)
+				return;
+			if(cbox.Items.Count < 1)
+				return;
+			int index1 = cbox.SelectedIndex;
+			if(index1 < 0)
+				index1 = 0;
+			if( index1 == 0 ) {
+				blockName = "";
+				return;
+			}
+			int ret = -5001;
+			// Reading back the appended detached row fails the lookup, so blockName keeps its
+			// stored value.
+			string name1 = XrefFromIndex(ref ret, index1 - 1);
+			if(ret != 5100 || name1 == null)
+				return;
+			blockName = name1;
+		}
+		protected virtual string XrefFromIndex(ref int ret, int num) {
+			ret = -5001;
+			return null;
+		}
+	}
+
+	public class BindToggleRaw : BindField {
+		protected int value;
+		private System.Windows.Controls.CheckBox cbox;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is System.Windows.Controls.CheckBox) {
+				cbox = (System.Windows.Controls.CheckBox)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddToggleBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return cbox;
+		}
+		public override void setControlValue() {
+			if(cbox == null)
+				return;
+			// Any nonzero value checks the box; reading back yields only 0 or 1.
+			cbox.IsChecked = new bool?((value == 0 ? 0 : 1) != 0);
+		}
+		public override void getControlValue() {
+			value = 0;
+			if(cbox == null)
+				return;
+			// Both unchecked and indeterminate states read as 0.
+			if(cbox.IsChecked == true)
+				value = 1;
+		}
+
+		// динамическое создание кнопки ввода значения типа Да/Нет при инициализации диалога
+		// обоснование выбора тип ввода - см. у вызывающей функции
+		public int fieldDynamicCreate(string content) {
+			cbox = new System.Windows.Controls.CheckBox();
+			if(cbox == null)
+				return -5001;
+			cbox.Content = content;
+			return 5100;
+		}
+	}
+
+	public class BindRadioButtonRaw : BindField {
+		protected string baseName;
+		protected int buttonCount;
+		protected int value;
+		List<System.Windows.Controls.RadioButton> buttonList = new List<System.Windows.Controls.RadioButton>();
+
+		public override int fieldInit(Control control) {
+			// Buttons are looked up as baseName1 to baseNameN; the numbering starts at 1 while
+			// value is 0-based.
+			if(baseName == null || baseName == "" || buttonList == null) {
+				Utils.ErrorMessage("Empty RadioButtonList");
+				return -5001;
+			}
+			for(int i = 1; i <= buttonCount; i++) {
+				object object1;
+				string numberStr = baseName + i;
+				object1 = control.FindName(numberStr);
+				// Any missing button fails the whole group, but buttons found before it stay in
+				// the list.
+				if(object1 != null && object1 is System.Windows.Controls.RadioButton) {
+					// The list is never cleared, so calling fieldInit twice appends the buttons
+					// again and the count no longer matches buttonCount.
+					buttonList.Add((System.Windows.Controls.RadioButton)object1);
+					continue;
+				}
+				Utils.ErrorMessage("AddRadioButtonBind " + numberStr);
+				return -5001;
+			}
+			return 5100;
+		}
+
+		public override Object getControlPtr() {
+			if(buttonList == null || buttonList.Count < 1)
+				return null;
+			return buttonList[0];
+		}
+		public override void setControlValue() {
+			if(buttonList == null)
+				return;
+			int num1 = buttonList.Count;
+			if(num1 < 1)
+				return;
+			if(value < 0)
+				value = 0;
+			if(value > num1 - 1)
+				value = num1 - 1;
+			// Only the chosen button is checked; the others are expected to clear through their
+			// shared WPF group.
+			buttonList[value].IsChecked = new bool?(true);
+		}
+		public override void getControlValue() {
+			// With no button checked the value reads as 0, the first button.
+			value = 0;
+			if(buttonList == null)
+				return;
+			int num1 = buttonList.Count;
+			if(num1 < 1)
+				return;
+			for(int index = 0; index < num1; ++index) {
+				if( buttonList[index].IsChecked == true) {
+					value = index;
+					break;
+				}
+			}
+		}
+	}
+
+	public class BindLabelRaw : BindField {
+		protected string value = "";
+		private System.Windows.Controls.Label label;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is System.Windows.Controls.Label) {
+				label = (System.Windows.Controls.Label)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("AddLabelBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return label;
+		}
+		public override void setControlValue() {
+			if(label == null)
+				return;
+			label.Content = value;
+		}
+	}
+
+	public class BindEnableRaw : BindField {
+		protected bool value = true;
+		private Control ctrl;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			// Any Control is accepted because only IsEnabled is used.
+			if(object1 != null && object1 is Control)
+			{
+				// то, что мы с ним делаем - заведомо доступно как Control
+				ctrl = (Control)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("BindEnable " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return ctrl;
+		}
+		public override void setControlValue() {
+			if(ctrl == null)
+				return;
+			ctrl.IsEnabled = value;
+		}
+	}
+
+	public class BindFocusRaw : BindField {
+		private Control ctrl;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is Control) {
+				ctrl = (Control)object1;
+				return 5100;
+			}
+			Utils.ErrorMessage("BindFocus " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return ctrl;
+		}
+		public override void setControlValue() {
+			if(ctrl == null)
+				return;
+			// Text boxes also get their text selected so typing replaces it.
+			ctrl.Focus();
+			if(ctrl is TextBox)
+				((TextBox) ctrl).SelectAll();
+		}
+	}
+
+	public class BindCloseStatusRaw {
+		public string closeStatus = "Cancel";
+		public virtual void store() {}
+	}
+
+	public class BindPiketRaw : BindField {
+		protected int prec = 2;
+		protected double dist;
+		private TextBox textbox;
+		private string valueAsString;
+		protected string name;
+
+		public override int fieldInit(Control control) {
+			object object1;
+			object1 = control.FindName(name);
+			if(object1 != null && object1 is TextBox) {
+				textbox = (TextBox)object1;
+				// The stored distance is formatted once here and reused until the user enters a
+				// different text.
+				valueAsString = PkToString(dist, prec);
+				return 5100;
+			}
+			Utils.ErrorMessage("AddPiketBind " + name);
+			return -5001;
+		}
+
+		public override Object getControlPtr() {
+			return textbox;
+		}
+		public override void setControlValue() {
+			if(textbox == null)
+				return;
+			textbox.Text = valueAsString;
+		}
+		public override void getControlValue() {
+			if(textbox == null)
+				return;
+			if(textbox.Text == valueAsString)
+				return;
+			double dist1 = 0.0;
+			if(StringToPk(ref dist1, textbox.Text) != 5100)
+				return;
+			dist = dist1;
+			valueAsString = PkToString(dist1, prec);
+		}
+		public override bool testControlValue(bool errMessage) {
+			if(textbox == null)
+				return false;
+			double dist1 = 0.0;
+			if(StringToPk(ref dist1, textbox.Text) == 5100) {
+				return true;
+			}
+			if(errMessage)
+				System.Windows.MessageBox.Show("Некорректное значение пикетажа \"" + textbox.Text + "\"!", "СПЛИТ");
+			return false;
+		}
+
+		protected virtual int StringToPk(ref double dist, string pkStr) {
+			return -5001;
+		}
+		protected virtual string PkToString(double dist, int Prec) {
+			return "";
+		}
+	}
+
+	public class BindPiketRangeRaw : BindField {
+		public override int fieldInit(Control control) {
+			return 5100;
+		}
+
+	}
+}
