@@ -510,7 +510,7 @@ namespace SplitPalette
                 palette.Add("Показать балластировку на профиле", Properties.Resources.BallastProf, new BasedControl.OnButtonClickDelegate((s, e) => onButtonClick("GTPBALLASTPROF")));
                 palette.Add("Табличный редактор балластировки", Properties.Resources.GTPTUBETABLEEDIT, new BasedControl.OnButtonClickDelegate((s, e) => onButtonClick("GTPBALLASTTABLEEDITOR")));
                 palette.Add("Редактирование", Properties.Resources.S_EDIT, new BasedControl.OnButtonClickDelegate((s, e) => onButtonClick("GTPEDIT")));
-                palette.Add("Настройка", Properties.Resources.S_SET, new BasedControl.OnButtonClickDelegate((s, e) => onButtonClick("GTPBALLASТSET")));
+                palette.Add("Настройка", Properties.Resources.S_SET, new BasedControl.OnButtonClickDelegate((s, e) => onButtonClick("GTPBALLASTSET")));
                 palette.Add("Справка", Properties.Resources.S_help, new BasedControl.OnButtonClickDelegate((s, e) => onButtonClick("'MNPHELP")));
                 palette.Done();
 
