@@ -564,8 +564,8 @@ namespace SggCreator
             form.addMessage("Совпадение обозначения строительных групп:\r\n");
             bool ok = true;
             List<CoinStrGrRecord> nums = new List<CoinStrGrRecord>();
-            // Collects every non-blank, trimmed designation. Each entry is then counted against
-            // all rows of the grid.
+            // Collects every non-blank, trimmed designation. Each distinct value is then counted
+            // against all rows of the grid.
             List<String> groupNameMas = new List<string>();
             //добавляем все обозначения
             for (int i = 1; i < SggTable.Rows.Count; i++) //строки начинаются с 1, т.к. 0 - это заголовочная строка
@@ -586,9 +586,10 @@ namespace SggCreator
                 }
             }
             //проверяем на совпадения
-            for (int i = 1; i < groupNameMas.Count; i++)
+            for (int i = 0; i < groupNameMas.Count; i++)
             {
                 string str = groupNameMas[i];
+                if (groupNameMas.IndexOf(str) != i) continue; //уже проверено
                 CoinStrGrRecord record = new CoinStrGrRecord();
                 record.StrGr = str;
                 //ищем на сколько строк повторяются обозначения
@@ -655,9 +656,10 @@ namespace SggCreator
                 }
             }
             //проверяем на совпадения
-            for (int i = 1; i < naimenMas.Count; i++)
+            for (int i = 0; i < naimenMas.Count; i++)
             {
                 string str = naimenMas[i];
+                if (naimenMas.IndexOf(str) != i) continue; //уже проверено
                 CoinNaimenRecord record = new CoinNaimenRecord();
                 record.Naimen = str;
                 //ищем на сколько строк повторяются наименования

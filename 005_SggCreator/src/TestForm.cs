@@ -113,9 +113,7 @@ namespace SggCreator
             string coins = "";
             if (infoType == INFOTYPE.COINSTRGR)
             {
-                // A list with a single record writes nothing. Only two or more records are
-                // reported.
-                if (records.Count > 1)
+                if (records.Count > 0)
                 {
                     for (int i = 0; i < records.Count; i++)
                     {
@@ -142,7 +140,7 @@ namespace SggCreator
             string coins = "";
             if (infoType == INFOTYPE.COINNAIMEN)
             {
-                if (records.Count > 1)
+                if (records.Count > 0)
                 {
                     for (int i = 0; i < records.Count; i++)
                     {
