@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using MNP;
 using WpfExt;
 using System.Security.Permissions;
 

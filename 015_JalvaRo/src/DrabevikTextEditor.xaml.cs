@@ -192,7 +192,7 @@ namespace JalvaRo
             if(m_dlg!= null || string.IsNullOrEmpty(EditorTextBox.Text))
                 return;
 
-            m_dlg = new DrabevikFindDlg(EditorTextBox);
+            m_dlg = new MnpFindDlg(EditorTextBox);
             m_dlg.Owner = this;
             m_dlg.Show();
             m_dlg.Closed += (_sender, args) => m_dlg = null;
@@ -203,7 +203,7 @@ namespace JalvaRo
             if (m_dlg != null || string.IsNullOrEmpty(EditorTextBox.Text))
                 return;
 
-            m_dlg = new DrabevikReplaceDlg(EditorTextBox);
+            m_dlg = new MnpReplaceDlg(EditorTextBox);
             m_dlg.Owner = this;
             m_dlg.Show();
             m_dlg.Closed += (_sender, args) => m_dlg = null;

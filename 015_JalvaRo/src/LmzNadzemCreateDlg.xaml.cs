@@ -2,11 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Runtime;
-using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
-using Platform;
 using Exception = System.Exception;
 
 namespace JalvaRo

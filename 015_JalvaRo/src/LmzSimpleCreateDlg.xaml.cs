@@ -1,11 +1,7 @@
 using System;
 using System.Windows;
 
-using Autodesk.AutoCAD.EditorInput;
-using Autodesk.AutoCAD.Runtime;
-using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 
-using Platform;
 using Exception = System.Exception;
 
 namespace JalvaRo

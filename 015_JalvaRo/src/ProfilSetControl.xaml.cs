@@ -4,8 +4,6 @@ namespace JalvaRo {
   using System.Windows.Interop;
 
   using JalvaRo;
-  using Readers;
-  using Styler;
   using WpfExt;
 
   /// <summary>

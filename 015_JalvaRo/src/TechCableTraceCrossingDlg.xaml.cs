@@ -1,4 +1,4 @@
-using JalvaRo.WpfExt;
+using WpfExt;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -3,10 +3,7 @@ using System.Windows.Controls;
 
 using Wpf=System.Windows.Controls;
 
-using Bim.Menu;
-using Bim;
 using WpfExt;
-using MnpWpfTabletClassAdapters;
 
 namespace JalvaRo
 {

@@ -10,7 +10,7 @@ using Teigha.DatabaseServices;
 
 namespace HostMgd.ApplicationServices
 {
-    public sealed class Application
+    public sealed partial class Application
     {
         static DocumentCollection documentManager;
         static HostMgd.Windows.Window mainWindow;
