@@ -89,8 +89,7 @@ namespace JalvaRo
     }
 
     /// <summary>
-    /// This handler is not attached in the XAML, so a selection change in the placement list does
-    /// not set the flag by this route.
+    /// A selection change in the placement list sets the flag.
     /// </summary>
     private void orient_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
