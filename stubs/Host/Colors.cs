@@ -71,7 +71,7 @@ namespace HostMgd.Windows
 
         public DialogResult ShowDialog()
         {
-            using (Form form = new Form { Text = "Выбор цвета", FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(24 * 17, 16 * 17 + 40) })
+            using (Form form = new Form { Text = "Выбор цвета", FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(24 * 17, 11 * 17 + 40) })
             {
                 for (int index = 1; index <= 255; index++)
                 {
