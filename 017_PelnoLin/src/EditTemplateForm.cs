@@ -790,7 +790,8 @@ namespace PelnoLin
                     {
                         DataRow row2 = table.Rows[i];
                         this.param_panel1.prop_table.Rows.Add();
-                        Row row3 = this.param_panel1.prop_table.Rows[this.param_panel1.prop_table.Row - 1];
+                        // AllowAddNew is on, so the row just added sits before the new-row template.
+                        Row row3 = this.param_panel1.prop_table.Rows[this.param_panel1.prop_table.Rows.Count - 2];
                         row3["val"] = row2["val"];
                         row3["code"] = row2["code"];
                         row3["D_hat"] = row2["D_hat"];

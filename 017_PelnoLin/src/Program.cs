@@ -1,7 +1,27 @@
+using System;
 using System.Windows.Forms;
 
 namespace PelnoLin
 {
+    static class Program
+    {
+        /// <summary>
+        /// PelnoLin.exe templates.xml hatches.pat
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                MessageBox.Show("PelnoLin.exe <файл шаблонов .xml> <файл штриховок .pat>", "PelnoLin");
+                return;
+            }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm(args[0], args[1]));
+        }
+    }
+
     /// <summary>
     /// Values are explicit, so reordering or inserting members must keep existing numbers
     /// unchanged.

@@ -719,7 +719,7 @@ namespace PelnoLin
         /// <summary>
         /// With AllowAddNew, the last row is the new-row placeholder, so the row just added sits at
         /// Count - 2. The check keeps that index off the header row. New values start with a scale
-        /// of 20 for both patterns.
+        /// of 20 for both patterns and an empty inclusion table.
         /// </summary>
         private void prop_table_AfterAddRow(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
@@ -728,6 +728,7 @@ namespace PelnoLin
                 if (row != null) {
                     row["D_scale"] = 20;
                     row["Z_scale"] = 20;
+                    row["inclusion_table"] = createEmptyInclusionTable();
                 }
             }
         }
