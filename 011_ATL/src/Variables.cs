@@ -213,13 +213,34 @@ internal struct NrxDbApp
 	private long _value;
 }
 
-[NativeCppClass]
-[UnsafeValueType]
+/// <summary>
+/// A point of the native geometry helpers: x, y, z.
+/// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct PNT
+public struct PNT
 {
-	[MarshalAs(UnmanagedType.R8)]
-	private double _value;
+	public double x;
+	public double y;
+	public double z;
+
+	/// <summary>
+	/// The point shifted by dx along the direction ang and by dy across it; z stays.
+	/// </summary>
+	public PNT move(double dx, double dy, double ang)
+	{
+		PNT pt = this;
+		pt.x = x + dx * Math.Cos(ang) - dy * Math.Sin(ang);
+		pt.y = y + dx * Math.Sin(ang) + dy * Math.Cos(ang);
+		return pt;
+	}
+
+	/// <summary>
+	/// The point at distance dist from this one in the direction ang.
+	/// </summary>
+	public PNT polar(double ang, double dist)
+	{
+		return move(dist, 0.0, ang);
+	}
 }
 
 [NativeCppClass]
@@ -362,6 +383,8 @@ namespace std
 
 namespace Peldevio.Vars
 {
+	using Teigha.DatabaseServices;
+
 	public class Variables : IDisposable
 	{
 
@@ -423,6 +446,15 @@ namespace Peldevio.Vars
 				return text;
 			}
 		}
+		/// <summary>
+		/// Full path of one of the module's data files, found by the host in the drawing's folder, the current
+		/// folder or the plug-in folder; throws when it is in none of them.
+		/// </summary>
+		public static string FilePathByName(string fileName)
+		{
+			return HostApplicationServices.Current.FindFile(fileName, HostApplicationServices.WorkingDatabase, FindFileHint.Default);
+		}
+
 		/// <summary>
 		/// Always returns opaque black: FromArgb(0, 0, 0) gives alpha 255 with red, green and blue
 		/// all 0.

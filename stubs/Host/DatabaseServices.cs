@@ -145,7 +145,8 @@ namespace Teigha.DatabaseServices
             List<KeyValuePair<DBObject, XmlElement>> read = new List<KeyValuePair<DBObject, XmlElement>>();
             foreach (XmlElement e in root.SelectNodes("object"))
             {
-                Type type = typeof(DBObject).Assembly.GetType("Teigha.DatabaseServices." + e.GetAttribute("type"), true);
+                Type type = e.HasAttribute("wrapper") ? NrxGate.DatabaseServices.Entity.WrapperType(e.GetAttribute("wrapper"))
+                    : typeof(DBObject).Assembly.GetType("Teigha.DatabaseServices." + e.GetAttribute("type"), true);
                 DBObject o = (DBObject)Activator.CreateInstance(type, true);
                 o.ObjectId = new ObjectId(this, long.Parse(e.GetAttribute("handle"), CultureInfo.InvariantCulture));
                 objects[o.ObjectId.Handle] = o;

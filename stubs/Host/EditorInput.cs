@@ -66,6 +66,24 @@ namespace HostMgd.EditorInput
             return new PromptPointResult(PromptStatus.OK, new Point3d(xyz[0], xyz[1], xyz[2]));
         }
 
+        /// <summary>An entity is picked by typing its handle as #n, or "last" for the last one in model space.</summary>
+        public PromptEntityResult GetEntity(string message)
+        {
+            string answer = Prompt(message);
+            if (answer == null) return new PromptEntityResult(PromptStatus.Cancel, ObjectId.Null);
+            Database db = document.Database;
+            ObjectId id = ObjectId.Null;
+            if (answer.Equals("last", StringComparison.OrdinalIgnoreCase))
+            {
+                foreach (ObjectId e in (BlockTableRecord)db.Open(db.CurrentSpaceId, false)) if (!e.IsErased) id = e;
+            }
+            else if (answer.StartsWith("#") && long.TryParse(answer.Substring(1), out long handle))
+                id = new ObjectId(db, handle);
+            if (id.IsNull || id.IsErased || !(db.Find(id.Handle) is Entity))
+                return new PromptEntityResult(PromptStatus.Error, ObjectId.Null);
+            return new PromptEntityResult(PromptStatus.OK, id);
+        }
+
         public void Regen() { }
     }
 }

@@ -37,6 +37,10 @@ namespace Teigha.Geometry
         public double Length { get { return Math.Sqrt(X * X + Y * Y); } }
         public static Vector2d operator *(Vector2d v, double d) { return new Vector2d(v.X * d, v.Y * d); }
         public static Vector2d operator *(double d, Vector2d v) { return v * d; }
+        public Vector2d RotateBy(double angle) { return new Vector2d(X * Math.Cos(angle) - Y * Math.Sin(angle), X * Math.Sin(angle) + Y * Math.Cos(angle)); }
+        /// <summary>The angle between the two vectors, 0 to pi.</summary>
+        public double GetAngleTo(Vector2d v) { return Math.Abs(Math.Atan2(X * v.Y - Y * v.X, X * v.X + Y * v.Y)); }
+        public bool IsCodirectionalTo(Vector2d v) { return Math.Abs(X * v.Y - Y * v.X) <= 1e-10 * Length * v.Length && X * v.X + Y * v.Y > 0; }
     }
 
     public struct Vector3d

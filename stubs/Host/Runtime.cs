@@ -43,7 +43,7 @@ namespace Teigha.Runtime
     /// </summary>
     public class RXObject : IDisposable
     {
-        IntPtr handle;
+        internal IntPtr handle;
 
         public IntPtr UnmanagedObject
         {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml;
 using System.ComponentModel;
 using Peldevio;
-using Peldevio.ApplicationFramework.Interfaces;
 using System.Reflection;
 using Utils;
 

@@ -25,6 +25,14 @@ namespace Peldevio.Crossings
         protected unsafe MnpSingleCase* m_entity = null;
 
         /// <summary>
+        /// A new MnpSingleCase object, for an entity that is not in the drawing yet.
+        /// </summary>
+        public CaseWrapper()
+            : this(MnpSingleCase.create(), true)
+        {
+        }
+
+        /// <summary>
         /// m_entity starts as null, so GetImpObj falls back to the base class's unmanaged object
         /// until setPointerForEdit is called.
         /// </summary>

@@ -25,6 +25,14 @@ namespace Peldevio.Crossings
         protected unsafe MnpGruntBallastirovka* m_entity = null;
 
 		/// <summary>
+		/// A new MnpGruntBallastirovka object, for an entity that is not in the drawing yet.
+		/// </summary>
+		public GruntBallastirovkaWrapper()
+			: this(MnpGruntBallastirovka.create(), true)
+		{
+		}
+
+		/// <summary>
 		/// m_entity starts as null, so accessors use the base class's unmanaged object until
 		/// setPointerForEdit is called.
 		/// </summary>
