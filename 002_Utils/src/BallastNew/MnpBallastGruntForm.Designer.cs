@@ -100,7 +100,7 @@ namespace BallastNew
       this.Name = "MnpBallastGruntForm";
       this.ShowIcon = false;
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Балластировка грунтом";
       this.ResumeLayout(false);
       this.PerformLayout();

@@ -104,7 +104,7 @@ namespace DalbeDex
       this.Name = "CompExParameters";
       this.ShowIcon = false;
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Расстановка опор на КБ";
       this.ResumeLayout(false);
       this.PerformLayout();

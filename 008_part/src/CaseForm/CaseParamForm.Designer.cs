@@ -184,7 +184,7 @@ namespace CaseForm
       this.Name = "CaseParamForm";
       this.ShowIcon = false;
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Параметры футляра";
       this.ResumeLayout(false);
       this.PerformLayout();

@@ -276,7 +276,7 @@ namespace KbstructRec
       this.Name = "SelectKBVars";
       this.ShowIcon = false;
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Установки КБ";
       this.ResumeLayout(false);
       this.PerformLayout();

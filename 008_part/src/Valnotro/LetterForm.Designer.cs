@@ -184,7 +184,7 @@ namespace Valnotro.Forms
       this.Name = "LetterForm";
       this.ShowIcon = false;
       this.ShowInTaskbar = false;
-      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Письмо";
       this.ResumeLayout(false);
       this.PerformLayout();
