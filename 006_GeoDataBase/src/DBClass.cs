@@ -272,6 +272,59 @@ namespace GeoDataBase
     }
 
     /// <summary>
+    /// Метод, который открывает запись Name в словаре именованных объектов чертежа
+    /// </summary>
+    /// <param name="db">База данных чертежа</param>
+    /// <returns>Истина в случае успешного выполнения; ложь, если записи нет</returns>
+    public bool open(ref Database db)
+    {
+      if (!startTransaction())
+        return false;
+
+      try
+      {
+        Dict = (DBDictionary)Trans.GetObject(db.NamedObjectsDictionaryId, OpenMode.ForWrite);
+        if (Dict.Contains(Name))
+        {
+          Xrecord xR = Trans.GetObject(Dict.GetAt(Name), OpenMode.ForWrite) as Xrecord;
+          if (XRecord.open(ref xR))
+            return true;
+        }
+      }
+      catch
+      {
+      }
+
+      close();
+      return false;
+    }
+
+    /// <summary>
+    /// Метод, который создает запись Name в словаре именованных объектов чертежа
+    /// </summary>
+    /// <param name="db">База данных чертежа</param>
+    /// <returns>Словарь, в котором создана запись, или null</returns>
+    public DBDictionary create(ref Database db)
+    {
+      if (!startTransaction())
+        return null;
+
+      try
+      {
+        Dict = (DBDictionary)Trans.GetObject(db.NamedObjectsDictionaryId, OpenMode.ForWrite);
+        Xrecord xR = XRecord.create();
+        Dict.SetAt(Name, xR);
+        Trans.AddNewlyCreatedDBObject(xR, true);
+        return Dict;
+      }
+      catch
+      {
+        close();
+        return null;
+      }
+    }
+
+    /// <summary>
     /// Метод, который закрывает объект Dict
     /// </summary>
     /// <returns>Истина в случае успешного выполнения</returns>

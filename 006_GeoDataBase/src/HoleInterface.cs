@@ -1027,7 +1027,7 @@ namespace GeoDataBase
                         {
                             otbor_new.Snumber = Convert.ToString(dRow_o["Номер"]);
                         }
-                        catch (Exception)
+                        catch (System.Exception)
                         {
                             otbor_new.Snumber = "";
                         }
