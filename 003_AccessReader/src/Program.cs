@@ -1,5 +1,4 @@
 using System;
-using System.Data.OleDb;
 using System.Data;
 using System.Xml.Serialization;
 using System.Windows;
@@ -129,23 +128,23 @@ namespace AccessReader
                             switch (htype)
                             {
                                 case 0:
-                                    h.HType = GeoDataBase.HoleType.noType;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 1:
-                                    h.HType = GeoDataBase.HoleType.ISP;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 2:
-                                    h.HType = GeoDataBase.HoleType.DRILL;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 3:
-                                    h.HType = GeoDataBase.HoleType.TEST;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 4:
                                     h.HType = GeoDataBase.HoleType.SHURF;
                                     break;
-                                // Codes outside 0 to 4 are mapped to noType rather than rejected.
+                                // Codes outside 0 to 4 are mapped to NORMAL rather than rejected.
                                 default:
-                                    h.HType = GeoDataBase.HoleType.noType;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                             }
                         }
@@ -262,18 +261,18 @@ namespace AccessReader
                                             switch (vid)
                                             {
                                                 case "Вода":
-                                                    o.Vid = GeoDataBase.OtborVid.ovWater;
+                                                    o.Vid = GeoDataBase.OtborVid.WATER;
                                                     break;
                                                 case "Разрушенный":
-                                                    o.Vid = GeoDataBase.OtborVid.ovRazr;
+                                                    o.Vid = GeoDataBase.OtborVid.DISTURBED;
                                                     break;
                                                 case "Монолит":
-                                                    o.Vid = GeoDataBase.OtborVid.ovMonolit;
+                                                    o.Vid = GeoDataBase.OtborVid.MONOLITH;
                                                     break;
                                                 // Any sample kind text other than the three known
                                                 // values is treated as a monolith.
                                                 default:
-                                                    o.Vid = GeoDataBase.OtborVid.ovMonolit;
+                                                    o.Vid = GeoDataBase.OtborVid.MONOLITH;
                                                     break;
                                             }
                                         }
@@ -621,22 +620,22 @@ namespace AccessReader
                             switch (htype)
                             {
                                 case 0:
-                                    h.HType = GeoDataBase.HoleType.noType;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 1:
-                                    h.HType = GeoDataBase.HoleType.ISP;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 2:
-                                    h.HType = GeoDataBase.HoleType.DRILL;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 3:
-                                    h.HType = GeoDataBase.HoleType.TEST;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                                 case 4:
                                     h.HType = GeoDataBase.HoleType.SHURF;
                                     break;
                                 default:
-                                    h.HType = GeoDataBase.HoleType.noType;
+                                    h.HType = GeoDataBase.HoleType.NORMAL;
                                     break;
                             }
                         }
@@ -736,16 +735,16 @@ namespace AccessReader
                                             switch (vid)
                                             {
                                                 case "Вода":
-                                                    o.Vid = GeoDataBase.OtborVid.ovWater;
+                                                    o.Vid = GeoDataBase.OtborVid.WATER;
                                                     break;
                                                 case "Разрушенный":
-                                                    o.Vid = GeoDataBase.OtborVid.ovRazr;
+                                                    o.Vid = GeoDataBase.OtborVid.DISTURBED;
                                                     break;
                                                 case "Монолит":
-                                                    o.Vid = GeoDataBase.OtborVid.ovMonolit;
+                                                    o.Vid = GeoDataBase.OtborVid.MONOLITH;
                                                     break;
                                                 default:
-                                                    o.Vid = GeoDataBase.OtborVid.ovMonolit;
+                                                    o.Vid = GeoDataBase.OtborVid.MONOLITH;
                                                     break;
                                             }
                                         }
