@@ -5,7 +5,7 @@ using GeoDataBase;
 /// Static facade over the shared geo_DB state. Most operations open the store on first use, so
 /// callers need not call open_DB themselves.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
 	/// <summary>
 	/// Loads holes, soil elements, soil groups and soil codes in that order. Each list is cleared
@@ -15,23 +15,23 @@ internal class Module1
 	internal static bool open_DB()
 	{
 		geo_DB.holeList.Holes.Clear();
-		if (!((IHoleInterface)new HoleInterface()).ReadFromRC(ref geo_DB.holeList))
+		if (!((IHoleInterface)new HoleInterface()).ReadFromRC(out geo_DB.holeList))
 		{
 			return false;
 		}
 		geo_DB.rgeList.RgeList.Clear();
 		IGroundInterface groundInterface = new GroundInterface();
-		if (!groundInterface.ReadRgeFromRC(ref geo_DB.rgeList))
+		if (!groundInterface.ReadRgeFromRC(out geo_DB.rgeList))
 		{
 			return false;
 		}
 		geo_DB.sggList.SggList.Clear();
-		if (!groundInterface.ReadSggFromRC(ref geo_DB.sggList))
+		if (!groundInterface.ReadSggFromRC(out geo_DB.sggList))
 		{
 			return false;
 		}
 		geo_DB.grCodeList.grCodeList.Clear();
-		if (!groundInterface.ReadGrCodeFromRC(ref geo_DB.grCodeList))
+		if (!groundInterface.ReadGrCodeFromRC(out geo_DB.grCodeList))
 		{
 			return false;
 		}
@@ -48,26 +48,26 @@ internal class Module1
 		geo_DB.holeList.Holes.Clear();
 		HoleInterface holeInterface = new HoleInterface();
 		void* pointer = db;
-		if (!((IHoleInterface)holeInterface).ReadFromRC(ref geo_DB.holeList, (IntPtr)pointer))
+		if (!((IHoleInterface)holeInterface).ReadFromRC(out geo_DB.holeList, (IntPtr)pointer))
 		{
 			return false;
 		}
 		geo_DB.rgeList.RgeList.Clear();
 		IGroundInterface groundInterface = new GroundInterface();
 		void* pointer2 = db;
-		if (!groundInterface.ReadRgeFromRC(ref geo_DB.rgeList, (IntPtr)pointer2))
+		if (!groundInterface.ReadRgeFromRC(out geo_DB.rgeList, (IntPtr)pointer2))
 		{
 			return false;
 		}
 		geo_DB.sggList.SggList.Clear();
 		void* pointer3 = db;
-		if (!groundInterface.ReadSggFromRC(ref geo_DB.sggList, (IntPtr)pointer3))
+		if (!groundInterface.ReadSggFromRC(out geo_DB.sggList, (IntPtr)pointer3))
 		{
 			return false;
 		}
 		geo_DB.grCodeList.grCodeList.Clear();
 		void* pointer4 = db;
-		if (!groundInterface.ReadGrCodeFromRC(ref geo_DB.grCodeList, (IntPtr)pointer4))
+		if (!groundInterface.ReadGrCodeFromRC(out geo_DB.grCodeList, (IntPtr)pointer4))
 		{
 			return false;
 		}
@@ -440,12 +440,12 @@ internal class Module1
 	internal static bool tmpOpen_DB()
 	{
 		geo_DB.tmpHoleList.Holes.Clear();
-		if (!((ITmpHoleInterface)new TmpHoleInterface()).ReadFromRC(ref geo_DB.tmpHoleList))
+		if (!((ITmpHoleInterface)new TmpHoleInterface()).ReadFromRC(out geo_DB.tmpHoleList))
 		{
 			return false;
 		}
 		geo_DB.tmpRgeList.RgeList.Clear();
-		if (!((ITmpGroundInterface)new TmpGroundInterface()).ReadRgeFromRC(ref geo_DB.tmpRgeList))
+		if (!((ITmpGroundInterface)new TmpGroundInterface()).ReadRgeFromRC(out geo_DB.tmpRgeList))
 		{
 			return false;
 		}
