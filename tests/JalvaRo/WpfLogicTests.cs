@@ -11,16 +11,16 @@ namespace Tests.JalvaRo
         public void NumbersAreReadWithEitherDecimalSeparator()
         {
             double d = 0;
-            Assert.Equal(Utils.ecNorm, Utils.stringToDouble(ref d, "1,5"));
+            Assert.Equal(WpfExt.Utils.ecNorm, WpfExt.Utils.stringToDouble(ref d, "1,5"));
             Assert.Equal(1.5, d);
-            Assert.Equal(Utils.ecNorm, Utils.stringToDouble(ref d, "-2.25"));
+            Assert.Equal(WpfExt.Utils.ecNorm, WpfExt.Utils.stringToDouble(ref d, "-2.25"));
             Assert.Equal(-2.25, d);
-            Assert.Equal(Utils.ecError, Utils.stringToDouble(ref d, "1 000"));
+            Assert.Equal(WpfExt.Utils.ecError, WpfExt.Utils.stringToDouble(ref d, "1 000"));
 
             int i = 0;
-            Assert.Equal(Utils.ecNorm, Utils.stringToInteger(ref i, "12"));
+            Assert.Equal(WpfExt.Utils.ecNorm, WpfExt.Utils.stringToInteger(ref i, "12"));
             Assert.Equal(12, i);
-            Assert.Equal(Utils.ecError, Utils.stringToInteger(ref i, "12,5"));
+            Assert.Equal(WpfExt.Utils.ecError, WpfExt.Utils.stringToInteger(ref i, "12,5"));
         }
 
         [Fact]

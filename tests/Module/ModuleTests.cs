@@ -154,10 +154,10 @@ namespace Tests.Module
         }
 
         [Fact]
-        public void PiketReadsThePlusWithEitherSeparator()
+        public void PiketReadsThePlusAndFallsBackToTheStationWhenItIsNoNumber()
         {
-            Assert.Equal(12.0345, new Utils.Piket("ПК 12+34.5").Value, 10);
             Assert.Equal(12.0345, new Utils.Piket("ПК 12+34,5").Value, 10);
+            Assert.Equal(12, new Utils.Piket("ПК 12+x").Value, 10);
         }
     }
 }

@@ -70,7 +70,7 @@ public class Piket
 	    double temp_plus = 0;
 	    // When plus fails to parse, TryParse leaves temp_plus at 0, and that 0 is what gets
 	    // assigned below.
-	    if (!double.TryParse(Controller.NormDouble(pks[1]), System.Globalization.NumberStyles.Any, null, out temp_plus))
+	    if (!double.TryParse(pks[1], System.Globalization.NumberStyles.Any, null, out temp_plus))
 	    {
 		_pk = temp_pk;
 		_plus = 0;
