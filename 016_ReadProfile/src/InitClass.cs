@@ -2,7 +2,6 @@ using System;
 
 using HostMgd.ApplicationServices;
 
-using Teigha.Colors;
 
 using Teigha.DatabaseServices;
 
@@ -10,7 +9,6 @@ using Teigha.Geometry;
 
 using Teigha.Runtime;
 
-using Teigha.GraphicsInterface;
 
 using System.Windows.Forms;
 

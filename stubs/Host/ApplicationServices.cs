@@ -60,6 +60,20 @@ namespace HostMgd.ApplicationServices
         {
             systemVariables[name] = value;
         }
+
+        /// <summary>Menus added to the drawing's default right-click menu (stand-in only: read by the host runner).</summary>
+        public static List<HostMgd.Windows.ContextMenuExtension> DefaultContextMenuExtensions { get; } = new List<HostMgd.Windows.ContextMenuExtension>();
+
+        public static void AddDefaultContextMenuExtension(HostMgd.Windows.ContextMenuExtension extension)
+        {
+            DefaultContextMenuExtensions.Add(extension);
+        }
+
+        /// <summary>The host opens the help file at the topic; here the request is reported.</summary>
+        public static void InvokeHelp(string helpFile, string helpTopic)
+        {
+            Io.Out("[help] " + helpFile + (string.IsNullOrEmpty(helpTopic) ? "" : " #" + helpTopic) + (File.Exists(helpFile) ? "" : " (file not found)"));
+        }
     }
 
     public sealed class Document
