@@ -23,6 +23,7 @@ namespace C1.Win.C1FlexGrid
         internal TextAlignEnum? _align;
         internal bool? _wrap;
         internal Type _dataType;
+        internal TextDirectionEnum? _textDir;
 
         internal CellStyle(C1FlexGrid grid, string name, CellStyle parent) { Grid = grid; Name = name; Parent = parent; }
 
@@ -36,6 +37,8 @@ namespace C1.Win.C1FlexGrid
         public TextAlignEnum TextAlign { get => _align ?? Parent?.TextAlign ?? TextAlignEnum.GeneralCenter; set { _align = value; Grid.Invalidate(); } }
         public bool WordWrap { get => _wrap ?? Parent?.WordWrap ?? false; set { _wrap = value; Grid.Invalidate(); } }
         public Type DataType { get => _dataType ?? Parent?.DataType; set => _dataType = value; }
+        /// <summary>Up / Down: the text is drawn turned a quarter turn (016's narrow columns).</summary>
+        public TextDirectionEnum TextDirection { get => _textDir ?? Parent?.TextDirection ?? TextDirectionEnum.Normal; set { _textDir = value; Grid.Invalidate(); } }
 
         /// <summary>Sets one element from its StyleInfo / ColumnInfo text form; unknown keys are ignored.</summary>
         internal void SetElement(string key, string value)
@@ -101,6 +104,8 @@ namespace C1.Win.C1FlexGrid
         /// <summary>A name not yet known makes a new empty style under Normal, as the code expects.</summary>
         public CellStyle this[string name] => _list.Find(s => s.Name == name) ?? Add(name);
         public CellStyle Add(string name) => Make(name, Normal);
+        /// <summary>A new style that takes the elements it does not set from basedOn.</summary>
+        public CellStyle Add(string name, CellStyle basedOn) => Make(name, basedOn ?? Normal);
         public IEnumerator GetEnumerator() => _list.GetEnumerator();
 
         /// <summary>Reads "Name{Key:Value;Key:"quoted;value";}\tName{…}" as written in StyleInfo.</summary>

@@ -18,6 +18,8 @@ namespace C1.Win.C1FlexGrid
         public bool AllowDragging { get; set; } = true;
         public bool Visible { get; set; } = true;
         public object UserData { get; set; }
+        public bool AllowMerging { get; set; }
+        public bool AllowSorting { get; set; } = true;
         /// <summary>Get makes an empty style (under Normal) when none is set, as the code expects.</summary>
         public CellStyle Style
         {
@@ -29,12 +31,27 @@ namespace C1.Win.C1FlexGrid
         public string ComboList { get => StyleOrNull?.ComboList ?? ""; set => Style.ComboList = value; }
         public string Format { get => StyleOrNull?.Format ?? ""; set => Style.Format = value; }
         public TextAlignEnum TextAlign { get => Style.TextAlign; set => Style.TextAlign = value; }
+
+        /// <summary>Clears this row's or column's cells: their values and check boxes (Content), their styles (Style).</summary>
+        public void Clear(ClearFlags flags)
+        {
+            for (int i = 0; i < (this is Row ? Grid.Cols.Count : Grid.Rows.Count); i++)
+            {
+                Row row = this as Row ?? Grid.Rows[i];
+                Column col = this as Column ?? Grid.Cols[i];
+                if ((flags & ClearFlags.Content) != 0) { row.Data.Remove(col); row.Checks.Remove(col); }
+                if ((flags & ClearFlags.Style) != 0) row.CellStyles.Remove(col);
+            }
+            if ((flags & ClearFlags.UserData) != 0) UserData = null;
+            Grid.Invalidate();
+        }
     }
 
     public class Row : RowCol
     {
         internal readonly Dictionary<Column, object> Data = new Dictionary<Column, object>();
         internal readonly Dictionary<Column, CellStyle> CellStyles = new Dictionary<Column, CellStyle>();
+        internal readonly Dictionary<Column, CheckEnum> Checks = new Dictionary<Column, CheckEnum>();
         internal int _height = -1;
         internal Row(C1FlexGrid grid) : base(grid) { }
 
@@ -65,6 +82,9 @@ namespace C1.Win.C1FlexGrid
             set { if (Grid.Rows.Fixed > 0) Grid.SetData(0, Index, value); }
         }
         public object this[int row] { get => Grid.GetData(row, Index); set => Grid.SetData(row, Index, value); }
+        /// <summary>Maps a cell value to the image drawn in the cell (ImageAndText false: the image only).</summary>
+        public IDictionary ImageMap { get; set; }
+        public bool ImageAndText { get; set; } = true;
     }
 
     /// <summary>Common list logic: Count grows with new items or truncates; Fixed is clamped to Count.</summary>
