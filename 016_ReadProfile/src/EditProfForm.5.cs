@@ -83,7 +83,7 @@ namespace ReadProfile
         {
             // The file is overwritten each time. loadSeance must read it back in exactly this
             // order: file count, four lines per file, the direction, then eight lines per record.
-            using (StreamWriter w = new StreamWriter(fileName, false, Encoding.ASCII))
+            using (StreamWriter w = new StreamWriter(fileName, false, Encoding.UTF8))
             {
                 //запись информации о файлах сеанса
                 w.WriteLine(fileList.Count.ToString());
@@ -169,7 +169,7 @@ namespace ReadProfile
             // only the records read so far.
             dataList.clear();
             //считывание сеанса
-            using (StreamReader r = new StreamReader(fileName, Encoding.ASCII))
+            using (StreamReader r = new StreamReader(fileName, Encoding.UTF8))
             {
                 //загрузка информации о файлах сеанса
                 String fileCountStr = r.ReadLine();
