@@ -120,7 +120,7 @@ namespace ReadProfile
         {
             Label label = new Label();
             label.Location = new System.Drawing.Point(6, this.rowY + 3);
-            label.Size = new System.Drawing.Size(200, 13);
+            label.AutoSize = true;
             label.Text = caption;
             page.Controls.Add(label);
             return label;
