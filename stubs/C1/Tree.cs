@@ -47,11 +47,6 @@ namespace C1.Win.C1FlexGrid
         public Node Node { get; internal set; }
     }
 
-    public partial class Column
-    {
-        public bool ImageAndText { get; set; } = true;
-    }
-
     public partial class RowCollection
     {
         public Node InsertNode(int index, int level)
@@ -65,13 +60,10 @@ namespace C1.Win.C1FlexGrid
     public partial class C1FlexGrid
     {
         public GridTree Tree { get; } = new GridTree();
-        public bool ExtendLastCol { get; set; }
         public bool ShowCellLabels { get; set; }
         public FocusRectEnum FocusRect { get; set; } = FocusRectEnum.Light;
         public HighLightEnum HighLight { get; set; } = HighLightEnum.Always;
-        public ShowButtonsEnum ShowButtons { get; set; }
         public ShowSortPositionEnum ShowSortPosition { get; set; }
-        public AllowSortingEnum AllowSorting { get; set; }
 
         /// <summary>Before the cursor moves (OldRange still current), after it moved, then SelChange.</summary>
         public event RangeEventHandler BeforeSelChange, AfterSelChange;
@@ -112,7 +104,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>A click on an editable check cell toggles it, as an edit: AfterAddRow on the new row, then AfterEdit.</summary>
-        void ToggleCheck(int row, int col)
+        void ToggleBoolCell(int row, int col)
         {
             if (row != _row || col != _col || !IsCheckCell(row, col)) return;
             if (!AllowEditing || !Rows[row].AllowEditing || !Cols[col].AllowEditing) return;

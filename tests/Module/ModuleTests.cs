@@ -12,7 +12,6 @@ using Teigha.DatabaseServices;
 using Xunit;
 
 // The host stand-in's command line, editor and documents are one per process: the tests that use them run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests.Module
 {
