@@ -355,9 +355,9 @@ namespace AngleEditor
             int min = 0;
             int sec = 0;
 
-            // Splits decimal degrees by truncation, not rounding. Example: 30.5078125 gives frac
-            // 0.5078125 and grad 30; frac*60 = 30.46875, so min is 30; 0.46875*60 = 28.125, so sec
-            // is 28. The result is 30°30'28".
+            // Splits decimal degrees and rounds to whole seconds; a rounded 60 carries over. Example:
+            // 30.5078125 gives frac 0.5078125 and grad 30; frac*60 = 30.46875, so min is 30;
+            // 0.46875*60 = 28.125, so sec is 28. The result is 30°30'28". 10.1 gives 10°6'.
             double frac = vertAngle % 1;
             grad = (int)(vertAngle - frac);
             frac *= 60;
@@ -366,17 +366,17 @@ namespace AngleEditor
             min = (int)(frac - fmin);
             fmin *= 60;
 
-            sec = (int)fmin;
+            sec = (int)Math.Round(fmin);
 
-            if (sec >= 60)
+            if (Math.Abs(sec) >= 60)
             {
-                min++;
+                min += Math.Sign(sec);
                 sec = 0;
             }
 
-            if (min >= 60)
+            if (Math.Abs(min) >= 60)
             {
-                grad++;
+                grad += Math.Sign(min);
                 min = 0;
             }
 

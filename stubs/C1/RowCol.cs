@@ -16,6 +16,7 @@ namespace C1.Win.C1FlexGrid
         public bool AllowEditing { get; set; } = true;
         public bool AllowResizing { get; set; } = true;
         public bool AllowDragging { get; set; } = true;
+        public bool AllowMerging { get; set; }
         public bool Visible { get; set; } = true;
         public object UserData { get; set; }
         /// <summary>Get makes an empty style (under Normal) when none is set, as the code expects.</summary>
@@ -45,6 +46,12 @@ namespace C1.Win.C1FlexGrid
         public int Height { get => _height; set { _height = value; Grid.Invalidate(); } }
         internal int HeightDisplay => !Visible ? 0 : _height >= 0 ? _height : Grid.Rows.DefaultSize;
         public object this[int col] { get => Grid.GetData(Index, col); set => Grid.SetData(Index, col, value); }
+        /// <summary>The text of this row's cell in the first fixed column.</summary>
+        public string Caption
+        {
+            get => Grid.Cols.Fixed > 0 ? Convert.ToString(Grid.GetData(Index, 0)) : "";
+            set { if (Grid.Cols.Fixed > 0) Grid.SetData(Index, 0, value); }
+        }
         public object this[string colName] { get => Grid.GetData(Index, colName); set => Grid.SetData(Index, colName, value); }
     }
 
@@ -55,6 +62,9 @@ namespace C1.Win.C1FlexGrid
 
         public override int Index => Grid.Cols.IndexOf(this);
         public string Name { get; set; }
+        public bool AllowSorting { get; set; } = true;
+        /// <summary>Whether the grid's filter button shows in this column's header (when the grid allows filtering).</summary>
+        public AllowFiltering AllowFiltering { get; set; }
         /// <summary>-1 means the collection's DefaultSize.</summary>
         public int Width { get => _width; set { _width = value; Grid.Invalidate(); } }
         internal int WidthDisplay => !Visible ? 0 : _width >= 0 ? _width : Grid.Cols.DefaultSize;

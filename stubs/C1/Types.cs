@@ -54,6 +54,8 @@ namespace C1.Win.C1FlexGrid
         public bool IsSingleCell => TopRow == BottomRow && LeftCol == RightCol;
         public bool IsValid => _grid != null && TopRow >= 0 && LeftCol >= 0
                                && BottomRow < _grid.Rows.Count && RightCol < _grid.Cols.Count;
+        /// <summary>The style the top-left cell is drawn with (see C1FlexGrid.GetCellStyleDisplay).</summary>
+        public CellStyle StyleDisplay => IsValid ? _grid.GetCellStyleDisplay(TopRow, LeftCol) : null;
         public bool Contains(int row, int col) => row >= TopRow && row <= BottomRow && col >= LeftCol && col <= RightCol;
         /// <summary>Get: the top-left cell's own style; set: applies to every cell of the range.</summary>
         public CellStyle Style
