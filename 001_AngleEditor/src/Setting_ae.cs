@@ -34,7 +34,9 @@ namespace AngleEditor
             this.widthCol0_h = this.parameters.widthCol0_h;
             this.widthCol1_h = this.parameters.widthCol1_h;
             this.opacity = this.parameters.opacity;
-            this.font = this.parameters.font;
+            // The font is kept as invariant text ("Microsoft Sans Serif, 8.25pt"), so it reads back
+            // whatever the culture's decimal separator.
+            this.font = (Font)new FontConverter().ConvertFromInvariantString(this.parameters.font);
             this.avarColor = this.parameters.avarColor;
             this.lmzColor = this.parameters.lmzColor;
             this.tableHorizontal = this.parameters.tableHorizontal;
@@ -71,7 +73,7 @@ namespace AngleEditor
             this.parameters.widthCol0_h = this.widthCol0_h;
             this.parameters.widthCol1_h = this.widthCol1_h;
             this.parameters.opacity = this.opacity;
-            this.parameters.font = this.font;
+            this.parameters.font = new FontConverter().ConvertToInvariantString(this.font);
             this.parameters.avarColor = this.avarColor;
             this.parameters.lmzColor = this.lmzColor;
             this.parameters.tableHorizontal = this.tableHorizontal;

@@ -146,9 +146,9 @@ namespace AngleEditor.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Microsoft Sans Serif, 8.25pt")]
-        public global::System.Drawing.Font font {
+        public string font {
             get {
-                return ((global::System.Drawing.Font)(this["font"]));
+                return ((string)(this["font"]));
             }
             set {
                 this["font"] = value;
