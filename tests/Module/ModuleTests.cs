@@ -131,11 +131,11 @@ namespace Tests.Module
             // 006 writes its scratch XML to the user's Templates folder, which a Windows profile always has.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Templates));
             // A drawing with geology data, as the geology screens or ConvertOldDB leave it.
-            ((GeoDataBase.IHoleInterface)new GeoDataBase.HoleInterface()).SaveToRC(new GeoDataBase.HoleList());
-            GeoDataBase.IGroundInterface ground = new GeoDataBase.GroundInterface();
-            ground.SaveRgeToRC(new GeoDataBase.RGEList());
-            ground.SaveSggToRC(new GeoDataBase.SGGlist());
-            ground.SaveGrCodeToRC(new GeoDataBase.GrCodelist());
+            ((global::GeoDataBase.IHoleInterface)new global::GeoDataBase.HoleInterface()).SaveToRC(new global::GeoDataBase.HoleList());
+            global::GeoDataBase.IGroundInterface ground = new global::GeoDataBase.GroundInterface();
+            ground.SaveRgeToRC(new global::GeoDataBase.RGEList());
+            ground.SaveSggToRC(new global::GeoDataBase.SGGlist());
+            ground.SaveGrCodeToRC(new global::GeoDataBase.GrCodelist());
             Module1.close_DB();
             Assert.True(Module1.newHole_DB());
             geo_DB.hole.Obozn = "С-1";
