@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using HostMgd.ApplicationServices;
 using HostMgd.EditorInput;
 using CaseForm;
-#if SHELF
 using SyteRia;
-#endif
 using Peldevio.Crossings;
 using BallastNew;
 using Valnotro.Forms;
@@ -97,7 +95,6 @@ internal static class NDrawing
           return (int)PromptStatus.Cancel;
   }
   
-#if SHELF
   /// <summary>
   /// Always reports OK, whatever the section dialog does.
   /// </summary>
@@ -111,7 +108,6 @@ internal static class NDrawing
 
       return (int)PromptStatus.OK;
   }
-#endif
 
   /// <summary>
   /// Returns a one-byte bool to native code. The pointed-to values are both the dialog's initial

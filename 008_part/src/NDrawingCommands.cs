@@ -3,6 +3,8 @@ using HostMgd.EditorInput;
 using Teigha.DatabaseServices;
 using Teigha.Runtime;
 using Peldevio.Crossings;
+using Peldevio.Shelf;
+using SyteRia;
 using Application = HostMgd.ApplicationServices.Application;
 
 /// <summary>
@@ -51,6 +53,34 @@ internal static class NDrawingCommands
     if (!PickEntity("\nВыберите балластировку для редактирования <новая>: ", out ballast))
       return;
     NDrawing.extCreateBallastGruntForm(ballast == null ? null : (NcDbEntity*)ballast.UnmanagedObject);
+  }
+
+  [CommandMethod("GTPPLKSHOWSEC")]
+  public static void ShowShelfSection()
+  {
+    NDrawing.extShowSectionForm();
+  }
+
+  /// <summary>
+  /// The shelf dialog for a new shelf (Enter) or the shelf picked; "Настройка ЦМР..." closes it with Retry, the
+  /// ground model settings run and the same dialog opens again.
+  /// </summary>
+  [CommandMethod("GTPPLKADD")]
+  public static unsafe void AddShelf()
+  {
+    CompositeShelfEntity shelf;
+    if (!PickEntity("\nВыберите полку для редактирования <новая>: ", out shelf))
+      return;
+    using (CreateShelfForm form = new CreateShelfForm())
+    {
+      if (shelf != null && !form.FromEntity(new CompositeShelfWrapper(shelf.UnmanagedObject.ToPointer())))
+        return;
+      Document doc = Application.DocumentManager.MdiActiveDocument;
+      DocumentLock doclock = doc.LockDocument();
+      while (Application.ShowModalDialog(form) == System.Windows.Forms.DialogResult.Retry)
+        CreateShelfForm.DgmSetDialog();
+      doclock.Dispose();
+    }
   }
 
   [CommandMethod("GTPNDZCB")]

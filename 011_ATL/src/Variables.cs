@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
 
 /// <summary>
 /// Opaque native types: only the declared Size is relied on, and the single field does not describe
@@ -538,6 +540,16 @@ namespace Peldevio.Utils
 			GC.KeepAlive(this);
 		}
 
+		/// <summary>
+		/// The ground vertex on the plan nearest to the point: where the route crosses a contour line.
+		/// </summary>
+		public unsafe Point3d GruntVertexOnPlan(Point3d point)
+		{
+			Point3d result = Module1.gruntVertexOnPlan(_pObj, point);
+			GC.KeepAlive(this);
+			return result;
+		}
+
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Native memory is released only through Dispose(), so call it explicitly or use a
@@ -627,6 +639,17 @@ namespace Peldevio.Utils
 			return result;
 		}
 
+		/// <summary>
+		/// The ground line across the route at the point on the plan: x across the route, y the height above the
+		/// ground at the route.
+		/// </summary>
+		public unsafe Point3dCollection calculateGruntLine(Point3d pointOnPlan)
+		{
+			Point3dCollection result = Module1.calculateGruntLine(digitalModel, pointOnPlan);
+			GC.KeepAlive(this);
+			return result;
+		}
+
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
@@ -647,13 +670,13 @@ namespace Peldevio.Utils
 	public class DrabevikKosogorUtilsWrapper
 	{
 		/// <summary>
-		/// Numbering starts at 1, so midSlope is 2 and maxSlope is 3. Zero is not a named member.
+		/// Numbering starts at 1, so TransSlopeMedial is 2 and TransSlopeMaximal is 3. Zero is not a named member.
 		/// </summary>
 		public enum CalcSlopeMode
 		{
-			minSlope = 1,
-			midSlope,
-			maxSlope
+			TransSlopeMinimal = 1,
+			TransSlopeMedial,
+			TransSlopeMaximal
 		}
 
 		/// <summary>
@@ -674,6 +697,45 @@ namespace Peldevio.Utils
 			GC.KeepAlive(this);
 			return result;
 		}
+
+		/// <summary>
+		/// The longitudinal ground slope along the route at the point, as a tangent.
+		/// </summary>
+		public double CalcGruntLongitSlope(Point3d pointOnPlan)
+		{
+			double result = Module1.calcGruntLongitSlope(pointOnPlan);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
+		/// The part of the ground line around the axis within the two heights above and below the axis.
+		/// </summary>
+		public Point3dCollection NormalizeSlope(Point3dCollection points, double heightAbove, double heightBelow)
+		{
+			Point3dCollection result = Module1.normalizeSlope(points, heightAbove, heightBelow);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
+		/// The cross slope of the ground line, as a tangent, by the mode.
+		/// </summary>
+		public double CalcTransSlope(Point3dCollection points, CalcSlopeMode mode)
+		{
+			double result = Module1.calcTransSlope(points, (int)mode);
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
+		/// Shelf type and type variant from the longitudinal and cross slopes, in degrees.
+		/// </summary>
+		public void TypeShelf(ref int type, ref int variant, double longitSlopeDeg, double transSlopeDeg)
+		{
+			Module1.typeShelf(ref type, ref variant, longitSlopeDeg, transSlopeDeg);
+			GC.KeepAlive(this);
+		}
 	}
 }
 namespace Peldevio.Utils
@@ -686,6 +748,21 @@ namespace Peldevio.Utils
 		public PlanUtils()
 		{
 		}
+
+		/// <summary>
+		/// The plan route of the working drawing; ObjectId.Null when there is none.
+		/// </summary>
+		public static ObjectId PlanId() => Module1.planId();
+
+		/// <summary>
+		/// Distance along the route to the point.
+		/// </summary>
+		public double DistFromPoint(Point3d point) => Module1.planDistFromPoint(point);
+
+		/// <summary>
+		/// The station of a distance along the route.
+		/// </summary>
+		public double PiketFromDist(double dist) => Module1.planPiketFromDist(dist);
 
 		private void Cleanup()
 		{

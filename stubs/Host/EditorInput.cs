@@ -24,7 +24,7 @@ namespace HostMgd.EditorInput
         public Point3d Value { get; }
     }
 
-    public sealed class Editor
+    public sealed partial class Editor
     {
         readonly Document document;
 
@@ -54,6 +54,20 @@ namespace HostMgd.EditorInput
         public PromptPointResult GetPoint(string message)
         {
             string answer = Prompt(message);
+            // "~x,y" puts the cursor there: the point monitor sees it and the prompt stays open (stand-in only).
+            while (answer != null && answer.StartsWith("~"))
+            {
+                PromptPointResult at = GetPointFrom(answer.Substring(1));
+                if (at.Status == PromptStatus.OK) OnPointMonitor(at.Value);
+                answer = Prompt(message);
+            }
+            PromptPointResult picked = GetPointFrom(answer);
+            if (picked.Status == PromptStatus.OK) OnPointMonitor(picked.Value);
+            return picked;
+        }
+
+        PromptPointResult GetPointFrom(string answer)
+        {
             if (answer == null) return new PromptPointResult(PromptStatus.Cancel, default(Point3d));
             string[] parts = answer.Split(',');
             double[] xyz = new double[3];

@@ -26,6 +26,7 @@ namespace Teigha.Geometry
         public static Point3d operator +(Point3d a, Vector3d b) { return new Point3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static Point3d operator -(Point3d a, Vector3d b) { return new Point3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public double DistanceTo(Point3d p) { return (p - this).Length; }
+        public Point3d TransformBy(Matrix3d leftSide) { return leftSide.Apply(this); }
         public override string ToString() { return "(" + X + "," + Y + "," + Z + ")"; }
     }
 
@@ -55,5 +56,8 @@ namespace Teigha.Geometry
         public static Vector3d ZAxis { get { return new Vector3d(0, 0, 1); } }
         public static Vector3d operator *(Vector3d v, double d) { return new Vector3d(v.X * d, v.Y * d, v.Z * d); }
         public static Vector3d operator *(double d, Vector3d v) { return v * d; }
+        public Vector3d CrossProduct(Vector3d v) { return new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X); }
+        /// <summary>The angle between the two vectors, 0 to pi.</summary>
+        public double GetAngleTo(Vector3d v) { return Math.Atan2(CrossProduct(v).Length, X * v.X + Y * v.Y + Z * v.Z); }
     }
 }

@@ -31,7 +31,7 @@ namespace Teigha.Geometry
 
 namespace Teigha.DatabaseServices
 {
-    public class Polyline : Entity
+    public class Polyline : Curve
     {
         readonly List<Point2d> vertices = new List<Point2d>();
 
@@ -55,6 +55,17 @@ namespace Teigha.DatabaseServices
 
         public Point2d GetPoint2dAt(int index) { return vertices[index]; }
         public void SetPointAt(int index, Point2d point) { vertices[index] = point; }
+
+        public Polyline() { }
+        public Polyline(int vertices) { }
+
+        /// <summary>The vertices at the elevation, the first again at the end when closed (for Curve).</summary>
+        internal override List<Point3d> Points()
+        {
+            List<Point3d> points = vertices.Select(p => new Point3d(p.X, p.Y, Elevation)).ToList();
+            if (Closed && points.Count > 1) points.Add(points[0]);
+            return points;
+        }
 
         internal override void Write(XmlElement e)
         {

@@ -59,11 +59,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Checks that the digital ground model is there; no model is built here, so it answers the error code.
+	/// Checks that the digital ground model is there: the drawing holds a route and at least two contour lines
+	/// (see ShelfGround); answers ecNorm (5100), else the error code.
 	/// </summary>
 	internal static unsafe int li(DrabevikDigitalGruntModelShelf* obj)
 	{
-		return -5001;
+		return ShelfGround.Route() != null && ShelfGround.Contours().Count >= 2 ? ShelfMath.ecNorm : ShelfMath.ecError;
 	}
 
 	internal static unsafe DrabevikProfilUtils* lr(DrabevikProfilUtils* obj)

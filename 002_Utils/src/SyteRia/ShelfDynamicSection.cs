@@ -67,8 +67,8 @@ namespace SyteRia
         HostMgd.ApplicationServices.DocumentLock _dl;
         HostMgd.EditorInput.PointMonitorEventHandler _pmeh;
         ObjectId _mainCurveId = ObjectId.Null;
-        PlanUtilites.Piket _piket;
-        public PlanUtilites.Piket Piket
+        Utils.Piket _piket;
+        public Utils.Piket Piket
         {
             get { return _piket; }
         }

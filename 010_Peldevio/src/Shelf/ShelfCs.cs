@@ -8,6 +8,7 @@
 
 using Peldevio.EckLib; 
 using Peldevio.Crossings;
+using Teigha.Geometry;
 
 namespace Peldevio.Shelf
 {
@@ -86,7 +87,7 @@ namespace Peldevio.Shelf
 
         public unsafe double Koridor
         {
-            // Write-only: no getter is exposed for this value.
+            get { MnpShelfPrepareData* impobj = GetImpObj(); return impobj->koridor; }
             set { MnpShelfPrepareData* impobj = GetImpObj(); MnpShelfPrepareData.set_koridor(impobj, value ); }
         }
 
@@ -168,6 +169,15 @@ namespace Peldevio.Shelf
             set { MnpShelfPrepareData* impobj = GetImpObj(); MnpShelfPrepareData.set_deltaFirstStep(impobj, value); }
         }
 
+        /// <summary>
+        /// Frees the native object; the wrapper must not be used afterwards.
+        /// </summary>
+        public unsafe void MyDispose()
+        {
+            MnpShelfPrepareData.destroy(GetImpObj());
+            m_entity = null;
+        }
+
     }
 
     //~~~~-----------
@@ -247,6 +257,59 @@ namespace Peldevio.Shelf
         {
             MnpShelfSection* impobj = GetImpObj();
             return MnpShelfSection.getVariant(impobj);
+        }
+
+        //-----------
+        public unsafe int CalculateAllBySklon(Point3dCollection gruntLine)
+        {
+            MnpShelfSection* impobj = GetImpObj();
+            return MnpShelfSection.calculateAllBySklon(impobj, gruntLine);
+        }
+
+        //-----------
+        public unsafe Point3dCollection GetSklonPoly()
+        {
+            MnpShelfSection* impobj = GetImpObj();
+            return MnpShelfSection.getSklonPoly(impobj);
+        }
+
+        //-----------
+        public unsafe Point3dCollection GetSrezSectionPoly()
+        {
+            MnpShelfSection* impobj = GetImpObj();
+            return MnpShelfSection.getSrezSectionPoly(impobj);
+        }
+
+        //-----------
+        public unsafe Point3dCollection GetEmbSectionPoly()
+        {
+            MnpShelfSection* impobj = GetImpObj();
+            return MnpShelfSection.getEmbSectionPoly(impobj);
+        }
+
+        //-----------
+        public unsafe Point3dCollection GetStepsSectionPoly()
+        {
+            MnpShelfSection* impobj = GetImpObj();
+            return MnpShelfSection.getStepsSectionPoly(impobj);
+        }
+
+        /// <summary>
+        /// A copy of the section's data, which the caller frees with MyDispose.
+        /// </summary>
+        public unsafe ShelfPrepareDataWrapper GetDataObject()
+        {
+            MnpShelfSection* impobj = GetImpObj();
+            return new ShelfPrepareDataWrapper(MnpShelfSection.getDataObject(impobj));
+        }
+
+        /// <summary>
+        /// Frees the native section; not for sections that a composite shelf holds (see CompositeShelfWrapper.Section).
+        /// </summary>
+        public unsafe void MyDispose()
+        {
+            MnpShelfSection.destroy(GetImpObj());
+            m_entity = null;
         }
     }
 
