@@ -117,7 +117,7 @@ internal static unsafe class ShelfMath
 		Point3d up = new Point3d(xUp, mTrench > 0 ? y0 + Math.Abs(xUp - xFoot) / mTrench : GroundAt(g, xFoot), 0);
 		// the bench leaves the ground where the ground falls below it, at the outer edge at the latest
 		double xDown = Meet(g, xFoot, y0, -s, 0.0);
-		if ((xDown - xEdge) * -s > 0 || GroundAt(g, xEdge) >= y0) xDown = xEdge;
+		if ((xDown - xEdge) * -s > -1e-9) xDown = xEdge;
 		r.Cut.AddRange(new[] { up, new Point3d(xFoot, y0, 0), new Point3d(xDown, y0, 0) });
 		r.Area = AreaToGround(g, r.Cut);
 		r.CutWidth = Math.Abs(up.X - xDown);

@@ -64,13 +64,14 @@ namespace SyteRia
             Peldevio.Vars.Variables.GtvDShelfMinSredMax = sender == rbMin ? 0 : sender == rbMid ? 1 : 2;
         }
 
-        TextBox AddBox(string caption, int y)
+        TextBox AddBox(string name, string caption, int y)
         {
             Label label = new Label();
             label.AutoSize = true;
             label.Location = new Point(416, y + 3);
             label.Text = caption;
             TextBox box = new TextBox();
+            box.Name = name;
             box.Location = new Point(556, y);
             box.Size = new Size(90, 20);
             box.ReadOnly = true;
@@ -98,15 +99,15 @@ namespace SyteRia
             this.panelMain.Size = new Size(400, 320);
             this.Controls.Add(this.panelMain);
 
-            this.tbPiket = AddBox("Пикет", 8);
-            this.tbProd = AddBox("Продольный уклон, °", 34);
-            this.tbPoperMin = AddBox("Поперечный мин., °", 60);
-            this.tbPoperMid = AddBox("Поперечный сред., °", 86);
-            this.tbPoperMax = AddBox("Поперечный макс., °", 112);
-            this.tbType = AddBox("Тип полки", 138);
-            this.tbVariant = AddBox("Вариант", 164);
-            this.tbAreaSrez = AddBox("Площадь выемки, м2", 190);
-            this.tbAreaNasip = AddBox("Площадь насыпи, м2", 216);
+            this.tbPiket = AddBox("tbPiket", "Пикет", 8);
+            this.tbProd = AddBox("tbProd", "Продольный уклон, °", 34);
+            this.tbPoperMin = AddBox("tbPoperMin", "Поперечный мин., °", 60);
+            this.tbPoperMid = AddBox("tbPoperMid", "Поперечный сред., °", 86);
+            this.tbPoperMax = AddBox("tbPoperMax", "Поперечный макс., °", 112);
+            this.tbType = AddBox("tbType", "Тип полки", 138);
+            this.tbVariant = AddBox("tbVariant", "Вариант", 164);
+            this.tbAreaSrez = AddBox("tbAreaSrez", "Площадь выемки, м2", 190);
+            this.tbAreaNasip = AddBox("tbAreaNasip", "Площадь насыпи, м2", 216);
             // 
             // lblSide
             // 
