@@ -62,8 +62,8 @@ namespace GridForms
         /// Holds the last hatch built by GetHatchCount; GetHatchLine reads from it until CloseHatch
         /// disposes it, so calls must follow that order.
         /// </summary>
-        public static Hatch hatch;
-        private static int appendLoop(Hatch ht, AcDbHatch.HatchLoopType loopType, ref IntPtr vertices, ref IntPtr bulges)
+        public static Teigha.DatabaseServices.Hatch hatch;
+        private static int appendLoop(Teigha.DatabaseServices.Hatch ht, AcDbHatch.HatchLoopType loopType, ref IntPtr vertices, ref IntPtr bulges)
         {
             // A pointer wider than 4 bytes means a 64-bit process; the two native exports differ
             // only in their decorated names, so the wrong one would fail to bind.
@@ -72,7 +72,7 @@ namespace GridForms
 
             return AcDbHatch.appendLoop32(ht.UnmanagedObject, loopType, ref vertices, ref bulges);
         }
-        public static ErrorStatus GetHatchLineDataAt(Hatch ht, int index, ref Point2d pt1, ref Point2d pt2)
+        public static ErrorStatus GetHatchLineDataAt(Teigha.DatabaseServices.Hatch ht, int index, ref Point2d pt1, ref Point2d pt2)
         {
             if (Marshal.SizeOf(IntPtr.Zero) > 4)
                 return AcDbHatch.getHatchLineDataAt_64(ht.UnmanagedObject, index, ref pt1, ref pt2);
@@ -101,7 +101,7 @@ namespace GridForms
             bulgeCollection.Add(0.0);
             bulgeCollection.Add(0.0);
             bulgeCollection.Add(0.0);
-            hatch = new Hatch();
+            hatch = new Teigha.DatabaseServices.Hatch();
             hatch.SetDatabaseDefaults();
             hatch.Normal = new Vector3d(0, 0, 1);
             hatch.Elevation = 0;

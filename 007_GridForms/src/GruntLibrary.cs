@@ -5,7 +5,6 @@ using System.Xml;
 using Teigha.Runtime;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
-using Teigha.GraphicsInterface;
 using HostMgd.EditorInput;
 using HostMgd.ApplicationServices;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using C1.Win.C1TrueDBGrid;
 using Microsoft.Win32;
-using Teigha.TD;
 using C1.Win.C1FlexGrid;
 
 namespace GridForms

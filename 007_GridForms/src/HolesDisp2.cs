@@ -12,18 +12,9 @@ using System.Xml; // for xml file
 using System.Windows.Forms.VisualStyles;
 
 using C1.Win.C1FlexGrid;
-using C1.Win.C1TrueDBGrid;
-using Bricscad.Windows;
-using Teigha.Colors;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
-using Bricscad.ApplicationServices;
-using Bricscad.EditorInput;
-using ExceptionManager;
-using IO_Excell;
 
-using RGEWindow;
-using RGEWindowDoc2;
 
 namespace GridForms {
 	/// <summary>
@@ -127,7 +118,6 @@ namespace GridForms {
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ContextMenu lytoMenu;
 		private System.Windows.Forms.MenuItem lytoMenuItem;
-		private C1.Win.C1TrueDBGrid.C1TrueDBDropdown c1TrueDBDropdown1;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
 		private System.Windows.Forms.CheckBox check_mulselect;

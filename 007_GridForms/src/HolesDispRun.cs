@@ -5,7 +5,6 @@ using System.Text;
 using System.Collections.Generic;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Input;
-using HostDBProxy;
 using System.Data;
 
 namespace GridForms

@@ -7,6 +7,12 @@ using System.Globalization;
 
 namespace GridForms
 {
+    public struct HatchStrip
+    {
+        public double length;           // длина штриха
+        public double gap;              // длина разрыва
+    }
+
     /// <summary>
     /// One line family of a hatch pattern: angle, origin (X, Y), offset between parallel lines
     /// (deltaX, deltaY) and an optional dash/gap sequence. An empty strip list is a solid line.

@@ -8,7 +8,6 @@ namespace GridForms
     using System.Drawing;
     using System.Windows.Forms;
     using System.Data;
-    using C1.Win.C1TrueDBGrid;
     using C1.Win.C1FlexGrid;
     using GeoDataBase;
 

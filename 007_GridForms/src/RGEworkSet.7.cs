@@ -11,11 +11,6 @@ namespace GridForms
 {
     public partial class RGEworkSet : Form
     {
-        public struct hatch_Data
-        {
-            public string name;
-            public double scale;
-        }
         public void setNewGrunt(string codeString, string krName, string sggname, string sgg)
         {
             string consistence_value = GruntLibrary.getFirstPropertyValue(codeString);

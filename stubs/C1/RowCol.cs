@@ -31,7 +31,7 @@ namespace C1.Win.C1FlexGrid
         public TextAlignEnum TextAlign { get => Style.TextAlign; set => Style.TextAlign = value; }
     }
 
-    public class Row : RowCol
+    public partial class Row : RowCol
     {
         internal readonly Dictionary<Column, object> Data = new Dictionary<Column, object>();
         internal readonly Dictionary<Column, CellStyle> CellStyles = new Dictionary<Column, CellStyle>();
@@ -48,7 +48,7 @@ namespace C1.Win.C1FlexGrid
         public object this[string colName] { get => Grid.GetData(Index, colName); set => Grid.SetData(Index, colName, value); }
     }
 
-    public class Column : RowCol
+    public partial class Column : RowCol
     {
         internal int _width = -1;
         internal Column(C1FlexGrid grid) : base(grid) { }

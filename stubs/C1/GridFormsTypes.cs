@@ -1,0 +1,111 @@
+// Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the selection, sort, mouse, owner-draw,
+// tree and file types the geology screens (007_GridForms) use, and the C1Input date box.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace C1.Win.C1FlexGrid
+{
+    [Flags] public enum SortFlags { None = 0, Ascending = 1, Descending = 2, AsDisplayed = 4, IgnoreCase = 8, UseColSort = 16 }
+    [Flags] public enum AutoSizeFlags { None = 0, IgnoreHidden = 1, IgnoreMerged = 2, SameSize = 4 }
+    [Flags] public enum DrawCellFlags { Background = 1, Border = 2, Content = 4, All = 7 }
+    [Flags] public enum TreeStyleFlags { None = 0, Lines = 1, Symbols = 2, ButtonBar = 4, Leaf = 8, Simple = 3, Complete = 7, CompleteLeaf = 15 }
+    [Flags] public enum FileFlags { None = 0, IncludeFixedCells = 1, VisibleOnly = 2, SelectedRowsOnly = 4, AsDisplayed = 8 }
+    public enum FileFormatEnum { TextComma, TextTab, TextCustom, Binary, Excel }
+    public enum DrawModeEnum { Normal, OwnerDraw }
+
+    public class RangeEventArgs : EventArgs
+    {
+        public RangeEventArgs(CellRange oldRange, CellRange newRange) { OldRange = oldRange; NewRange = newRange; }
+        public CellRange OldRange { get; }
+        public CellRange NewRange { get; }
+        public bool Cancel { get; set; }
+    }
+
+    public class SortColEventArgs : EventArgs
+    {
+        public SortColEventArgs(int col, SortFlags order) { Col = col; Order = order; }
+        public int Col { get; }
+        public SortFlags Order { get; }
+        /// <summary>Set by a BeforeSort handler that sorted the grid itself: the grid then does not.</summary>
+        public bool Handled { get; set; }
+        public bool Cancel { get; set; }
+    }
+
+    public class BeforeMouseDownEventArgs : EventArgs
+    {
+        public BeforeMouseDownEventArgs(MouseButtons button, int x, int y) { Button = button; X = x; Y = y; }
+        public MouseButtons Button { get; }
+        public int X { get; }
+        public int Y { get; }
+        public bool Cancel { get; set; }
+    }
+
+    /// <summary>A cell about to be painted: the handler draws it (Handled) or lets the grid draw it.</summary>
+    public class OwnerDrawCellEventArgs : EventArgs
+    {
+        readonly C1FlexGrid _grid;
+        internal OwnerDrawCellEventArgs(C1FlexGrid grid, Graphics g, int row, int col, Rectangle bounds, CellStyle style)
+        {
+            _grid = grid; Graphics = g; Row = row; Col = col; Bounds = bounds; Style = style;
+        }
+        public int Row { get; }
+        public int Col { get; }
+        public Graphics Graphics { get; }
+        public Rectangle Bounds { get; }
+        public CellStyle Style { get; set; }
+        public bool Handled { get; set; }
+        /// <summary>Draws the parts asked for as the grid would.</summary>
+        public void DrawCell(DrawCellFlags flags) { _grid.DrawCellParts(Graphics, Bounds, Row, Col, Style, flags); }
+    }
+
+    public class HitTestInfo
+    {
+        internal HitTestInfo(int row, int col) { Row = row; Column = col; }
+        /// <summary>-1 outside the cells.</summary>
+        public int Row { get; }
+        public int Column { get; }
+    }
+
+    public delegate void RangeEventHandler(object sender, RangeEventArgs e);
+    public delegate void SortColEventHandler(object sender, SortColEventArgs e);
+    public delegate void BeforeMouseDownEventHandler(object sender, BeforeMouseDownEventArgs e);
+    public delegate void OwnerDrawCellEventHandler(object sender, OwnerDrawCellEventArgs e);
+
+    /// <summary>Outline of node rows: the column that shows it and its look. Nodes are not collapsed here.</summary>
+    public class GridTree
+    {
+        public int Column { get; set; }
+        public TreeStyleFlags Style { get; set; }
+        /// <summary>Expands the outline to the given level; rows are never collapsed here, so all stay shown.</summary>
+        public void Show(int level) { }
+    }
+
+    public class Node
+    {
+        public int Level { get; set; }
+    }
+}
+
+namespace C1.Win.C1FlexGrid.Util.BaseControls
+{
+    public enum BorderStyleEnum { None, FixedSingle, Fixed3D, Light3D, XpThemes }
+}
+
+namespace C1.Win.C1Input
+{
+    /// <summary>A date box: Value is the DateTime shown, or null when the box is empty.</summary>
+    public class C1DateEdit : DateTimePicker
+    {
+        public new object Value
+        {
+            get { return Checked ? (object)base.Value : null; }
+            set
+            {
+                ShowCheckBox = true;
+                Checked = value is DateTime;
+                if (value is DateTime d) base.Value = d;
+            }
+        }
+    }
+}
