@@ -23,14 +23,6 @@ namespace Teigha.Geometry
         public double EqualPoint { get; }
     }
 
-    /// <summary>A line through two points (a segment for a hatch line).</summary>
-    public class Line2d
-    {
-        public Line2d() { }
-        public Line2d(Point2d start, Point2d end) { StartPoint = start; EndPoint = end; }
-        public Point2d StartPoint { get; }
-        public Point2d EndPoint { get; }
-    }
 }
 
 namespace Teigha.DatabaseServices
@@ -60,7 +52,7 @@ namespace Teigha.DatabaseServices
     public class Hatch : Entity
     {
         readonly List<HatchLoop> loops = new List<HatchLoop>();
-        readonly List<Line2d> lines = new List<Line2d>();
+        readonly List<Point2d[]> lines = new List<Point2d[]>();
         List<double[]> families = new List<double[]>();   // angle (deg), x, y, dx, dy
 
         public Vector3d Normal { get; set; } = Vector3d.ZAxis;
@@ -123,12 +115,13 @@ namespace Teigha.DatabaseServices
                     ts.Sort();
                     for (int i = 0; i + 1 < ts.Count; i += 2)
                         if (ts[i + 1] - ts[i] > 1e-9)
-                            lines.Add(new Line2d(new Point2d(o.X + ux * ts[i], o.Y + uy * ts[i]), new Point2d(o.X + ux * ts[i + 1], o.Y + uy * ts[i + 1])));
+                            lines.Add(new[] { new Point2d(o.X + ux * ts[i], o.Y + uy * ts[i]), new Point2d(o.X + ux * ts[i + 1], o.Y + uy * ts[i + 1]) });
                 }
             }
         }
 
-        public Line2d GetHatchLineDataAt(int index) { return lines[index]; }
+        /// <summary>The hatch line at index: through its start point, along it to its end point.</summary>
+        public Line2d GetHatchLineDataAt(int index) { return new Line2d(lines[index][0], lines[index][1] - lines[index][0]); }
     }
 
     /// <summary>Reads pattern definitions: "*NAME,description" then lines "angle, x, y, dx, dy[, dashes…]".</summary>

@@ -1,11 +1,37 @@
-// Stand-in for the CAD host's light-weight polyline (Teigha.DatabaseServices.Polyline) with the members the geology
-// screens (007_GridForms) call: vertices, closing, extents and offset curves (straight segments only).
-// NOTE for merging: the `profile` branch adds its own Polyline in stubs/Host/Entities.cs; join the two classes.
+// Stand-in for the CAD host: a 2D line (Teigha.Geometry.Line2d) and the lightweight polyline entity
+// (Teigha.DatabaseServices.Polyline), with the members the pipeline module's helpers (002 Triangle, EditVertex) and the
+// geology screens (007 DialogsRun: vertices, closing, extents, offset curves of straight segments) call.
+// NOTE for merging: the `profile` branch adds another Polyline in stubs/Host/Entities.cs; the two are to be joined.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Xml;
 using Teigha.Geometry;
+
+namespace Teigha.Geometry
+{
+    /// <summary>An unbounded line through a point along a direction.</summary>
+    public class Line2d
+    {
+        readonly Point2d point;
+        readonly Vector2d direction;
+
+        public Line2d() : this(new Point2d(0, 0), new Vector2d(1, 0)) { }
+        public Line2d(Point2d point, Vector2d direction) { this.point = point; this.direction = direction; }
+
+        /// <summary>The crossing point, or null for parallel lines.</summary>
+        public Point2d[] IntersectWith(Line2d other)
+        {
+            double cross = direction.X * other.direction.Y - direction.Y * other.direction.X;
+            if (Math.Abs(cross) < 1e-12) return null;
+            Vector2d d = other.point - point;
+            double t = (d.X * other.direction.Y - d.Y * other.direction.X) / cross;
+            return new[] { point + direction * t };
+        }
+    }
+}
 
 namespace Teigha.DatabaseServices
 {
@@ -29,22 +55,23 @@ namespace Teigha.DatabaseServices
     {
         readonly List<Point2d> vertices = new List<Point2d>();
 
+        public Point2d GetPoint2dAt(int index) { return vertices[index]; }
+        public void SetPointAt(int index, Point2d point) { vertices[index] = point; }
+
+        /// <summary>Closed: a segment joins the last vertex back to the first (not kept in the drawing file here).</summary>
         public bool Closed { get; set; }
-        public double Elevation { get; set; }
         public int NumberOfVertices { get { return vertices.Count; } }
 
         /// <summary>Inserts a vertex before the one at index (segments stay straight; widths are not kept).</summary>
         public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) { vertices.Insert(index, pt); }
-
-        public Point2d GetPoint2dAt(int index) { return vertices[index]; }
 
         public Extents3d GeometricExtents
         {
             get
             {
                 if (vertices.Count == 0) throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput);
-                return new Extents3d(new Point3d(vertices.Min(p => p.X), vertices.Min(p => p.Y), Elevation),
-                                     new Point3d(vertices.Max(p => p.X), vertices.Max(p => p.Y), Elevation));
+                return new Extents3d(new Point3d(vertices.Min(p => p.X), vertices.Min(p => p.Y), 0),
+                                     new Point3d(vertices.Max(p => p.X), vertices.Max(p => p.Y), 0));
             }
         }
 
@@ -66,16 +93,12 @@ namespace Teigha.DatabaseServices
                 double ox = -dy / len * offsetDist, oy = dx / len * offsetDist;
                 shifted.Add(new[] { new Point2d(a.X + ox, a.Y + oy), new Point2d(b.X + ox, b.Y + oy) });
             }
-            var poly = new Polyline { Closed = true, Elevation = Elevation, Layer = Layer };
+            var poly = new Polyline { Closed = true, Layer = Layer };
             for (int i = 0; i < n; i++)
             {
                 Point2d[] p = shifted[(i + n - 1) % n], q = shifted[i];
-                double d1x = p[1].X - p[0].X, d1y = p[1].Y - p[0].Y, d2x = q[1].X - q[0].X, d2y = q[1].Y - q[0].Y;
-                double den = d1x * d2y - d1y * d2x;
-                Point2d v = Math.Abs(den) < 1e-12 ? q[0]
-                    : new Point2d(p[0].X + d1x * (((q[0].X - p[0].X) * d2y - (q[0].Y - p[0].Y) * d2x) / den),
-                                  p[0].Y + d1y * (((q[0].X - p[0].X) * d2y - (q[0].Y - p[0].Y) * d2x) / den));
-                poly.vertices.Add(v);
+                Point2d[] hit = new Line2d(p[0], p[1] - p[0]).IntersectWith(new Line2d(q[0], q[1] - q[0]));
+                poly.vertices.Add(hit == null ? q[0] : hit[0]);
             }
             // every edge must keep its direction, and the area its sign
             for (int i = 0; i < n; i++)
@@ -93,6 +116,22 @@ namespace Teigha.DatabaseServices
             double s = 0;
             for (int i = 0; i < pts.Count; i++) s += pts[i].X * pts[(i + 1) % pts.Count].Y - pts[(i + 1) % pts.Count].X * pts[i].Y;
             return s / 2;
+        }
+
+        internal override void Write(XmlElement e)
+        {
+            base.Write(e);
+            e.SetAttribute("vertices", string.Join(" ", vertices.Select(p => p.X.ToString("R", CultureInfo.InvariantCulture) + "," + p.Y.ToString("R", CultureInfo.InvariantCulture))));
+        }
+
+        internal override void Read(XmlElement e)
+        {
+            base.Read(e);
+            foreach (string v in e.GetAttribute("vertices").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] xy = v.Split(',');
+                vertices.Add(new Point2d(double.Parse(xy[0], CultureInfo.InvariantCulture), double.Parse(xy[1], CultureInfo.InvariantCulture)));
+            }
         }
     }
 }
