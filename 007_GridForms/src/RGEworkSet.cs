@@ -143,7 +143,7 @@ namespace GridForms
         {
             IGroundInterface groundInterface = new GroundInterface();
             rgeDataSet = groundInterface.CreateDataSet();
-            InitializeComponent();
+            InitializeComponent("");
             formHeight = this.Height;
             formWidth = this.Width;
             c1FlexGrid1Width = c1FlexGrid1.Width;

@@ -40,6 +40,8 @@ namespace Teigha.Geometry
         public Vector2d RotateBy(double angle) { return new Vector2d(X * Math.Cos(angle) - Y * Math.Sin(angle), X * Math.Sin(angle) + Y * Math.Cos(angle)); }
         /// <summary>The angle between the two vectors, 0 to pi.</summary>
         public double GetAngleTo(Vector2d v) { return Math.Abs(Math.Atan2(X * v.Y - Y * v.X, X * v.X + Y * v.Y)); }
+        public bool IsZeroLength(Tolerance tolerance) { return Length <= tolerance.EqualVector; }
+        public bool IsCodirectionalTo(Vector2d v, Tolerance tolerance) { return Math.Abs(X * v.Y - Y * v.X) <= tolerance.EqualVector * Length * v.Length && X * v.X + Y * v.Y > 0; }
         public bool IsCodirectionalTo(Vector2d v) { return Math.Abs(X * v.Y - Y * v.X) <= 1e-10 * Length * v.Length && X * v.X + Y * v.Y > 0; }
     }
 

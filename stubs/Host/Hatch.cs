@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's hatches (Teigha.DatabaseServices.Hatch and its loops) and the geometry collections
+// Stand-in for the CAD host's hatches (Teigha.DatabaseServices.Hatch and its loops), the infinite line Xline and the geometry collections
 // they take, with the members the geology screens (007_GridForms) call. A pattern is read from the host's
 // pattern file (a .pat file named after the pattern, or acad.pat / ncad.pat, found through FindFile); evaluating
 // the hatch cuts each line family of the pattern (dashes ignored) with the boundary loops.
@@ -27,6 +27,21 @@ namespace Teigha.Geometry
 
 namespace Teigha.DatabaseServices
 {
+    /// <summary>An infinite line through BasePoint along UnitDir.</summary>
+    public class Xline : Entity
+    {
+        public Point3d BasePoint { get; set; }
+        public Vector3d UnitDir { get; set; } = Vector3d.XAxis;
+
+        /// <summary>The foot of the perpendicular from the point to the line.</summary>
+        public Point3d GetClosestPointTo(Point3d givenPoint, bool extend)
+        {
+            Vector3d d = UnitDir, v = givenPoint - BasePoint;
+            double t = (v.X * d.X + v.Y * d.Y + v.Z * d.Z) / (d.X * d.X + d.Y * d.Y + d.Z * d.Z);
+            return BasePoint + d * t;
+        }
+    }
+
     public enum HatchPatternType { UserDefined = 0, PreDefined = 1, CustomDefined = 2 }
 
     [Flags]
