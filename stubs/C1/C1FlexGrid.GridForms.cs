@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid.C1FlexGrid): the members the geology screens
-// (007_GridForms) call beyond the core: selection events, sorting (by column and by comparer, header
-// clicks), owner drawing, hit testing, the cell button ("..." in ComboList), tree rows, partial
-// auto-sizing and tab-text export.
+// (007_GridForms) call beyond the core: sorting (by column and by comparer, header clicks), owner
+// drawing, hit testing, the cell button ("..." in ComboList), node rows, partial auto-sizing and
+// tab-text export.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,20 +16,16 @@ namespace C1.Win.C1FlexGrid
 {
     public partial class C1FlexGrid
     {
-        public event RangeEventHandler BeforeSelChange, AfterSelChange;
-        public event EventHandler SelChange;
-        public event SortColEventHandler BeforeSort, AfterSort;
+        public event SortColEventHandler BeforeSort;
         public event BeforeMouseDownEventHandler BeforeMouseDown;
         public event OwnerDrawCellEventHandler OwnerDrawCell;
         /// <summary>A click on the button of a cell whose ComboList is "..." (or "|...").</summary>
         public event RowColEventHandler CellButtonClick;
 
         public DrawModeEnum DrawMode { get; set; }
-        public bool ExtendLastCol { get; set; }
         public bool AutoResize { get; set; }
         public bool ShowSort { get; set; } = true;
         public Util.BaseControls.BorderStyleEnum BorderStyle { get; set; }
-        public GridTree Tree { get; } = new GridTree();
 
         /// <summary>Sort with this comparer: rows are handed to Compare as Row objects.</summary>
         public void Sort(IComparer comparer)
@@ -73,7 +69,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>Header click on a column that allows sorting: BeforeSort, the sort unless handled, AfterSort.</summary>
         void HeaderSort(int col)
         {
-            if (!Cols[col].AllowSorting) return;
+            if (AllowSorting == AllowSortingEnum.None || !Cols[col].AllowSorting) return;
             SortFlags order = _sortCol == col && _sortOrder == SortFlags.Ascending ? SortFlags.Descending : SortFlags.Ascending;
             var e = new SortColEventArgs(col, order);
             BeforeSort?.Invoke(this, e);
@@ -139,11 +135,6 @@ namespace C1.Win.C1FlexGrid
                 }
         }
 
-        public void SaveGrid(string fileName, FileFormatEnum format, FileFlags flags)
-        {
-            SaveGrid(fileName, format, flags, Encoding.Default);
-        }
-
         /// <summary>True when the cell shows a button ("..." in its ComboList).</summary>
         internal bool HasCellButton(int row, int col)
         {
@@ -207,36 +198,15 @@ namespace C1.Win.C1FlexGrid
                     g.DrawLine(p, rc.Left, rc.Bottom - 1, rc.Right - 1, rc.Bottom - 1);
                 }
         }
-
-        /// <summary>Raises BeforeSelChange (which may cancel), then after the move AfterSelChange and SelChange.</summary>
-        bool SelectionChanging(int row, int col)
-        {
-            if (BeforeSelChange == null) return true;
-            var e = new RangeEventArgs(Selection, new CellRange(this, row, col, row, col));
-            BeforeSelChange(this, e);
-            return !e.Cancel;
-        }
-
-        void SelectionChanged(CellRange old)
-        {
-            CellRange now = Selection;
-            if (old.TopRow == now.TopRow && old.BottomRow == now.BottomRow && old.LeftCol == now.LeftCol && old.RightCol == now.RightCol) return;
-            AfterSelChange?.Invoke(this, new RangeEventArgs(old, now));
-            SelChange?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     public partial class Row
     {
-        Node _node;
-        /// <summary>A tree row (outline node), drawn with the Subtotal styles by the code that makes it.</summary>
-        public bool IsNode { get; set; }
-        public Node Node => _node ?? (_node = new Node());
-    }
-
-    public partial class Column
-    {
-        /// <summary>A click on the column's header sorts the rows by it.</summary>
-        public bool AllowSorting { get; set; } = true;
+        /// <summary>A tree row (outline node) of level 0 until the code sets Node.Level; false drops the node.</summary>
+        public bool IsNode
+        {
+            get => Node != null;
+            set { if (!value) Node = null; else if (Node == null) Node = new Node(this, 0); Grid.Invalidate(); }
+        }
     }
 }

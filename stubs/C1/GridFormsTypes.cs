@@ -1,5 +1,5 @@
-// Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the selection, sort, mouse, owner-draw,
-// tree and file types the geology screens (007_GridForms) use, and the C1Input date box.
+// Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the sort, mouse and owner-draw types the
+// geology screens (007_GridForms) use, and the C1Input date box.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,23 +9,11 @@ namespace C1.Win.C1FlexGrid
     [Flags] public enum SortFlags { None = 0, Ascending = 1, Descending = 2, AsDisplayed = 4, IgnoreCase = 8, UseColSort = 16 }
     [Flags] public enum AutoSizeFlags { None = 0, IgnoreHidden = 1, IgnoreMerged = 2, SameSize = 4 }
     [Flags] public enum DrawCellFlags { Background = 1, Border = 2, Content = 4, All = 7 }
-    [Flags] public enum TreeStyleFlags { None = 0, Lines = 1, Symbols = 2, ButtonBar = 4, Leaf = 8, Simple = 3, Complete = 7, CompleteLeaf = 15 }
-    [Flags] public enum FileFlags { None = 0, IncludeFixedCells = 1, VisibleOnly = 2, SelectedRowsOnly = 4, AsDisplayed = 8 }
-    public enum FileFormatEnum { TextComma, TextTab, TextCustom, Binary, Excel }
     public enum DrawModeEnum { Normal, OwnerDraw }
 
-    public class RangeEventArgs : EventArgs
+    public partial class SortColEventArgs
     {
-        public RangeEventArgs(CellRange oldRange, CellRange newRange) { OldRange = oldRange; NewRange = newRange; }
-        public CellRange OldRange { get; }
-        public CellRange NewRange { get; }
-        public bool Cancel { get; set; }
-    }
-
-    public class SortColEventArgs : EventArgs
-    {
-        public SortColEventArgs(int col, SortFlags order) { Col = col; Order = order; }
-        public int Col { get; }
+        public SortColEventArgs(int col, SortFlags order) : this(col) { Order = order; }
         public SortFlags Order { get; }
         /// <summary>Set by a BeforeSort handler that sorted the grid itself: the grid then does not.</summary>
         public bool Handled { get; set; }
@@ -67,24 +55,8 @@ namespace C1.Win.C1FlexGrid
         public int Column { get; }
     }
 
-    public delegate void RangeEventHandler(object sender, RangeEventArgs e);
-    public delegate void SortColEventHandler(object sender, SortColEventArgs e);
     public delegate void BeforeMouseDownEventHandler(object sender, BeforeMouseDownEventArgs e);
     public delegate void OwnerDrawCellEventHandler(object sender, OwnerDrawCellEventArgs e);
-
-    /// <summary>Outline of node rows: the column that shows it and its look. Nodes are not collapsed here.</summary>
-    public class GridTree
-    {
-        public int Column { get; set; }
-        public TreeStyleFlags Style { get; set; }
-        /// <summary>Expands the outline to the given level; rows are never collapsed here, so all stay shown.</summary>
-        public void Show(int level) { }
-    }
-
-    public class Node
-    {
-        public int Level { get; set; }
-    }
 }
 
 namespace C1.Win.C1FlexGrid.Util.BaseControls

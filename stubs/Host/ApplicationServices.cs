@@ -10,7 +10,7 @@ using Teigha.DatabaseServices;
 
 namespace HostMgd.ApplicationServices
 {
-    public sealed class Application
+    public sealed partial class Application
     {
         static DocumentCollection documentManager;
         static HostMgd.Windows.Window mainWindow;
@@ -59,6 +59,20 @@ namespace HostMgd.ApplicationServices
         public static void SetSystemVariable(string name, object value)
         {
             systemVariables[name] = value;
+        }
+
+        /// <summary>Menus added to the drawing's default right-click menu (stand-in only: read by the host runner).</summary>
+        public static List<HostMgd.Windows.ContextMenuExtension> DefaultContextMenuExtensions { get; } = new List<HostMgd.Windows.ContextMenuExtension>();
+
+        public static void AddDefaultContextMenuExtension(HostMgd.Windows.ContextMenuExtension extension)
+        {
+            DefaultContextMenuExtensions.Add(extension);
+        }
+
+        /// <summary>The host opens the help file at the topic; here the request is reported.</summary>
+        public static void InvokeHelp(string helpFile, string helpTopic)
+        {
+            Io.Out("[help] " + helpFile + (string.IsNullOrEmpty(helpTopic) ? "" : " #" + helpTopic) + (File.Exists(helpFile) ? "" : " (file not found)"));
         }
     }
 

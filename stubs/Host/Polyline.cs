@@ -1,7 +1,6 @@
 // Stand-in for the CAD host: a 2D line (Teigha.Geometry.Line2d) and the lightweight polyline entity
-// (Teigha.DatabaseServices.Polyline), with the members the pipeline module's helpers (002 Triangle, EditVertex) and the
-// geology screens (007 DialogsRun: vertices, closing, extents, offset curves of straight segments) call.
-// NOTE for merging: the `profile` branch adds another Polyline in stubs/Host/Entities.cs; the two are to be joined.
+// (Teigha.DatabaseServices.Polyline), with the members the plug-ins call (007 DialogsRun: extents, offset curves of
+// straight segments).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -55,15 +54,26 @@ namespace Teigha.DatabaseServices
     {
         readonly List<Point2d> vertices = new List<Point2d>();
 
-        public Point2d GetPoint2dAt(int index) { return vertices[index]; }
-        public void SetPointAt(int index, Point2d point) { vertices[index] = point; }
-
-        /// <summary>Closed: a segment joins the last vertex back to the first (not kept in the drawing file here).</summary>
+        public double Elevation { get; set; }
         public bool Closed { get; set; }
+        public Vector3d Normal { get; set; } = Vector3d.ZAxis;
         public int NumberOfVertices { get { return vertices.Count; } }
 
-        /// <summary>Inserts a vertex before the one at index (segments stay straight; widths are not kept).</summary>
-        public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) { vertices.Insert(index, pt); }
+        /// <summary>Empties the polyline (reuse false) or keeps its first numVerticesToKeep vertices.</summary>
+        public void Reset(bool reuse, int numVerticesToKeep)
+        {
+            if (!reuse) vertices.Clear();
+            else if (numVerticesToKeep < vertices.Count) vertices.RemoveRange(numVerticesToKeep, vertices.Count - numVerticesToKeep);
+        }
+
+        /// <summary>Inserts a vertex before the one at index; bulge and widths are not kept (straight, thin segments only).</summary>
+        public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth)
+        {
+            vertices.Insert(index, pt);
+        }
+
+        public Point2d GetPoint2dAt(int index) { return vertices[index]; }
+        public void SetPointAt(int index, Point2d point) { vertices[index] = point; }
 
         public Extents3d GeometricExtents
         {
@@ -121,15 +131,19 @@ namespace Teigha.DatabaseServices
         internal override void Write(XmlElement e)
         {
             base.Write(e);
-            e.SetAttribute("vertices", string.Join(" ", vertices.Select(p => p.X.ToString("R", CultureInfo.InvariantCulture) + "," + p.Y.ToString("R", CultureInfo.InvariantCulture))));
+            e.SetAttribute("elevation", Database.Text(Elevation));
+            e.SetAttribute("closed", Closed ? "1" : "0");
+            e.SetAttribute("vertices", string.Join(" ", vertices.Select(p => Database.Text(p.X) + "," + Database.Text(p.Y))));
         }
 
         internal override void Read(XmlElement e)
         {
             base.Read(e);
-            foreach (string v in e.GetAttribute("vertices").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            Elevation = double.Parse(e.GetAttribute("elevation"), CultureInfo.InvariantCulture);
+            Closed = e.GetAttribute("closed") == "1";
+            foreach (string p in e.GetAttribute("vertices").Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
-                string[] xy = v.Split(',');
+                string[] xy = p.Split(',');
                 vertices.Add(new Point2d(double.Parse(xy[0], CultureInfo.InvariantCulture), double.Parse(xy[1], CultureInfo.InvariantCulture)));
             }
         }
