@@ -1,6 +1,6 @@
 // Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the column filter (a value filter per
-// column, opened from a button in the header cell, kept as text in FilterDefinition), cell ranges,
-// the displayed style, the mouse-cell and resize events, and clipboard/sorting settings.
+// column, opened from a button in the header cell, kept as text in FilterDefinition), the
+// displayed style, the mouse-cell and resize events, and clipboard settings.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

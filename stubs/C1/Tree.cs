@@ -30,6 +30,8 @@ namespace C1.Win.C1FlexGrid
         public int Column { get; set; } = -1;
         public DashStyle LineStyle { get; set; }
         public TreeStyleFlags Style { get; set; }
+        /// <summary>Expands the outline to the given level; rows are never collapsed here, so all stay shown.</summary>
+        public void Show(int level) { }
     }
 
     /// <summary>A row made a node by Rows.InsertNode: indented by Level in the tree column, with its Image.</summary>

@@ -10,7 +10,7 @@ namespace C1.Win.C1FlexGrid
     public enum FileFormatEnum { TextComma, TextTab, Excel }
     [Flags] public enum FileFlags { None = 0, IncludeFixedCells = 1, AsDisplayed = 2 }
 
-    public class SortColEventArgs : EventArgs
+    public partial class SortColEventArgs : EventArgs
     {
         public SortColEventArgs(int col) { Col = col; }
         public int Col { get; }
