@@ -263,33 +263,28 @@ namespace ReadProfile
         // Возвращает индекс найденной записи или -1.
         public int find_Otm_prof(int startIndex, double val)
         {
-            // double.Epsilon is the smallest positive double. For any ordinary val, val ±
-            // double.Epsilon rounds back to val, so this is an exact equality match, not a
-            // tolerance.
-            return find_Otm_prof(startIndex, val - double.Epsilon,
-                                    val + double.Epsilon);
+            // The value is matched as it is written (half a unit of its last digit), because
+            // values read from a drawing carry rounding noise (153.10000000000002).
+            return find_Otm_prof(startIndex, val.ToString());
         }
         // Ищем запись с фиксированным значением накопленного расстояния
         // в профиле.
         // Возвращает индекс найденной записи или -1.
         public int find_Dist_prof(int startIndex, double val)
         {
-            return find_Dist_prof(startIndex, val - double.Epsilon,
-                                    val + double.Epsilon);
+            return find_Dist_prof(startIndex, val.ToString());
         }
         // Ищем запись с фиксированным значением отметки.
         // Возвращает индекс найденной записи или -1.
         public int find_Otm_podv(int startIndex, double val)
         {
-            return find_Otm_podv(startIndex, val - double.Epsilon,
-                                    val + double.Epsilon);
+            return find_Otm_podv(startIndex, val.ToString());
         }
         // Ищем запись с фиксированным значением расстояния между пикетами.
         // Возвращает индекс найденной записи или -1.
         public int find_Dist_podv(int startIndex, double val)
         {
-            return find_Dist_podv(startIndex, val - double.Epsilon,
-                                    val + double.Epsilon);
+            return find_Dist_podv(startIndex, val.ToString());
         }
 
         // По строковому представлению ищем число.

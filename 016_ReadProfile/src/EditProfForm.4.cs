@@ -782,10 +782,9 @@ namespace ReadProfile
                     }
 
                 }
-                // The current grid position Col is record index Col-1. Starting at Col+1 therefore
-                // skips both the current record and the one after it. findNextValue below starts
-                // at Col, which resumes at the record after the current one.
-                int iRow = dataList.find_Picket(table_ep.Col + 1, val);
+                // The current grid position Col is record index Col-1, so starting at Col resumes
+                // at the record after the current one, as findNextValue below does.
+                int iRow = dataList.find_Picket(table_ep.Col, val);
                 if (iRow >= 0)
                 {
                     table_ep.Select (pkRow, iRow + 1);
@@ -812,7 +811,7 @@ namespace ReadProfile
                     }
 
                 }
-                int iRow = dataList.find_Picket(table_ep.Row + 1, val);
+                int iRow = dataList.find_Picket(table_ep.Row, val);
                 if (iRow >= 0)
                 {
                     table_ep.Select ( iRow + 1, pkCol);

@@ -525,7 +525,7 @@ namespace ReadProfile
                     // The old data columns or rows are removed first so the loaded grid does not
                     // mix with them.
                     clearTable();
-                    table_ep.LoadGrid(openFileDialog_Excel.FileName, C1.Win.C1FlexGrid.FileFormatEnum.Excel, C1.Win.C1FlexGrid.FileFlags.None);                    
+                    table_ep.LoadGrid(openFileDialog_Excel.FileName, C1.Win.C1FlexGrid.FileFormatEnum.Excel, C1.Win.C1FlexGrid.FileFlags.IncludeFixedCells);                    
                 }
         }
 

@@ -335,7 +335,7 @@ namespace ReadProfile {
 			this.buttonPanel.Controls.AddRange(new Control[] { this.undoBtn, this.redoBtn, this.button3, this.button6, this.button2, this.button7, this.button4, this.button5, this.button1 });
 			this.buttonPanel.Dock = DockStyle.Top;
 			this.buttonPanel.Name = "buttonPanel";
-			this.buttonPanel.Size = new System.Drawing.Size(640, 29);
+			this.buttonPanel.AutoSize = true;
 			this.buttonPanel.TabIndex = 1;
 			this.button(this.undoBtn, "undoBtn", "Отменить", new EventHandler(this.undoBtn_Click));
 			this.button(this.redoBtn, "redoBtn", "Вернуть", new EventHandler(this.redoBtn_Click));

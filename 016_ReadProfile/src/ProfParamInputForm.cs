@@ -52,7 +52,7 @@ namespace ReadProfile
             base.SuspendLayout();
             this.label1.Location = new System.Drawing.Point(12, 15);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(130, 13);
+            this.label1.AutoSize = true;
             this.label1.Text = "Направление пикетажа";
             this.dirBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.dirBox.Items.AddRange(new object[] { "Слева направо", "Справа налево" });
@@ -62,7 +62,7 @@ namespace ReadProfile
             this.dirBox.TabIndex = 0;
             this.label2.Location = new System.Drawing.Point(12, 44);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(130, 13);
+            this.label2.AutoSize = true;
             this.label2.Text = "Начальная отметка";
             this.otmBox.Location = new System.Drawing.Point(148, 41);
             this.otmBox.Name = "otmBox";
