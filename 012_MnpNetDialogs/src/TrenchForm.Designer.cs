@@ -364,7 +364,8 @@ namespace MnpNetDialogs
             this.razrabCategoryComboBox.FormattingEnabled = true;
             this.razrabCategoryComboBox.Items.AddRange(new object[] {
             "Стандартная",
-            "Ремонтная"});
+            "Ремонтная",
+            "Демонтаж"});
             this.razrabCategoryComboBox.Location = new System.Drawing.Point(565, 396);
             this.razrabCategoryComboBox.Name = "razrabCategoryComboBox";
             this.razrabCategoryComboBox.Size = new System.Drawing.Size(121, 21);

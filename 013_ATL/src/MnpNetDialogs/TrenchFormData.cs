@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using hostdbmgd.Runtime;
 using System.Runtime.InteropServices;
 using static MnpNetDialogs.TrenchFormDataOver;
 
@@ -86,6 +85,12 @@ namespace MnpNetDialogs
         static protected int defaultZone = -1;
         protected double startDist;
         protected double endDist;
+        /// <summary>
+        /// The zone list of the record this object shows: its tab number; the additional properties keep one list per
+        /// category, numbered after the tabs.
+        /// </summary>
+        protected int zoneKind;
+        bool allLength;
 
         unsafe public TrenchFormDataOver(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* ReportDialog, MnpTrenchDialogData* UndoDialog, Int32 Regim)
         {
@@ -135,6 +140,58 @@ namespace MnpNetDialogs
             subUndo();
         }
 
+        // The zones of the record chosen by curDlg, one row of the form each.
+        unsafe public override int count()
+        {
+            return MnpTrenchDialogData.zoneCount(curDlg(), zoneKind);
+        }
+        unsafe public override int current()
+        {
+            return MnpTrenchDialogData.getCurrent(curDlg(), zoneKind);
+        }
+        unsafe public override void setCurrent(int index)
+        {
+            MnpTrenchDialogData.setCurrent(curDlg(), zoneKind, index);
+        }
+        unsafe public override int getData(int index)
+        {
+            bool all;
+            double dist1, dist2;
+            int res = subGetData(index, &all, &dist1, &dist2);
+            if (res == 5100)
+            {
+                allLength = all;
+                startDist = dist1;
+                endDist = dist2;
+            }
+            return res;
+        }
+        public override int setData(int index, bool undoStore)
+        {
+            if (undoStore)
+                UndoStore();
+            return subSetData(index, allLength);
+        }
+        public override double getLength(int index)
+        {
+            if (getData(index) != 5100)
+                return -1.0;
+            return endDist - startDist;
+        }
+        public override int formRead(TrenchForm form, int index)
+        {
+            return subFormRead(form, index);
+        }
+        public override int formWriteAll(TrenchForm form)
+        {
+            for (int i = 0; i < count(); i++)
+            {
+                getData(i);
+                subFormWrite(form, MnpTrenchDialogData.piket(startDist), MnpTrenchDialogData.piket(endDist), i);
+            }
+            return 5100;
+        }
+
         public override void UndoStore()
         {
             subUndoStore();
@@ -156,6 +213,21 @@ namespace MnpNetDialogs
         int trueWidth;
         int m_trenchCategory;
 
+        unsafe public TrenchFormDataSection(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* ReportDialog, MnpTrenchDialogData* UndoDialog,
+                                            MnpTrenchDialogData* CompressDialog, MnpTrenchDialogDataExt* DialogDataExt, Int32 Regim,
+                                            int SectSubTab, int TrueWidth, int TrenchCategory)
+            : base(TrenchDialog, ReportDialog, UndoDialog, Regim)
+        {
+            m_compressDialog = CompressDialog;
+            m_dialogDataExt = DialogDataExt;
+            sectSubTab = SectSubTab;
+            trueWidth = TrueWidth;
+            m_trenchCategory = TrenchCategory;
+            sectTypeStr = "";
+            m_uklon = m_botWidth = -1;
+            zoneKind = 0;
+        }
+
         unsafe protected override MnpTrenchDialogData* curDlg()
         {
             // Report mode comes first; otherwise sub-tab 3 uses the main dialog and any other
@@ -166,6 +238,32 @@ namespace MnpNetDialogs
         unsafe protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getType(index, ref sectTypeStr, ref m_uklon, ref m_botWidth);
+        }
+
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            sectTypeStr = (string)val[0];
+            m_uklon = (double)val[1];
+            m_botWidth = (double)val[2];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, sectTypeStr, m_uklon, m_botWidth);
+        }
+        unsafe protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
+        {
+            double deepMin, deepMid, deepMax;
+            MnpTrenchDialogDataExt.getDeep(m_dialogDataExt, index, &deepMin, &deepMid, &deepMax);
+            form.addType(piket1, piket2, sectTypeStr, m_uklon, m_botWidth, deepMin, deepMid, deepMax, 2);
+        }
+        public override int formWriteAll(TrenchForm form)
+        {
+            form.TrenchСategory = m_trenchCategory;
+            return base.formWriteAll(form);
         }
     }
 
@@ -180,6 +278,7 @@ namespace MnpNetDialogs
             : base(TrenchDialog, ReportDialog, UndoDialog, Regim)
         {
             gruntStr = "";
+            zoneKind = 1;
         }
         unsafe protected override MnpTrenchDialogData* curDlg()
         {
@@ -194,6 +293,18 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getGrunt(index, ref gruntStr);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            gruntStr = (string)val[0];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, gruntStr);
         }
     }
 
@@ -220,6 +331,7 @@ namespace MnpNetDialogs
             // Copies the native text up to its terminator, so the caller's buffer is not needed
             // after construction; a null pointer gives an empty string.
             razrabFilePath = new string(RazrabFilePath);
+            zoneKind = 3;
         }
 
         protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
@@ -230,6 +342,23 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getPodsyp(index, ref m_podsypka, ref m_prisypka, ref m_subst, ref podsypkaStr, ref prisypkaStr, ref substStr);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            m_podsypka = (double)val[0];
+            m_prisypka = (double)val[1];
+            m_subst = (double)val[2];
+            podsypkaStr = (string)val[3];
+            prisypkaStr = (string)val[4];
+            substStr = (string)val[5];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, m_podsypka, m_prisypka, m_subst, podsypkaStr, prisypkaStr, substStr);
         }
     }
 
@@ -248,6 +377,18 @@ namespace MnpNetDialogs
         unsafe MnpTrenchDialogData* m_compressDialog;
         int razrabSubTab;
 
+        unsafe public TrenchFormDataRazrab(MnpTrenchDialogData* TrenchDialog, MnpTrenchDialogData* ReportDialog, MnpTrenchDialogData* UndoDialog,
+                                           MnpTrenchDialogData* CompressDialog, Int32 Regim, int RazrabSubTab)
+            : base(TrenchDialog, ReportDialog, UndoDialog, Regim)
+        {
+            m_compressDialog = CompressDialog;
+            razrabSubTab = RazrabSubTab;
+            razrabStr = zasypStr = prepareTopStr = prepareStr = "";
+            m_prepareTopH = 0;
+            ankerovka = false;
+            zoneKind = 2;
+        }
+
         protected override unsafe MnpTrenchDialogData* curDlg()
         {
             // Same selection rule as the section zone, but the main dialog is used on sub-tab 2.
@@ -261,6 +402,23 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getRazrab(index, ref razrabStr, ref prepareTopStr, ref prepareStr, ref m_prepareTopH, ref zasypStr, ref ankerovka);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            razrabStr = (string)val[0];
+            prepareTopStr = (string)val[1];
+            prepareStr = (string)val[2];
+            m_prepareTopH = (double)val[3];
+            zasypStr = (string)val[4];
+            ankerovka = (bool)val[5];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, razrabStr, prepareTopStr, prepareStr, m_prepareTopH, zasypStr, ankerovka);
         }
     }
 
@@ -281,6 +439,20 @@ namespace MnpNetDialogs
             m_thick = m_isolat = m_refThick = 0;
             m_tump = false;
             prisypkaStr = "";
+            zoneKind = 4;
+        }
+
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            m_thick = (double)val[0];
+            m_isolat = (double)val[1];
+            m_refThick = (double)val[2];
+            prisypkaStr = (string)val[3];
+            m_tump = (bool)val[4];
+            return 5100;
         }
 
         protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
@@ -300,6 +472,7 @@ namespace MnpNetDialogs
             : base(TrenchDialog, UndoDialog)
         {
             stoneDensityStr = "";
+            zoneKind = 5;
         }
 
         protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
@@ -309,6 +482,18 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getStone(index, ref stoneDensityStr);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            stoneDensityStr = (string)val[0];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, stoneDensityStr);
         }
     }
 
@@ -327,6 +512,7 @@ namespace MnpNetDialogs
             m_levellingType = 0;
             levellingGruntTypeStr = "";
             m_levellingStep = 0;
+            zoneKind = 6;
         }
 
         protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
@@ -336,6 +522,20 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getLevelling(index, ref m_levellingType, ref levellingGruntTypeStr, ref m_levellingStep);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            m_levellingType = (int)val[0];
+            levellingGruntTypeStr = (string)val[1];
+            m_levellingStep = (double)val[2];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, m_levellingType, levellingGruntTypeStr, m_levellingStep);
         }
         /// <summary>
         /// Adds the two soil type choices in this order; their position may be what m_levellingType
@@ -360,6 +560,7 @@ namespace MnpNetDialogs
             m_lugK = 0;
             m_zasypK = 0;
             zasypGruntStr = "";
+            zoneKind = 7;
         }
 
         protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
@@ -369,6 +570,20 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getBottomPrepare(index, ref m_lugK, ref m_zasypK, ref zasypGruntStr);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            m_lugK = (double)val[0];
+            m_zasypK = (double)val[1];
+            zasypGruntStr = (string)val[2];
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, m_lugK, m_zasypK, zasypGruntStr);
         }
     }
 
@@ -393,6 +608,7 @@ namespace MnpNetDialogs
             // on even when it is null.
             categoryIndex = Module1.kr(categoryName, curDlg());
             deepRangeList = new List<double>();
+            zoneKind = categoryIndex >= 0 ? 8 + categoryIndex : -1;
             // Keeps this object reachable until the end of the constructor, while the native call
             // above may still be running.
             GC.KeepAlive(this);
@@ -405,6 +621,29 @@ namespace MnpNetDialogs
         protected override int subFormRead(TrenchForm form, int index)
         {
             return form.getAdvanced(index, ref propertyStr);
+        }
+        unsafe protected override int subGetData(int index, bool* allLength, double* dist1, double* dist2)
+        {
+            object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
+            if (val == null)
+                return -5001;
+            propertyStr = (string)val[0];
+            deepRangeList = new List<double>((double[])val[1]);
+            return 5100;
+        }
+        unsafe protected override int subSetData(int index, bool allLength)
+        {
+            return MnpTrenchDialogData.setZone(curDlg(), zoneKind, index, propertyStr, deepRangeList.ToArray());
+        }
+        /// <summary>
+        /// The categories of the record go to the category list; this object's category is the current one.
+        /// </summary>
+        unsafe public override void setPopup(TrenchForm form)
+        {
+            for (int i = 0; i < MnpTrenchDialogData.categoryCount(curDlg()); i++)
+                form.addСategory(MnpTrenchDialogData.category(curDlg(), i));
+            if (categoryStr != "")
+                form.setCurСategory(categoryStr);
         }
     }
 }
