@@ -71,18 +71,18 @@ namespace Tests.MnpNetDialogs
                 .Single(m => m.Name == name && m.DeclaringType == o.GetType() && m.GetParameters().Length == args.Length).Invoke(o, args);
         }
 
-        // Acts on the next dialog of type T that opens (the dialogs are modal).
+        // Acts on the next dialog that opens (the dialogs are modal; the timer ticks in their message loop).
         static void OnDialog(Func<Form, bool> which, Action<Form> act)
         {
-            EventHandler idle = null;
-            idle = (s, e) =>
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
             {
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && which(x));
                 if (f == null) return;
-                Application.Idle -= idle;
+                timer.Dispose();
                 act(f);
             };
-            Application.Idle += idle;
+            timer.Start();
         }
 
         static void Edit(DataGridView grid, string col, int row, string text)
@@ -172,7 +172,7 @@ namespace Tests.MnpNetDialogs
             Assert.Equal("LightUndo", form.closeStatus);
 
             form = Open(1);
-            OnDialog(f => f.Text == "СПЛИТ", f => f.DialogResult = DialogResult.Yes);
+            OnDialog(f => f.Modal && f.Text == "СПЛИТ", f => f.DialogResult = DialogResult.Yes);
             Call(form, "ContextMenuItemReportMode_Click", null, EventArgs.Empty);
             Assert.Equal("reportButton", form.closeStatus);
 
@@ -220,7 +220,7 @@ namespace Tests.MnpNetDialogs
             TrenchForm form = Open(0);
             DataGridView section = Get<DataGridView>(form, "dataGridViewSection");
             string shown = null;
-            OnDialog(f => f.Text == "СПЛИТ", f => { shown = f.Text; f.Close(); });
+            OnDialog(f => f.Modal && f.Text == "СПЛИТ", f => { shown = f.Text; f.DialogResult = DialogResult.OK; });
             ((DataGridViewComboBoxColumn)section.Columns["UklonCol"]).Items.Add("1 : -3");
             section["UklonCol", 1].Value = "1 : -3";
             Call(form, "trenchUpdate", "UklonCol", 1);
