@@ -484,8 +484,8 @@ namespace MnpNetDialogs
         /// at end of file. Only lines containing '#' are taken; every '#' is removed and the rest
         /// trimmed, so "# item #" gives "item". A matching header that itself contains '#' is taken
         /// as an item too. The name is matched as a substring, so a longer header that contains it
-        /// also matches. A missing file gives ErrorCode and an empty list. The text is read in the
-        /// system ANSI code page (Encoding.Default).
+        /// also matches. filePath must name an existing file, or the StreamReader constructor
+        /// throws. The text is read in the system ANSI code page (Encoding.Default).
         /// </summary>
         private static int readSettingSection(ref List<string> resultList, string filePath, string section)
         {
@@ -495,7 +495,7 @@ namespace MnpNetDialogs
             // The list is cleared first so that it holds only this section's items.
             resultList.Clear();
 
-            StreamReader rd = File.Exists(filePath) ? new StreamReader(filePath, Encoding.Default) : null;
+            StreamReader rd = new StreamReader(filePath, Encoding.Default);
             if (rd == null)
                 return ErrorCode;
 

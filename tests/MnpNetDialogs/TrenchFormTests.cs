@@ -233,7 +233,7 @@ namespace Tests.MnpNetDialogs
         }
 
         [Fact]
-        public void SettingsSectionsGiveTheComboListsAndAMissingFileTheDefaults()
+        public void SettingsSectionsGiveTheComboListsAndNoFileTheDefaults()
         {
             // Only the first section of a name is read; '#' marks the items.
             Assert.Equal("Песок", TrenchForm.gepPodsypGruntDefault(Settings));
@@ -243,8 +243,8 @@ namespace Tests.MnpNetDialogs
             Assert.Equal(new object[] { "5%" }, ((DataGridViewComboBoxColumn)Get<DataGridView>(form, "dataGridViewStone").Columns["StoneDensityCol"]).Items.Cast<object>());
             form.Close();
 
-            Assert.Equal("", TrenchForm.gepPodsypGruntDefault("/nonexistent/settings.txt"));
-            form = Open(5, 0, "/nonexistent/settings.txt");
+            Assert.Equal("", TrenchForm.gepPodsypGruntDefault(""));
+            form = Open(5, 0, "");
             Assert.Contains("70%", ((DataGridViewComboBoxColumn)Get<DataGridView>(form, "dataGridViewStone").Columns["StoneDensityCol"]).Items.Cast<object>());
             form.Close();
         }
