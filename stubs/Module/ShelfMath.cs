@@ -174,12 +174,15 @@ internal static unsafe class ShelfMath
 		return result;
 	}
 
-	/// <summary>Cross slope (tangent) of the ground line: 1 the gentlest segment, 2 end to end, 3 the steepest segment.</summary>
+	/// <summary>
+	/// Cross slope (tangent) of the ground line: 1 the gentlest segment, 2 end to end, 3 the steepest segment; points
+	/// closer than 1e-6 across (the axis point beside a contour crossing on it) make no segment.
+	/// </summary>
 	internal static double TransSlope(List<Point3d> g, int mode)
 	{
 		List<double> slopes = new List<double>();
 		for (int i = 0; i + 1 < g.Count; i++)
-			if (g[i + 1].X != g[i].X) slopes.Add(Math.Abs((g[i + 1].Y - g[i].Y) / (g[i + 1].X - g[i].X)));
+			if (Math.Abs(g[i + 1].X - g[i].X) > 1e-6) slopes.Add(Math.Abs((g[i + 1].Y - g[i].Y) / (g[i + 1].X - g[i].X)));
 		if (slopes.Count == 0) return 0.0;
 		if (mode == 1) return slopes.Min();
 		if (mode == 3) return slopes.Max();

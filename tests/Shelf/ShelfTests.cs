@@ -161,6 +161,51 @@ namespace Tests.Shelf
         }
 
         [Fact]
+        public void ReopenedShelfKeepsItsBoundAndRecalcFromGroundTakesTheGrid()
+        {
+            Database db = Application.DocumentManager.MdiActiveDocument.Database;
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                ((BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(Line(80, -20, 80, 20, 0));
+                tr.Commit();
+            }
+            answers.Enqueue(() => "");
+            answers.Enqueue(() => "last");
+            WithDialog(f =>
+            {
+                NewSection(f, 1, "ПК 0+060", "ПК 0+200", "Тип I Вар I");
+                Find<Button>(f, "btnRecalcShelf").PerformClick();
+                Find<Button>(f, "btnBoundStart").PerformClick();
+                Find<Button>(f, "btnOK").PerformClick();
+            });
+            commandLine.Run("GTPPLKADD");
+            answers.Enqueue(() => "last");
+            WithDialog(f =>
+            {
+                global::C1.Win.C1FlexGrid.C1FlexGrid grid = Find<global::C1.Win.C1FlexGrid.C1FlexGrid>(f, "flexShelfSections");
+                grid[1, 3] = "ПК 0+150";
+                Handler(f, "flexShelfSections_AfterEdit", grid, new global::C1.Win.C1FlexGrid.RowColEventArgs(1, 3));
+                Find<Button>(f, "btnRecalcFromGrunt").PerformClick();
+                Find<Button>(f, "btnOK").PerformClick();
+            });
+            commandLine.Run("GTPPLKADD");
+            // the start bound at 80 m stays, the end typed in the grid is taken; the ground (21.8° across, 5.7° along) gives Тип II Вар II
+            Assert.Equal(70, Shelf().Section(0).GetDist(), 6);
+            Assert.Equal(4, Shelf().Section(0).Variant());
+        }
+
+        [Fact]
+        public void CrossSlopeSkipsThePointBesideTheAxis()
+        {
+            // a contour crossing snapped onto the axis leaves a second point beside the axis point: no segment of its own
+            Peldevio.Utils.DrabevikKosogorUtilsWrapper kosogor = new Peldevio.Utils.DrabevikKosogorUtilsWrapper();
+            Point3dCollection line = new Point3dCollection();
+            foreach (double x in new[] { -50, 0, 1e-9, 50 }) line.Add(new Point3d(x, x > 0 && x < 1 ? 0 : 0.4 * x, 0));
+            line = kosogor.NormalizeSlope(line, 15.0, 15.0);
+            Assert.Equal(0.4, kosogor.CalcTransSlope(line, Peldevio.Utils.DrabevikKosogorUtilsWrapper.CalcSlopeMode.TransSlopeMinimal), 6);
+        }
+
+        [Fact]
         public void SectionAreasOnAUniformSlope()
         {
             // ground rising 0.4 to the right; bench 4 m to the cut foot, 6 m to the outer edge; slopes 1:1 and 1:1.5

@@ -42,6 +42,13 @@ namespace SyteRia
             if (source == null) return false;
             MnpCompositeShelf.copy(m_work.GetImpObj(), source);
             m_shelfId = MnpCompositeShelf.objectId(source);
+            // a start or end other than the sections' range is a bound picked before: it stays for the next calculation
+            double start = m_work.Start, end = m_work.End;
+            m_work.InitBounds();
+            if (start != m_work.Start) m_startBound = start;
+            if (end != m_work.End) m_endBound = end;
+            m_work.Start = start;
+            m_work.End = end;
             FreeSections();
             for (int i = 0; i < m_work.SCount(); i++)
                 m_sections.Add(m_work.Section(i).GetDataObject());
@@ -264,12 +271,12 @@ namespace SyteRia
         }
 
         /// <summary>
-        /// Type variants of the sections from the ground, then the volumes again; the grid shows them after the next
-        /// refresh.
+        /// Type variants of the sections (as they stand in the grid) from the ground, then the volumes again; the grid
+        /// shows them after the next refresh.
         /// </summary>
         public void RecalcFromGrunt()
         {
-            if (m_work.SCount() != m_sections.Count) Build(m_work.Right == 1, m_work.UsingGruntBalance);
+            Build(m_work.Right == 1, m_work.UsingGruntBalance);
             m_work.RecalcYourselfFromGrunt();
             for (int i = 0; i < m_sections.Count; i++) m_sections[i].Variant = m_work.Section(i).Variant();
             m_calculated = true;
@@ -293,6 +300,12 @@ namespace SyteRia
             if (!double.IsNaN(m_startBound)) m_work.Start = m_startBound;
             if (!double.IsNaN(m_endBound)) m_work.End = m_endBound;
             m_work.RecalcAllSections(usingGruntBalance);
+            // the sections take their data back with the cut width of the calculation (the parameters dialog shows it)
+            for (int i = 0; i < m_sections.Count && i < m_work.SCount(); i++)
+            {
+                m_sections[i].MyDispose();
+                m_sections[i] = m_work.Section(i).GetDataObject();
+            }
         }
 
         ShelfSection Calculated(int i)

@@ -68,11 +68,11 @@ namespace SyteRia
         {
             Label label = new Label();
             label.AutoSize = true;
-            label.Location = new Point(416, y + 3);
+            label.Location = new Point(496, y + 3);
             label.Text = caption;
             TextBox box = new TextBox();
             box.Name = name;
-            box.Location = new Point(556, y);
+            box.Location = new Point(636, y);
             box.Size = new Size(90, 20);
             box.ReadOnly = true;
             this.Controls.Add(label);
@@ -96,7 +96,7 @@ namespace SyteRia
             this.panelMain.BorderStyle = BorderStyle.Fixed3D;
             this.panelMain.Location = new Point(8, 8);
             this.panelMain.Name = "panelMain";
-            this.panelMain.Size = new Size(400, 320);
+            this.panelMain.Size = new Size(480, 320);
             this.Controls.Add(this.panelMain);
 
             this.tbPiket = AddBox("tbPiket", "Пикет", 8);
@@ -112,13 +112,13 @@ namespace SyteRia
             // lblSide
             // 
             this.lblSide.AutoSize = true;
-            this.lblSide.Location = new Point(416, 244);
+            this.lblSide.Location = new Point(496, 244);
             this.lblSide.Name = "lblSide";
             // 
             // chkGruntSnap
             // 
             this.chkGruntSnap.AutoSize = true;
-            this.chkGruntSnap.Location = new Point(416, 264);
+            this.chkGruntSnap.Location = new Point(496, 264);
             this.chkGruntSnap.Name = "chkGruntSnap";
             this.chkGruntSnap.Text = "Привязка к грунту";
             // 
@@ -142,7 +142,7 @@ namespace SyteRia
             // 
             // ShelfDynamicSectionForm
             // 
-            this.ClientSize = new Size(656, 364);
+            this.ClientSize = new Size(736, 364);
             this.Controls.Add(this.lblSide);
             this.Controls.Add(this.chkGruntSnap);
             this.Controls.Add(this.rbMin);
