@@ -16,7 +16,7 @@ using Application = HostMgd.ApplicationServices.Application;
 namespace Tests.GridForms
 {
     /// <summary>The geology screens of 007 as the commands HOLESDISP2 and RGELIST join them, on a drawing with stored holes and soils.</summary>
-    public class GridFormsTests
+    public class GridFormsTests : IDisposable
     {
         readonly CommandLine commandLine = new CommandLine();
         readonly List<string> output = new List<string>();
@@ -78,6 +78,13 @@ namespace Tests.GridForms
 
         static Timer boxes;
         static List<string> boxMessages;
+
+        // The message box answerer stops with each test, so that it takes no box of another test class.
+        public void Dispose()
+        {
+            boxes?.Dispose();
+            boxes = null;
+        }
         Exception failure;
 
         void Run(string command)
