@@ -137,52 +137,92 @@ namespace GridForms
 	}
 
 	/// <summary>
-	/// Настройки оформления геологии: слои (Layer1..15) в пользовательских настройках.
+	/// Настройки оформления геологии: то, что читает DialogsRun.GetGeoSettings (расположение и вывод колонок,
+	/// типы, цвета, отступы, плотности); OK сохраняет их в пользовательских настройках.
 	/// </summary>
 	public class GeoSettingsForm2 : Form
 	{
+		private Settings sett = new Settings();
+		private CheckBox[] checks;
+		private TextBox[] numbers;
+
 		public GeoSettingsForm2()
 		{
-			Settings sett = new Settings();
-			TextBox[] boxes = new TextBox[15];
-			string[] values = { sett.layer1, sett.layer2, sett.layer3, sett.layer4, sett.layer5, sett.layer6, sett.layer7, sett.layer8,
-				sett.layer9, sett.layer10, sett.layer11, sett.layer12, sett.layer13, sett.layer14, sett.layer15 };
-			for (int i = 0; i < 15; i++)
+			string[] checkNames = { "Обозначения скважин", "Отметки устья", "Глубины", "Линия отбора", "УГВ",
+				"Выводить УГВ", "Скрывать номер РГЭ", "Скрывать генезис", "Обозначение в скважине", "Глубины в скважине",
+				"Отметки устья в скважине", "Линия отбора на скважине", "УГВ на скважине", "Рельеф принят" };
+			bool[] checkValues = { sett.oboznLoc, sett.otmLoc, sett.depthLoc, sett.otborLoc, sett.upwLoc,
+				sett.waterVisibility, sett.hideRgeNumber, sett.hideGenezis, sett.holeOboznVisibility, sett.holeDepthVisibility,
+				sett.holeOtmVisibility, sett.samplingVisibility, sett.upwVisibility, sett.acceptRelief };
+			string[] numberNames = { "Тип УГВ", "Тип подошвы РГЭ", "Толщина линий", "Цвет УГВ", "Отступ от кровли, м",
+				"Мин. плотность", "Цвет УГВ (расчет)", "Мин. плотность (расчет)" };
+			object[] numberValues = { sett.upwType, sett.bottomRGEtype, sett.strMargWeight, sett.waterColor, sett.depthRange,
+				sett.consDensity, sett.waterColor_col, sett.consDensity_col };
+			checks = new CheckBox[checkNames.Length];
+			for (int i = 0; i < checks.Length; i++)
+			{
+				checks[i] = new CheckBox();
+				checks[i].Text = checkNames[i];
+				checks[i].Checked = checkValues[i];
+				checks[i].Location = new Point(12, 10 + i * 22);
+				checks[i].Size = new Size(200, 20);
+				Controls.Add(checks[i]);
+			}
+			numbers = new TextBox[numberNames.Length];
+			for (int i = 0; i < numbers.Length; i++)
 			{
 				Label l = new Label();
-				l.Text = "Слой " + (i + 1);
-				l.Location = new Point(12, 14 + i * 24);
-				l.Size = new Size(60, 20);
-				boxes[i] = new TextBox();
-				boxes[i].Text = values[i];
-				boxes[i].Location = new Point(76, 12 + i * 24);
-				boxes[i].Size = new Size(200, 20);
+				l.Text = numberNames[i];
+				l.Location = new Point(224, 13 + i * 26);
+				l.Size = new Size(150, 20);
+				numbers[i] = new TextBox();
+				numbers[i].Text = Convert.ToString(numberValues[i]);
+				numbers[i].Location = new Point(378, 10 + i * 26);
+				numbers[i].Size = new Size(70, 20);
 				Controls.Add(l);
-				Controls.Add(boxes[i]);
+				Controls.Add(numbers[i]);
 			}
 			Button btnOK = new Button();
 			btnOK.Text = "OK";
-			btnOK.Location = new Point(120, 376);
-			btnOK.Click += delegate
-			{
-				sett.layer1 = boxes[0].Text; sett.layer2 = boxes[1].Text; sett.layer3 = boxes[2].Text; sett.layer4 = boxes[3].Text;
-				sett.layer5 = boxes[4].Text; sett.layer6 = boxes[5].Text; sett.layer7 = boxes[6].Text; sett.layer8 = boxes[7].Text;
-				sett.layer9 = boxes[8].Text; sett.layer10 = boxes[9].Text; sett.layer11 = boxes[10].Text; sett.layer12 = boxes[11].Text;
-				sett.layer13 = boxes[12].Text; sett.layer14 = boxes[13].Text; sett.layer15 = boxes[14].Text;
-				sett.saveSettings();
-				DialogResult = DialogResult.OK;
-				Close();
-			};
+			btnOK.Location = new Point(292, 290);
+			btnOK.Click += new EventHandler(btnOK_Click);
 			Button btnCancel = new Button();
 			btnCancel.Text = "Отмена";
-			btnCancel.Location = new Point(201, 376);
+			btnCancel.Location = new Point(373, 290);
 			btnCancel.Click += delegate { DialogResult = DialogResult.Cancel; Close(); };
 			Controls.Add(btnOK);
 			Controls.Add(btnCancel);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterScreen;
-			ClientSize = new Size(290, 408);
+			ClientSize = new Size(460, 322);
 			Text = "Настройки геологии";
+		}
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			int[] ints = new int[5];
+			double[] doubles = new double[3];
+			for (int i = 0, k = 0; i < numbers.Length; i++)
+			{
+				bool ok = (i == 4 || i == 5 || i == 7) ? double.TryParse(numbers[i].Text, out doubles[k++]) : int.TryParse(numbers[i].Text, out ints[i - k]);
+				if (!ok)
+				{
+					MessageBox.Show("Неверное значение: " + numbers[i].Text);
+					numbers[i].Focus();
+					return;
+				}
+			}
+			sett.oboznLoc = checks[0].Checked; sett.otmLoc = checks[1].Checked; sett.depthLoc = checks[2].Checked;
+			sett.otborLoc = checks[3].Checked; sett.upwLoc = checks[4].Checked; sett.waterVisibility = checks[5].Checked;
+			sett.hideRgeNumber = checks[6].Checked; sett.hideGenezis = checks[7].Checked; sett.holeOboznVisibility = checks[8].Checked;
+			sett.holeDepthVisibility = checks[9].Checked; sett.holeOtmVisibility = checks[10].Checked;
+			sett.samplingVisibility = checks[11].Checked; sett.upwVisibility = checks[12].Checked; sett.acceptRelief = checks[13].Checked;
+			sett.upwType = ints[0]; sett.bottomRGEtype = ints[1]; sett.strMargWeight = ints[2]; sett.waterColor = ints[3];
+			sett.waterColor_col = ints[4];
+			sett.depthRange = doubles[0]; sett.consDensity = doubles[1]; sett.consDensity_col = doubles[2];
+			sett.saveSettings();
+			DialogResult = DialogResult.OK;
+			Close();
 		}
 	}
 

@@ -440,7 +440,7 @@ public class EditProbePointForm : Form
         {
             return;
         }
-        Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+        Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.ApplicationClass();
         if (application == null)
         {
             MessageBox.Show("Excel 2003 не может быть запущен", "Загрузка Excel", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -614,6 +614,37 @@ public class EditProbePointForm : Form
     }
 
     /// <summary>
+    /// Writes a text into cell Let+Num with its look: italic, thin borders, wrapped text, bold.
+    /// </summary>
+    private void drawExcelCell(string Let, int Num, string value, bool isItalic, bool isBorder, bool isWrap, bool isBold, Microsoft.Office.Interop.Excel.Worksheet ws)
+    {
+        Microsoft.Office.Interop.Excel.Range range = ws.Range[Let + Num.ToString(), Let + Num.ToString()];
+        range.Value2 = value;
+        setCellLook(range, isItalic, isBorder, isWrap, isBold);
+    }
+
+    /// <summary>
+    /// Writes a number into cell Let+Num (as a number, so the sheet can compute with it) with its look.
+    /// </summary>
+    private void drawExcelCell(string Let, int Num, double value, bool isItalic, bool isBorder, bool isWrap, bool isBold, Microsoft.Office.Interop.Excel.Worksheet ws)
+    {
+        Microsoft.Office.Interop.Excel.Range range = ws.Range[Let + Num.ToString(), Let + Num.ToString()];
+        range.Value2 = value;
+        setCellLook(range, isItalic, isBorder, isWrap, isBold);
+    }
+
+    private void setCellLook(Microsoft.Office.Interop.Excel.Range range, bool isItalic, bool isBorder, bool isWrap, bool isBold)
+    {
+        range.Font.Italic = isItalic;
+        range.Font.Bold = isBold;
+        range.WrapText = isWrap;
+        if (isBorder)
+        {
+            range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
+        }
+    }
+
+    /// <summary>
     /// Sets the column widths and writes the titles to sheet row 1 in the A to L order that the
     /// import reads. Returns the header row number.
     /// </summary>
@@ -653,7 +684,7 @@ public class EditProbePointForm : Form
     /// </summary>
     private void btn_sav_excel_Click(object sender, EventArgs e)
     {
-        Microsoft.Office.Interop.Excel.Application application = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+        Microsoft.Office.Interop.Excel.Application application = new Microsoft.Office.Interop.Excel.ApplicationClass();
         if (application == null)
         {
             MessageBox.Show("Excel 2003 не может быть запущен", "Загрузка Excel", MessageBoxButtons.OK, MessageBoxIcon.Hand);

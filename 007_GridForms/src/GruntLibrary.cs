@@ -521,7 +521,7 @@ namespace GridForms
                     switch (oldInfo.consist)
                     {
                         case (int)CONSIST_VALUES.CCV_HARD: { str = "Твердая"; return str; }
-                        case (int)CONSIST_VALUES.CCV_SEMIHARD: { str = "Полувердая"; return str; }
+                        case (int)CONSIST_VALUES.CCV_SEMIHARD: { str = "Полутвердая"; return str; }
                         case (int)CONSIST_VALUES.CCV_TGPLASTIC: { str = "Тугопластичная"; return str; }
                         case (int)CONSIST_VALUES.CCV_PLASTIC: { str = "Пластичная"; return str; }
                         case (int)CONSIST_VALUES.CCV_SOFTPLASTIC: { str = "Мягкопластичная"; return str; }

@@ -118,6 +118,7 @@ namespace GridForms
             this.c1FlexGrid.TabIndex = 16;
             this.c1FlexGrid.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.c1FlexGrid_AfterEdit);
             this.c1FlexGrid.OwnerDrawCell += new C1.Win.C1FlexGrid.OwnerDrawCellEventHandler(this.c1FlexGrid_OwnerDrawCell);
+            this.c1FlexGrid.BeforeDeleteRow += new C1.Win.C1FlexGrid.RowColEventHandler(this.c1FlexGrid_BeforeDeleteRow);
             // 
             // mainMenu
             // 
@@ -220,6 +221,7 @@ namespace GridForms
             this.btn_thick.Size = new System.Drawing.Size(92, 27);
             this.btn_thick.TabIndex = 1;
             this.btn_thick.Text = "по мощности";
+            this.btn_thick.CheckedChanged += new System.EventHandler(this.btn_thick_CheckedChanged);
             // 
             // btn_depth
             // 
@@ -230,6 +232,7 @@ namespace GridForms
             this.btn_depth.TabIndex = 0;
             this.btn_depth.TabStop = true;
             this.btn_depth.Text = "по глубине до";
+            this.btn_depth.CheckedChanged += new System.EventHandler(this.btn_depth_CheckedChanged);
             // 
             // RGEinfoLabel
             // 
@@ -356,6 +359,7 @@ namespace GridForms
             this.c1FlexGrid.TabIndex = 16;
             this.c1FlexGrid.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.c1FlexGrid_AfterEdit);
             this.c1FlexGrid.OwnerDrawCell += new C1.Win.C1FlexGrid.OwnerDrawCellEventHandler(this.c1FlexGrid_OwnerDrawCell);
+            this.c1FlexGrid.BeforeDeleteRow += new C1.Win.C1FlexGrid.RowColEventHandler(this.c1FlexGrid_BeforeDeleteRow);
             // 
             // mainMenu
             // 
@@ -458,6 +462,7 @@ namespace GridForms
             this.btn_thick.Size = new System.Drawing.Size(92, 27);
             this.btn_thick.TabIndex = 1;
             this.btn_thick.Text = "по мощности";
+            this.btn_thick.CheckedChanged += new System.EventHandler(this.btn_thick_CheckedChanged);
             // 
             // btn_depth
             // 
@@ -468,6 +473,7 @@ namespace GridForms
             this.btn_depth.TabIndex = 0;
             this.btn_depth.TabStop = true;
             this.btn_depth.Text = "по глубине до";
+            this.btn_depth.CheckedChanged += new System.EventHandler(this.btn_depth_CheckedChanged);
             // 
             // RGEinfoLabel
             // 

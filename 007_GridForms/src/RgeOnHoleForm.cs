@@ -464,8 +464,8 @@ namespace GridForms
         }
         private void c1FlexGrid_BeforeDeleteRow(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            // Deleting is refused once the grid is down to two rows or fewer.
-            if (c1FlexGrid.Rows.Count <= 2)
+            // Deleting is refused once the grid is down to the header, the layer's own row and the add-new row.
+            if (c1FlexGrid.Rows.Count <= 3)
                 e.Cancel = true;
         }
 

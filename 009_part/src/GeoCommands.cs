@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using GeoDataBase;
@@ -12,7 +13,10 @@ using Application = HostMgd.ApplicationServices.Application;
 /// (RGELIST), joined as the native commands do: the drawing's geology data is opened through Module1, the
 /// manager works on the working store filled from it, and on OK/Apply (exit 100/101) the working holes are
 /// saved back to the drawing. The other exit codes ask the native half for drawing work; they are reported
-/// and change nothing.
+/// and change nothing. The palette's other geology buttons that name a dialog of 007 open it the same way: the group
+/// template editor (SGGEDIT), loading groups into the drawing (SGGDEF), a layer's sub-intervals (RGEONHOLEEDIT), the
+/// probe points (GEDITPLANPROBEPOINTSTP), the geology settings (STARTGEOSETTINGS) and loading the soil structure
+/// (SAVERGESTRUCT).
 /// </summary>
 internal static class GeoCommands
 {
@@ -109,5 +113,137 @@ internal static class GeoCommands
     HolesDispRun run = NewBridge();
     run.StartRWSForm();
     ed.WriteMessage("\nРабочий перечень грунтов: РГЭ " + run.RgeNumArray.Length + ".");
+  }
+
+  [CommandMethod("SGGEDIT")]
+  public static void SggEdit()
+  {
+    Application.ShowModalDialog(new SGGeditor());
+  }
+
+  [CommandMethod("SGGDEF")]
+  public static void SggDef()
+  {
+    Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+    if (!OpenGeology())
+      return;
+    NewBridge().LoadExSggXmlFile();
+    if (Module1.open_DB())
+      ed.WriteMessage("\nСтроительные группы грунтов в чертеже: " + geo_DB.sggList.SggList.Count + ".");
+  }
+
+  static readonly string[] consNames = { "Твердая", "Полутвердая", "Тугопластичная", "Пластичная", "Мягкопластичная", "Текучепластичная", "Текучая" };
+
+  /// <summary>
+  /// The layer of a hole (asked for by its designation and number from the top) with its consistency sub-intervals;
+  /// the sub-intervals belong to the hole drawn on the profile (the native half), so they are reported.
+  /// </summary>
+  [CommandMethod("RGEONHOLEEDIT")]
+  public static void RgeOnHoleEdit()
+  {
+    Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+    if (!OpenGeology())
+      return;
+    PromptResult pr = ed.GetString("\nОбозначение скважины: ");
+    if (pr.Status != PromptStatus.OK)
+      return;
+    Hole hole = geo_DB.holeList.Holes.Find(h => h.Obozn == pr.StringResult.Trim());
+    if (hole == null || hole.RGEList.Count == 0)
+    {
+      ed.WriteMessage("\nНет скважины со слоями: " + pr.StringResult);
+      return;
+    }
+    pr = ed.GetString("\nНомер слоя сверху <1>: ");
+    int n;
+    if (pr.Status != PromptStatus.OK || !int.TryParse(pr.StringResult.Trim() == "" ? "1" : pr.StringResult.Trim(), out n) || n < 1 || n > hole.RGEList.Count)
+      return;
+    RGEonHole layer = hole.RGEList[n - 1];
+    HolesDispRun run = NewBridge();
+    run.fieldName = "Консистенция";
+    run.IGR = layer.IGRnumber;
+    run.naimen = layer.KrNaimen;
+    run.depthFrom = layer.DepthFrom ?? 0.0;
+    run.depthTo = layer.DepthTo ?? 0.0;
+    run.baseOtm = hole.Z ?? 0.0;
+    run.cons = System.Array.IndexOf(consNames, (layer.Cons ?? "").Trim());
+    if (run.StartRgeOnHoleForm() != 1)
+      return;
+    ed.WriteMessage("\nСлой " + layer.KrNaimen + string.Format(" {0:F2}-{1:F2}: консистенция {2}, подынтервалов {3}", run.depthFrom, run.depthTo, run.cons, run.depthFromArray.Count));
+    for (int i = 0; i < run.depthFromArray.Count; i++)
+      ed.WriteMessage("\n  " + string.Format("{0:F2}-{1:F2} код {2}", run.depthFromArray[i], run.depthToArray[i], run.consArray[i]));
+  }
+
+  /// <summary>
+  /// The probe points are the drawing's holes of that type; on OK their designation, station, plus, position and depth
+  /// are saved back, and the peat of each point is reported.
+  /// </summary>
+  [CommandMethod("GEDITPLANPROBEPOINTSTP")]
+  public static void EditProbePoints()
+  {
+    Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+    if (!OpenGeology())
+      return;
+    List<Hole> points = geo_DB.holeList.Holes.FindAll(h => h.HType == HoleType.ZONDPOINT);
+    DialogsRun run = new DialogsRun();
+    foreach (Hole hole in geo_DB.holeList.Holes)
+      if (!string.IsNullOrEmpty(hole.Picket) && !run.picketList.Contains(hole.Picket))
+        run.picketList.Add(hole.Picket);
+    for (int i = 0; i < points.Count; i++)
+    {
+      Hole p = points[i];
+      RGEonHole first = p.RGEList.Count > 0 ? p.RGEList[0] : null;
+      run.numberList.Add((i + 1).ToString());
+      run.oboznList.Add(p.Obozn);
+      run.pkList.Add(p.Picket ?? "");
+      run.plusList.Add(p.Plus ?? 0.0);
+      run.rgeList.Add(first == null ? "" : first.IGRnumber);
+      run.gruntList.Add(first == null ? "" : first.KrNaimen);
+      run.torfTypeList.Add("");
+      run.depthList.Add(first == null ? 0.0 : first.DepthTo ?? 0.0);
+      run.xList.Add(p.X ?? 0.0);
+      run.yList.Add(p.Y ?? 0.0);
+      run.PRSdepthList.Add(0.0);
+      run.holeDepthList.Add(p.Depth ?? 0.0);
+    }
+    run.StartProbePointsForm();
+    if (run.isCancel)
+      return;
+    for (int i = 0; i < run.numberList.Count; i++)
+    {
+      Hole p = i < points.Count ? points[i] : new Hole { HType = HoleType.ZONDPOINT };
+      if (i >= points.Count)
+        geo_DB.holeList.Holes.Add(p);
+      p.Obozn = run.oboznList[i];
+      p.Picket = run.pkList[i];
+      p.Plus = run.plusList[i];
+      p.X = run.xList[i];
+      p.Y = run.yList[i];
+      p.Depth = run.holeDepthList[i];
+      ed.WriteMessage("\nТочка " + run.numberList[i] + " " + p.Obozn + ": РГЭ " + run.rgeList[i] + " " + run.gruntList[i] + ", тип " + run.torfTypeList[i] + string.Format(", глубина {0:F2}", run.depthList[i]));
+    }
+    for (int i = run.numberList.Count; i < points.Count; i++)
+      geo_DB.holeList.Holes.Remove(points[i]);
+    if (Module1.save_DB())
+      ed.WriteMessage("\nТочки зондирования сохранены: " + run.numberList.Count + ".");
+  }
+
+  [CommandMethod("STARTGEOSETTINGS")]
+  public static void GeoSettings()
+  {
+    DialogsRun run = new DialogsRun();
+    run.StartGeoSettingsForm();
+    if (!run.isCancel)
+      Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage("\nНастройки геологии сохранены.");
+  }
+
+  /// <summary>
+  /// Loads the soil structure file (found through the host's search, else chosen in a file dialog) into the drawing.
+  /// </summary>
+  [CommandMethod("SAVERGESTRUCT")]
+  public static void SaveRgeStruct()
+  {
+    Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+    if (GruntLibrary.loadXmlFile("GruntStruct.xml") && GruntLibrary.loadXmlDictionary())
+      ed.WriteMessage("\nСтруктура грунтов загружена в чертеж: " + GruntLibrary.document.DocumentElement.ChildNodes.Count + " групп/грунтов.");
   }
 }

@@ -188,7 +188,7 @@ namespace C1.Win.C1FlexGrid
         internal void DrawCellParts(Graphics g, Rectangle rc, int row, int col, CellStyle s, DrawCellFlags flags)
         {
             bool fx = row < Rows.Fixed || col < Cols.Fixed;
-            if ((flags & DrawCellFlags.Content) != 0) { DrawCell(g, rc, row, col, s, fx); return; }
+            if ((flags & DrawCellFlags.Content) == DrawCellFlags.Content && (flags & (DrawCellFlags.Background | DrawCellFlags.Border)) != 0) { DrawCell(g, rc, row, col, s, fx); return; }
             if ((flags & DrawCellFlags.Background) != 0)
                 using (var b = new SolidBrush(s.BackColor)) g.FillRectangle(b, rc);
             if ((flags & DrawCellFlags.Border) != 0)
@@ -197,6 +197,9 @@ namespace C1.Win.C1FlexGrid
                     g.DrawLine(p, rc.Right - 1, rc.Top, rc.Right - 1, rc.Bottom - 1);
                     g.DrawLine(p, rc.Left, rc.Bottom - 1, rc.Right - 1, rc.Bottom - 1);
                 }
+            // The content alone goes over what the handler drew.
+            if ((flags & DrawCellFlags.Content) != 0)
+                DrawCell(g, rc, row, col, s, fx, false);
         }
     }
 

@@ -44,7 +44,8 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Style { get; set; }
         public bool Handled { get; set; }
         /// <summary>Draws the parts asked for as the grid would.</summary>
-        public void DrawCell(DrawCellFlags flags) { _grid.DrawCellParts(Graphics, Bounds, Row, Col, Style, flags); }
+        /// <summary>Draws those parts of the cell; the cell then counts as drawn (Handled), as in C1.</summary>
+        public void DrawCell(DrawCellFlags flags) { _grid.DrawCellParts(Graphics, Bounds, Row, Col, Style, flags); Handled = true; }
     }
 
     public class HitTestInfo

@@ -147,7 +147,7 @@ namespace Teigha.DatabaseServices
             foreach (string file in new[] { name + ".pat", "ncad.pat", "acad.pat" })
             {
                 string path;
-                try { path = HostApplicationServices.Current.FindFile(file, null, FindFileHint.Default); }
+                try { path = HostApplicationServices.Current.FindFile(file, HostApplicationServices.WorkingDatabase, FindFileHint.Default); }
                 catch (Teigha.Runtime.Exception) { continue; }
                 List<double[]> found = Read(path, name);
                 if (found != null) return found;

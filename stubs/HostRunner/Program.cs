@@ -13,6 +13,7 @@ namespace HostRunner
     {
         static volatile bool inputEnded;
         static bool busy;
+        static bool exiting;
 
         [STAThread]
         static int Main(string[] args)
@@ -54,12 +55,14 @@ namespace HostRunner
                 {
                     string line = commandLine.Take();
                     if (line != null) commandLine.Run(line);
-                    else if (inputEnded) System.Windows.Forms.Application.ExitThread();
+                    else if (inputEnded) { exiting = true; System.Windows.Forms.Application.ExitThread(); }
                 }
                 finally { busy = false; }
             };
             timer.Start();
-            System.Windows.Forms.Application.Run();
+            // A dialog started by its own Application.Run (the geology bridges) ends the host's loop too when it
+            // closes (Mono): the host's loop goes on until the input ends.
+            do System.Windows.Forms.Application.Run(); while (!exiting);
             commandLine.Terminate();
             return 0;
         }
