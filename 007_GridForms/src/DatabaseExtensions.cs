@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
 using Teigha.Runtime;
@@ -10,34 +9,6 @@ namespace GridForms
     {
         static class AcDbHatch
         {
-            /// <summary>
-            /// Mirrors the native dynamic array header: data pointer, then physical, logical and
-            /// grow lengths, filled in by hand before the call.
-            /// </summary>
-            [StructLayout(LayoutKind.Auto)]
-            public struct AcArray
-            {
-                public IntPtr array;
-                public Int32 mPhysicalLen;
-                public Int32 mLogicalLen;
-                public Int32 mGrowLen;
-            };
-
-
-            [DllImport("nrxgate.dll", CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode,
-            EntryPoint = "?getHatchLineDataAt@NcDbHatch@@QEBA?AW4ErrorStatus@Nano@@HAEAVNcGePoint2d@@0@Z")]
-            public static extern ErrorStatus getHatchLineDataAt_64(IntPtr ht, int index, ref Point2d pt1, ref Point2d pt2);
-            [DllImport("nrxgate.dll", CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode,
-            EntryPoint = "?getHatchLineDataAt@NcDbHatch@@QBE?AW4ErrorStatus@Nano@@HAAVNcGePoint2d@@0@Z")]
-            public static extern ErrorStatus getHatchLineDataAt_32(IntPtr ht, int index, ref Point2d pt1, ref Point2d pt2);
-
-            [DllImport("nrxgate.dll", CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode,
-            EntryPoint = "?appendLoop@NcDbHatch@@QAE?AW4ErrorStatus@Nano@@JABV?$NcArray@VNcGePoint2d@@V?$OdPlainObjectsAllocator@VNcGePoint2d@@@@@@ABV?$NcArray@NV?$OdMemoryAllocator@N@@@@@Z")]
-            public static extern Int32 appendLoop32(IntPtr ths, HatchLoopType loopType, ref IntPtr vertices, ref IntPtr bulges);
-            [DllImport("nrxgate.dll", CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode,
-            EntryPoint = "?appendLoop@NcDbHatch@@QEAA?AW4ErrorStatus@Nano@@JAEBV?$NcArray@VNcGePoint2d@@V?$OdPlainObjectsAllocator@VNcGePoint2d@@@@@@AEBV?$NcArray@NV?$OdMemoryAllocator@N@@@@@Z")]
-            public static extern Int32 appendLoop64(IntPtr ths, HatchLoopType loopType, ref IntPtr vertices, ref IntPtr bulges);
-
             public enum HatchLoopType
             {
                 kDefault = 0,
@@ -63,28 +34,30 @@ namespace GridForms
         /// disposes it, so calls must follow that order.
         /// </summary>
         public static Teigha.DatabaseServices.Hatch hatch;
-        private static int appendLoop(Teigha.DatabaseServices.Hatch ht, AcDbHatch.HatchLoopType loopType, ref IntPtr vertices, ref IntPtr bulges)
+        private static void appendLoop(Teigha.DatabaseServices.Hatch ht, AcDbHatch.HatchLoopType loopType, Point2dCollection vertices, DoubleCollection bulges)
         {
-            // A pointer wider than 4 bytes means a 64-bit process; the two native exports differ
-            // only in their decorated names, so the wrong one would fail to bind.
-            if (Marshal.SizeOf(IntPtr.Zero) > 4)
-                return AcDbHatch.appendLoop64(ht.UnmanagedObject, loopType, ref vertices, ref bulges);
-
-            return AcDbHatch.appendLoop32(ht.UnmanagedObject, loopType, ref vertices, ref bulges);
+            ht.AppendLoop((HatchLoopTypes)loopType, vertices, bulges);
         }
         public static ErrorStatus GetHatchLineDataAt(Teigha.DatabaseServices.Hatch ht, int index, ref Point2d pt1, ref Point2d pt2)
         {
-            if (Marshal.SizeOf(IntPtr.Zero) > 4)
-                return AcDbHatch.getHatchLineDataAt_64(ht.UnmanagedObject, index, ref pt1, ref pt2);
-
-            return AcDbHatch.getHatchLineDataAt_32(ht.UnmanagedObject, index, ref pt1, ref pt2);
+            try
+            {
+                Line2d line = ht.GetHatchLineDataAt(index);
+                pt1 = line.StartPoint;
+                pt2 = line.EndPoint;
+                return ErrorStatus.OK;
+            }
+            catch (Teigha.Runtime.Exception ex)
+            {
+                return ex.ErrorStatus;
+            }
         }
         /// <summary>
         /// Builds a hatch over the axis-aligned rectangle with corners (X1,Y1) and (X2,Y2) and
         /// returns how many hatch lines it yields. Any earlier hatch in the static field is
         /// replaced without being disposed, so call CloseHatch first.
         /// </summary>
-        public static unsafe Int32 GetHatchCount(string name, double scale, double X1, double Y1, double X2, double Y2)
+        public static Int32 GetHatchCount(string name, double scale, double X1, double Y1, double X2, double Y2)
         {
 
             Point2dCollection poly = new Point2dCollection();
@@ -108,35 +81,12 @@ namespace GridForms
             hatch.Associative = false;
             hatch.PatternScale = 1.0;
             hatch.SetHatchPattern(HatchPatternType.PreDefined, name);
-            AcDbHatch.AcArray vertArray = new AcDbHatch.AcArray();
-            Point2d[] pointArray = poly.ToArray();
-
-            // The arrays are pinned only inside these fixed blocks, so the native call and hatch
-            // evaluation must stay within them or the pointers handed over may move.
-            fixed (Point2d* p = &pointArray[0])
-            {
-                vertArray.array = (System.IntPtr)p;
-                vertArray.mPhysicalLen = pointArray.Length;
-                vertArray.mLogicalLen = pointArray.Length;
-                AcDbHatch.AcArray bulgeArray = new AcDbHatch.AcArray();
-                double[] bulgeDoubleArray = bulgeCollection.ToArray();
-                fixed (double* b = &bulgeDoubleArray[0])
-                {
-                    bulgeArray.array = (System.IntPtr)b;
-                    bulgeArray.mPhysicalLen = bulgeDoubleArray.Length;
-                    bulgeArray.mLogicalLen = bulgeDoubleArray.Length;
-                    // Only the data pointer field is passed by reference, so the native side reads
-                    // the lengths from the fields that follow it in memory.
-                    Int32 intt = appendLoop(hatch, AcDbHatch.HatchLoopType.kDefault, ref vertArray.array, ref bulgeArray.array);
-                    // Lines exist only after evaluation, so the count must be read after this
-                    // call.
-                    hatch.EvaluateHatch(false);
-                    Int32 dd = hatch.NumberOfHatchLines;
-                    return dd;
-                }
-            }
-
-
+            appendLoop(hatch, AcDbHatch.HatchLoopType.kDefault, poly, bulgeCollection);
+            // Lines exist only after evaluation, so the count must be read after this
+            // call.
+            hatch.EvaluateHatch(false);
+            Int32 dd = hatch.NumberOfHatchLines;
+            return dd;
         }
         /// <summary>
         /// Returns false and zero coordinates when no hatch is held or the native lookup for index

@@ -88,6 +88,14 @@ namespace Teigha.DatabaseServices
 
         public void AppendLoop(HatchLoop loop) { loops.Add(loop); }
 
+        /// <summary>A loop from its vertices and one bulge per vertex (bulges are not followed, as above).</summary>
+        public void AppendLoop(HatchLoopTypes loopType, Point2dCollection vertices, DoubleCollection bulges)
+        {
+            HatchLoop loop = new HatchLoop(loopType);
+            for (int i = 0; i < vertices.Count; i++) loop.Polyline.Add(new BulgeVertex(vertices[i], i < bulges.Count ? bulges[i] : 0));
+            loops.Add(loop);
+        }
+
         /// <summary>Cuts every line of every family (at PatternScale and PatternAngle) with the loops.</summary>
         public void EvaluateHatch(bool underEstimateNumLines)
         {
@@ -136,7 +144,11 @@ namespace Teigha.DatabaseServices
         }
 
         /// <summary>The hatch line at index: through its start point, along it to its end point.</summary>
-        public Line2d GetHatchLineDataAt(int index) { return new Line2d(lines[index][0], lines[index][1] - lines[index][0]); }
+        public Line2d GetHatchLineDataAt(int index)
+        {
+            if (index < 0 || index >= lines.Count) throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput);
+            return new Line2d(lines[index][0], lines[index][1]);
+        }
     }
 
     /// <summary>Reads pattern definitions: "*NAME,description" then lines "angle, x, y, dx, dy[, dashes…]".</summary>

@@ -19,6 +19,11 @@ namespace Teigha.Geometry
 
         public Line2d() : this(new Point2d(0, 0), new Vector2d(1, 0)) { }
         public Line2d(Point2d point, Vector2d direction) { this.point = point; this.direction = direction; }
+        /// <summary>The line through both points; they stay its StartPoint and EndPoint.</summary>
+        public Line2d(Point2d point1, Point2d point2) : this(point1, point2 - point1) { }
+
+        public Point2d StartPoint { get { return point; } }
+        public Point2d EndPoint { get { return point + direction; } }
 
         /// <summary>The crossing point, or null for parallel lines.</summary>
         public Point2d[] IntersectWith(Line2d other)

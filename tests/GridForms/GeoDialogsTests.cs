@@ -329,5 +329,21 @@ namespace Tests.GridForms
             Run("MNGEOcmd");
             Assert.Contains(output, s => s.Contains("363"));
         }
+
+        [Fact]
+        public void SoilPreviewHatchLinesCrossTheirRectangle()
+        {
+            int n = DatabaseExtensions.GetHatchCount("ANGLE", 40, 0, 0, 10, 5);
+            Assert.Equal(37 + 18, n);
+            for (int i = 0; i < n; i++)
+            {
+                Assert.True(DatabaseExtensions.GetHatchLine(i, out double x1, out double y1, out double x2, out double y2));
+                double[] p = new[] { x1, y1, x2, y2 }.Select(v => Math.Round(v, 9)).ToArray();
+                Assert.True(p[1] == p[3] ? p[0] == 0 && p[2] == 10 : p[0] == p[2] && p[1] == 0 && p[3] == 5, string.Join(" ", p));
+            }
+            Assert.False(DatabaseExtensions.GetHatchLine(n, out _, out _, out _, out _));
+            DatabaseExtensions.CloseHatch();
+            Assert.False(DatabaseExtensions.GetHatchLine(0, out _, out _, out _, out _));
+        }
     }
 }
