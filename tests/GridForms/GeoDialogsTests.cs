@@ -274,6 +274,13 @@ namespace Tests.GridForms
             With<SelectRgeForm>(f => { f.Controls.OfType<C1FlexGrid>().Single().Row = 2; Button(f, "OK").PerformClick(); });
             Call(() => run.StartSelectRgeForm());
             Assert.Equal(new object[] { false, 1 }, new object[] { run.isCancel, run.a5 });
+            With<ADDHOLES>(f => { f.Controls.OfType<RadioButton>().Last().Checked = true; Button(f, "OK").PerformClick(); });
+            Call(() => run.StartAddHolesForm());
+            Assert.Equal(new[] { false, true }, new[] { run.isCancel, run.isReplace });
+            run.picketList.AddRange(new[] { "С-1", "С-2" });
+            With<KolonkiForm>(f => { f.Controls.OfType<CheckedListBox>().Single().SetItemChecked(0, false); Button(f, "OK").PerformClick(); });
+            Call(() => run.StartKolonkiForm());
+            Assert.Equal(new object[] { false, 1, 20, true }, new object[] { run.isCancel, run.nlArray.Single(), run.a5, run.a1 });
 
             With<GeoSettingsForm2>(f =>
             {
