@@ -401,6 +401,8 @@ namespace GridForms
             }
             else
             {
+                // The working tables take the grids first, so unsaved edits are exported too.
+                saveGridNoClear();
                 //загружаем рабочий перечень скважин в строку
                 ITmpHoleInterface thInt = new TmpHoleInterface();
                 XmlDocument thXML = thInt.GetXMLFromDataSet(this.tmpHoleDataSet);
@@ -830,6 +832,7 @@ namespace GridForms
             this.c1FlexGrid1.Sort(SortFlags.Ascending | SortFlags.IgnoreCase, 1);
             this.moveEmptyRows();
             this.renumberRows();
+            this.showHoleRow();
         }
 
         private void menu_sort_pick_Click(object sender, EventArgs e)
@@ -841,6 +844,7 @@ namespace GridForms
             this.c1FlexGrid1.Sort(SortFlags.Ascending | SortFlags.IgnoreCase, 2);
             this.moveEmptyRows();
             this.renumberRows();
+            this.showHoleRow();
         }
 
         private void menu_sort_dep_Click(object sender, EventArgs e)
@@ -853,6 +857,7 @@ namespace GridForms
             this.c1FlexGrid1.Sort(SortFlags.Ascending, 5);
             this.moveEmptyRows();
             this.renumberRows();
+            this.showHoleRow();
         }
 
         private void menu_filter_Click(object sender, EventArgs e)

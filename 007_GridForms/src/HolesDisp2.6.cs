@@ -25,53 +25,53 @@ namespace GridForms
                     DataRow dataRow = tmpHoleDataSet.Tables["СКВАЖИНЫ"].NewRow();
                     tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows.Add(dataRow);
                     
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Местоположение"] = " ";
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Номер скважины"] = 0;
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Обозначение"] = Convert.ToString(this.c1FlexGrid1.GetData(i, 1));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Пикет"] = Convert.DBNull;
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Плюсовка"] = Convert.DBNull;
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Отметка устья Z"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 3));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Отметка на профиле"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 4));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Глубина"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 5));
+                    dataRow["Местоположение"] = " ";
+                    dataRow["Номер скважины"] = 0;
+                    dataRow["Обозначение"] = Convert.ToString(this.c1FlexGrid1.GetData(i, 1));
+                    dataRow["Пикет"] = Convert.DBNull;
+                    dataRow["Плюсовка"] = Convert.DBNull;
+                    dataRow["Отметка устья Z"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 3));
+                    dataRow["Отметка на профиле"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 4));
+                    dataRow["Глубина"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 5));
                     
                     if ((Convert.ToString(this.c1FlexGrid1.GetData(i, 6)) == "скважина"))
-                        tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Тип"] = 0;
+                        dataRow["Тип"] = 0;
                     else if ((Convert.ToString(this.c1FlexGrid1.GetData(i, 6)) == "шурф"))
-                        tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Тип"] = 1;
+                        dataRow["Тип"] = 1;
                     else if ((Convert.ToString(this.c1FlexGrid1.GetData(i, 6)) == "точка зондирования"))
-                        tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Тип"] = 2;
+                        dataRow["Тип"] = 2;
                     else if ((Convert.ToString(this.c1FlexGrid1.GetData(i, 6)) == "ВЭЗ"))
-                        tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Тип"] = 3;
+                        dataRow["Тип"] = 3;
                     else if ((Convert.ToString(this.c1FlexGrid1.GetData(i, 6)) == "фиктивная"))
-                        tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Тип"] = 4;
+                        dataRow["Тип"] = 4;
                     else 
-                         tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Тип"] = 0;
+                         dataRow["Тип"] = 0;
 
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Заполнена"] = Convert.ToBoolean(this.c1FlexGrid1.GetData(i, 7));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["В трассе"] = Convert.ToBoolean(this.c1FlexGrid1.GetData(i, 9));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["X"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 10));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Y"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 11));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Начата"] =  Convert.ToDateTime(this.c1FlexGrid1.GetData(i, 12));
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Окончена"] = Convert.ToDateTime(this.c1FlexGrid1.GetData(i, 13));
+                    dataRow["Заполнена"] = Convert.ToBoolean(this.c1FlexGrid1.GetData(i, 7));
+                    dataRow["В трассе"] = Convert.ToBoolean(this.c1FlexGrid1.GetData(i, 9));
+                    dataRow["X"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 10));
+                    dataRow["Y"] = Convert.ToDouble(this.c1FlexGrid1.GetData(i, 11));
+                    dataRow["Начата"] =  Convert.ToDateTime(this.c1FlexGrid1.GetData(i, 12));
+                    dataRow["Окончена"] = Convert.ToDateTime(this.c1FlexGrid1.GetData(i, 13));
 
                     
                     if (this.c1FlexGrid1.GetData(i, 14) != null)
                     {
                         if (Convert.ToString(this.c1FlexGrid1.GetData(i, 14)) == "")
                         {
-                            tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Примечание"] = " ";
+                            dataRow["Примечание"] = " ";
                         }
                         else
                         {
-                            tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Примечание"] = Convert.ToString(this.c1FlexGrid1.GetData(i, 14));
+                            dataRow["Примечание"] = Convert.ToString(this.c1FlexGrid1.GetData(i, 14));
                         }
                     }
                     else
                     {
-                        tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i - 1]["Примечание"] = " ";
+                        dataRow["Примечание"] = " ";
                     }
                     
-                    tmpHoleDataSet.Tables["СКВАЖИНЫ"].Rows[i-1]["Видимость"] = this.c1FlexGrid1.Rows[i].Visible;
+                    dataRow["Видимость"] = this.c1FlexGrid1.Rows[i].Visible;
                 }
                
             }  

@@ -604,7 +604,7 @@ namespace GridForms
         for (int i = 0; i < s1_number.Length; i++)
         {
           int charIndex = s1_number.IndexOfAny(c_numbers);
-          if (charIndex >= 0)
+          if (charIndex == 0)
           {
             s1_Numeric = s1_Numeric + s1_number[charIndex].ToString();
             s1_number = s1_number.Substring(1);
@@ -617,7 +617,7 @@ namespace GridForms
         for (int i = 0; i < s2_number.Length; i++)
         {
           int charIndex = s2_number.IndexOfAny(c_numbers);
-          if (charIndex >= 0)
+          if (charIndex == 0)
           {
             s2_Numeric = s2_Numeric + s2_number[charIndex].ToString();
             s2_number = s2_number.Substring(1);

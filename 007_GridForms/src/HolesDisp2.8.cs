@@ -262,6 +262,23 @@ namespace GridForms
 		{
 			moveEmptyRows();
 			renumberRows();
+			showHoleRow();
+		}
+
+		/// <summary>
+		/// After a sort the cursor goes back to the hole the child grids show: the empty rows moved
+		/// to the end shift the rows under a cursor that keeps its index.
+		/// </summary>
+		private void showHoleRow()
+		{
+			for (int i = 1; i < c1FlexGrid1.Rows.Count && holeObozn != null; i++)
+			{
+				if (Convert.ToString(c1FlexGrid1.GetData(i, 1)) == holeObozn)
+				{
+					c1FlexGrid1.Row = i;
+					return;
+				}
+			}
 		}
 
 		private void c1FlexGrid1_AfterEdit(object sender, RowColEventArgs e)
@@ -891,8 +908,11 @@ namespace GridForms
 			foreach (DataRow row in source)
 			{
 				DataRow copy = table.NewRow();
-				copy.ItemArray = row.ItemArray;
-				copy["ID"] = DBNull.Value;
+				foreach (DataColumn col in table.Columns)
+				{
+					if (col.ColumnName != "ID")
+						copy[col] = row[col];
+				}
 				copy["ОбознCкважины"] = obozn;
 				table.Rows.Add(copy);
 			}
@@ -925,6 +945,8 @@ namespace GridForms
 		{
 			c1FlexGrid1.FinishEditing();
 			c1FlexGrid2.FinishEditing();
+			// The list changes layers in the working tables and shows them again from there.
+			storeHoleTables();
 			RGEworkSet rws = new RGEworkSet(DBRGEfile, projectPath);
 			rws.parent = this;
 			Enabled = false;

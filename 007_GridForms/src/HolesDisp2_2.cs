@@ -1052,6 +1052,12 @@ namespace GridForms
 																		  this.btnCancel,
 																		  this.btnOK,
 																		  this.panel1});
+			// 
+			// lytoMenu: the layer grid's right-click menu, the items of "Редактирование" (their
+			// row commands act on the active grid, the layers there)
+			// 
+			this.lytoMenu = new System.Windows.Forms.ContextMenu();
+			this.lytoMenu.MergeMenu(this.menuItem21);
 			this.Menu = this.mainMenu;
 			this.Name = "HolesDisp2";
 			this.Text = "HolesDisp2";

@@ -356,7 +356,7 @@ namespace GridForms
             dataBuffer.giop = System.Convert.ToString(c1FlexGrid1.GetData(row, "GIcomment"));
 
             bool used = false;
-            for (int i = 1; i < parent.c1FlexGrid2.Rows.Count; i++)
+            for (int i = 1; parent != null && i < parent.c1FlexGrid2.Rows.Count; i++)
             {
                 // The open borehole is checked first in its grid, by the short name in column 2.
                 // That grid can hold unsaved edits the table does not have yet.
@@ -375,7 +375,7 @@ namespace GridForms
             // The StringCollection lists each borehole once, however many layers of that borehole
             // use the name.
             StringCollection holes = new StringCollection();
-            DataTable rgeTable = parent.tmpHoleDataSet.Tables["РГЭ"];
+            DataTable rgeTable = holeLayers();
             for (int i = 0; i < rgeTable.Rows.Count; i++)
             {
                 string hole = System.Convert.ToString(rgeTable.Rows[i]["ОбознCкважины"]);

@@ -31,11 +31,12 @@ namespace GridForms
                 //Проверим, есть ли такой грунт в выбанной скважине
                 string num_IGE = Convert.ToString(c1FlexGrid1.GetData(c1FlexGrid1.Row,"Number"));
                 bool finded_row = false;
+                DataTable layers = holeLayers();
                 // The scan covers every borehole in the dataset, not only the current one, so any
                 // earlier use of this number triggers the confirmation below.
-                for (int i = 0; i < parent.tmpHoleDataSet.Tables["РГЭ"].Rows.Count; i++)
+                for (int i = 0; i < layers.Rows.Count; i++)
                 {
-                    if (Convert.ToString(parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Номер в ИГР"]) == num_IGE)
+                    if (Convert.ToString(layers.Rows[i]["Номер в ИГР"]) == num_IGE)
                     {
                         finded_row = true;
                         break;
@@ -50,22 +51,25 @@ namespace GridForms
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
                         //Заменим все строки
-                        for (int i = 0; i < parent.tmpHoleDataSet.Tables["РГЭ"].Rows.Count; i++)
+                        for (int i = 0; i < layers.Rows.Count; i++)
                         {
                             //параметры в скважине зависят только от консистенции
                             //в этом диалоге можно выбрать только условное обозначение грунта, на него ссылаются все остальные параметры
-                            if (Convert.ToString(parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Номер в ИГР"]) == num_IGE) // эта строка содержит эту ссылку
+                            if (Convert.ToString(layers.Rows[i]["Номер в ИГР"]) == num_IGE) // эта строка содержит эту ссылку
                             {
                                 // Consistency comes from the first property of the chosen code, so
                                 // every matching layer gets the same value whatever it held
                                 // before.
-                                parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Консистенция"] = consistence_value;
-                                parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Строительная группа"] = sgg;
-                                parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Полное описание грунта"] = sggname;
-                                parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Условное обозначение штриховки"] = codeString;
+                                layers.Rows[i]["Консистенция"] = consistence_value;
+                                layers.Rows[i]["Строительная группа"] = sgg;
+                                layers.Rows[i]["Полное описание грунта"] = sggname;
+                                layers.Rows[i]["Условное обозначение штриховки"] = codeString;
                             }
                         }
                         //Обновим грид. И уложим курсор на прежнееместо
+                        if (parent == null)
+                            ((RGEworkSet2)this).holesEdited = true;
+                        else {
                         int savedRow = parent.c1FlexGrid2.Row;
                         // Row 0 is the header and is kept; every data row is dropped and rebuilt
                         // from the dataset.
@@ -109,6 +113,7 @@ namespace GridForms
                         // The old index is restored without a bounds check; it points at the same
                         // layer only if the count and order are unchanged.
                         parent.c1FlexGrid2.Row = savedRow;
+                        }
 
 
                         c1FlexGrid1.SetData(c1FlexGrid1.Row, "Cons", consistence_value);

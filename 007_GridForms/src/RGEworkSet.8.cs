@@ -44,6 +44,16 @@ namespace GridForms
 			btnReplace.Visible = withHoles;
 			btn_insert.Visible = withHoles;
 			btn_replace.Visible = withHoles;
+			groupBox.Visible = withHoles;
+		}
+
+		/// <summary>
+		/// The layers of the holes the list works on: the manager's working table, or without a
+		/// manager (RGELIST) the drawing's holes that RGEworkSet2 holds.
+		/// </summary>
+		private DataTable holeLayers()
+		{
+			return parent != null ? parent.tmpHoleDataSet.Tables["РГЭ"] : ((RGEworkSet2)this).holeDataSet.Tables["РГЭ"];
 		}
 
 		private void RGEworkSet_Layout(object sender, LayoutEventArgs e)

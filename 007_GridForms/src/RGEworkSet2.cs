@@ -15,7 +15,7 @@ namespace GridForms
 	{
 		public DataSet holeDataSet;
 		public string GENstring;
-		private bool holesEdited;
+		internal bool holesEdited;
 
 		public RGEworkSet2(string DBRGEstr, string DBstr, string GENstr, string prPath) : base(DBRGEstr, prPath)
 		{

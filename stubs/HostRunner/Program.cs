@@ -59,7 +59,10 @@ namespace HostRunner
                 finally { busy = false; }
             };
             timer.Start();
-            System.Windows.Forms.Application.Run();
+            // A plug-in form run with Application.Run(form) ends this loop too when it closes (Mono): the loop goes
+            // on until the input has ended and every line is done.
+            do System.Windows.Forms.Application.Run();
+            while (!inputEnded || commandLine.HasInput);
             commandLine.Terminate();
             return 0;
         }
