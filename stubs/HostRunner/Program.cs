@@ -13,6 +13,7 @@ namespace HostRunner
     {
         static volatile bool inputEnded;
         static bool busy;
+        static bool exiting;
 
         [STAThread]
         static int Main(string[] args)
@@ -54,15 +55,14 @@ namespace HostRunner
                 {
                     string line = commandLine.Take();
                     if (line != null) commandLine.Run(line);
-                    else if (inputEnded) System.Windows.Forms.Application.ExitThread();
+                    else if (inputEnded) { exiting = true; System.Windows.Forms.Application.ExitThread(); }
                 }
                 finally { busy = false; }
             };
             timer.Start();
-            // A plug-in form run with Application.Run(form) ends this loop too when it closes (Mono): the loop goes
-            // on until the input has ended and every line is done.
-            do System.Windows.Forms.Application.Run();
-            while (!inputEnded || commandLine.HasInput);
+            // A dialog started by its own Application.Run (the geology bridges) ends the host's loop too when it
+            // closes (Mono): the host's loop goes on until the input ends.
+            do System.Windows.Forms.Application.Run(); while (!exiting);
             commandLine.Terminate();
             return 0;
         }
