@@ -259,6 +259,7 @@ namespace Tests.GridForms
             {
                 Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Naimen"].Index, "Гравий"));
                 Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
+                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
                 Assert.True(Type(w.c1FlexGrid1, 1, w.c1FlexGrid1.Cols["Naimen"].Index, "Супесь"));
                 Click(w, "btnSave");
             });
@@ -266,6 +267,55 @@ namespace Tests.GridForms
             Assert.Contains(output, l => l.Contains("РГЭ 3"));
             Assert.Equal("Супесь", Saved("С-1").RGEList[0].KrNaimen);
             Assert.Equal(new[] { "Супесь", "Глина", "Гравий" }, geo_DB.rgeList.RgeList.Select(r => r.KrNaimen.Trim()));
+        }
+
+        [Fact]
+        public void LithologyIsReplacedFromACopiedHoleThatFitsAndSortsKeepTheShownHole()
+        {
+            string[] sorted = null, shown = null;
+            With<HolesDisp2>(f =>
+            {
+                Menu(f, "menu_copylyto");                                  // С-1: down to 8 m, deeper than С-2
+                f.c1FlexGrid1.Row = 2;
+                Menu(f, "menu_replyto");
+                Menu(f, "menu_copylyto");                                  // С-2: one layer to 5 m
+                f.c1FlexGrid1.Row = 1;
+                Menu(f, "menu_replyto");
+                Assert.True(Type(f.c1FlexGrid1, 3, 1, "С-1а2"));
+                f.c1FlexGrid1.Row = 2;
+                Menu(f, "menu_sort_num");                                  // the empty row sorts first and is moved back
+                shown = new[] { f.c1FlexGrid1[f.c1FlexGrid1.Row, 1], f.c1FlexGrid2[1, 2] }.Select(Convert.ToString).ToArray();
+                typeof(HolesDisp2).GetMethod("c1FlexGrid1_BeforeSort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f.c1FlexGrid1, new SortColEventArgs(1, SortFlags.Ascending) });
+                sorted = Enumerable.Range(1, 3).Select(i => Convert.ToString(f.c1FlexGrid1[i, 1])).ToArray();
+                Click(f, "btnCancel");
+            });
+            Run("HOLESDISP2");
+            Assert.Contains(messages, m => m.Contains("глубже скважины С-2"));
+            Assert.Equal(new[] { "С-2", "Глина" }, shown);
+            Assert.Equal(new[] { "С-1", "С-1а2", "С-2" }, sorted);
+            With<HolesDisp2>(f => { f.c1FlexGrid1.Row = 2; Menu(f, "menu_copylyto"); f.c1FlexGrid1.Row = 1; Menu(f, "menu_replyto"); Click(f, "btnOK"); });
+            Run("HOLESDISP2");
+            RGEonHole layer = Saved("С-1").RGEList.Single();
+            Assert.Equal(new object[] { "Глина", 5.0, 95.0 }, new object[] { layer.KrNaimen, layer.DepthTo, layer.Otmetka });
+        }
+
+        [Fact]
+        public void RgeListDeletesOnlyUnusedSoilsAndAChosenCodeReachesTheHoles()
+        {
+            With<RGEworkSet2>(w =>
+            {
+                Assert.False(((Control)Field(w, "groupBox")).Visible);
+                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Naimen"].Index, "Гравий"));
+                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
+                foreach (int row in new[] { 3, 1 }) { w.c1FlexGrid1.Row = row; Menu(w, "menu_row_del"); }
+                w.c1FlexGrid1.Row = 2;
+                w.setNewGrunt("|G1|CS:3", "Глина", "Глина тяжелая", "4");
+                Click(w, "btnSave");
+            });
+            Run("RGELIST");
+            Assert.Contains(messages, m => m.Contains("Удаление не разрешено") && m.Contains("С-1"));
+            Assert.Equal("|G1|CS:3", Saved("С-2").RGEList[0].Hatch);
+            Assert.Equal(new[] { "Песок", "Глина" }, geo_DB.rgeList.RgeList.Select(r => r.KrNaimen.Trim()));
         }
     }
 }
