@@ -125,6 +125,22 @@ namespace Tests.GridForms
             return ok;
         }
 
+        /// <summary>Answers the dialog's next file boxes with these names, as a user types one and presses Open/Save (Mono's dialog).</summary>
+        static void Files(FileDialog dialog, params string[] names)
+        {
+            Queue<string> queue = new Queue<string>(names);
+            Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (!(field("form") is Form form && form.Visible)) return;
+                ((ComboBox)field("fileNameComboBox")).Text = queue.Dequeue();
+                ((Button)field("openSaveButton")).PerformClick();
+                if (queue.Count == 0) timer.Stop();
+            };
+            timer.Start();
+        }
+
         static Hole Saved(string obozn)
         {
             Module1.close_DB();
@@ -316,6 +332,45 @@ namespace Tests.GridForms
             Assert.Contains(messages, m => m.Contains("Удаление не разрешено") && m.Contains("С-1"));
             Assert.Equal("|G1|CS:3", Saved("С-2").RGEList[0].Hatch);
             Assert.Equal(new[] { "Песок", "Глина" }, geo_DB.rgeList.RgeList.Select(r => r.KrNaimen.Trim()));
+        }
+
+        [Fact]
+        public void XmlExportTakesUnsavedEditsAndImportReplacesTheDrawingsHoles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "holes-xml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string holes = Path.Combine(dir, "HOLES.XML"), soils = Path.Combine(dir, "RGE.XML");
+            With<HolesDisp2>(f =>
+            {
+                Assert.True(Type(f.c1FlexGrid1, 1, 5, "12"));
+                Files((FileDialog)Field(f, "saveFileDialog"), holes, soils);
+                Menu(f, "menu_exp_XML");
+                Click(f, "btnCancel");
+            });
+            Run("HOLESDISP2");
+            Assert.Contains("<Depth>12</Depth>", File.ReadAllText(holes));
+            Assert.Equal(10, Saved("С-1").Depth);
+            With<HolesDisp2>(f => { Files((FileDialog)Field(f, "openFileDialog"), soils, holes); Menu(f, "menu_imp_XML"); });
+            Run("HOLESDISP2");
+            Assert.Contains(messages, m => m.Contains("Заменить полностью"));
+            Assert.Equal(12, Saved("С-1").Depth);
+            Assert.Equal(new[] { "Песок", "Глина" }, Saved("С-1").RGEList.Select(r => r.KrNaimen));
+        }
+
+        [Fact]
+        public void LayerGridsRightClickMenuCutsTheLayer()
+        {
+            With<HolesDisp2>(f =>
+            {
+                f.c1FlexGrid2.Focus();
+                f.c1FlexGrid2.Row = 1;
+                ContextMenu menu = (ContextMenu)Field(f, "lytoMenu");
+                menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Удаление строки").PerformClick();
+                Click(f, "btnOK");
+            });
+            Run("HOLESDISP2");
+            RGEonHole layer = Saved("С-1").RGEList.Single();
+            Assert.Equal(new object[] { "Глина", 0.0, 8.0 }, new object[] { layer.KrNaimen, layer.DepthFrom, layer.DepthTo });
         }
     }
 }
