@@ -132,6 +132,22 @@ namespace Tests.GridForms
             return ok;
         }
 
+        /// <summary>Answers the dialog's next file boxes with these names, as a user types one and presses Open/Save (Mono's dialog).</summary>
+        static void Files(FileDialog dialog, params string[] names)
+        {
+            Queue<string> queue = new Queue<string>(names);
+            Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (!(field("form") is Form form && form.Visible)) return;
+                ((ComboBox)field("fileNameComboBox")).Text = queue.Dequeue();
+                ((Button)field("openSaveButton")).PerformClick();
+                if (queue.Count == 0) timer.Stop();
+            };
+            timer.Start();
+        }
+
         static Hole Saved(string obozn)
         {
             Module1.close_DB();
@@ -266,6 +282,7 @@ namespace Tests.GridForms
             {
                 Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Naimen"].Index, "Гравий"));
                 Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
+                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
                 Assert.True(Type(w.c1FlexGrid1, 1, w.c1FlexGrid1.Cols["Naimen"].Index, "Супесь"));
                 Click(w, "btnSave");
             });
@@ -273,6 +290,94 @@ namespace Tests.GridForms
             Assert.Contains(output, l => l.Contains("РГЭ 3"));
             Assert.Equal("Супесь", Saved("С-1").RGEList[0].KrNaimen);
             Assert.Equal(new[] { "Супесь", "Глина", "Гравий" }, geo_DB.rgeList.RgeList.Select(r => r.KrNaimen.Trim()));
+        }
+
+        [Fact]
+        public void LithologyIsReplacedFromACopiedHoleThatFitsAndSortsKeepTheShownHole()
+        {
+            string[] sorted = null, shown = null;
+            With<HolesDisp2>(f =>
+            {
+                Menu(f, "menu_copylyto");                                  // С-1: down to 8 m, deeper than С-2
+                f.c1FlexGrid1.Row = 2;
+                Menu(f, "menu_replyto");
+                Menu(f, "menu_copylyto");                                  // С-2: one layer to 5 m
+                f.c1FlexGrid1.Row = 1;
+                Menu(f, "menu_replyto");
+                Assert.True(Type(f.c1FlexGrid1, 3, 1, "С-1а2"));
+                f.c1FlexGrid1.Row = 2;
+                Menu(f, "menu_sort_num");                                  // the empty row sorts first and is moved back
+                shown = new[] { f.c1FlexGrid1[f.c1FlexGrid1.Row, 1], f.c1FlexGrid2[1, 2] }.Select(Convert.ToString).ToArray();
+                typeof(HolesDisp2).GetMethod("c1FlexGrid1_BeforeSort", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f.c1FlexGrid1, new SortColEventArgs(1, SortFlags.Ascending) });
+                sorted = Enumerable.Range(1, 3).Select(i => Convert.ToString(f.c1FlexGrid1[i, 1])).ToArray();
+                Click(f, "btnCancel");
+            });
+            Run("HOLESDISP2");
+            Assert.Contains(messages, m => m.Contains("глубже скважины С-2"));
+            Assert.Equal(new[] { "С-2", "Глина" }, shown);
+            Assert.Equal(new[] { "С-1", "С-1а2", "С-2" }, sorted);
+            With<HolesDisp2>(f => { f.c1FlexGrid1.Row = 2; Menu(f, "menu_copylyto"); f.c1FlexGrid1.Row = 1; Menu(f, "menu_replyto"); Click(f, "btnOK"); });
+            Run("HOLESDISP2");
+            RGEonHole layer = Saved("С-1").RGEList.Single();
+            Assert.Equal(new object[] { "Глина", 5.0, 95.0 }, new object[] { layer.KrNaimen, layer.DepthTo, layer.Otmetka });
+        }
+
+        [Fact]
+        public void RgeListDeletesOnlyUnusedSoilsAndAChosenCodeReachesTheHoles()
+        {
+            With<RGEworkSet2>(w =>
+            {
+                Assert.False(((Control)Field(w, "groupBox")).Visible);
+                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Naimen"].Index, "Гравий"));
+                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
+                foreach (int row in new[] { 3, 1 }) { w.c1FlexGrid1.Row = row; Menu(w, "menu_row_del"); }
+                w.c1FlexGrid1.Row = 2;
+                w.setNewGrunt("|G1|CS:3", "Глина", "Глина тяжелая", "4");
+                Click(w, "btnSave");
+            });
+            Run("RGELIST");
+            Assert.Contains(messages, m => m.Contains("Удаление не разрешено") && m.Contains("С-1"));
+            Assert.Equal("|G1|CS:3", Saved("С-2").RGEList[0].Hatch);
+            Assert.Equal(new[] { "Песок", "Глина" }, geo_DB.rgeList.RgeList.Select(r => r.KrNaimen.Trim()));
+        }
+
+        [Fact]
+        public void XmlExportTakesUnsavedEditsAndImportReplacesTheDrawingsHoles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "holes-xml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string holes = Path.Combine(dir, "HOLES.XML"), soils = Path.Combine(dir, "RGE.XML");
+            With<HolesDisp2>(f =>
+            {
+                Assert.True(Type(f.c1FlexGrid1, 1, 5, "12"));
+                Files((FileDialog)Field(f, "saveFileDialog"), holes, soils);
+                Menu(f, "menu_exp_XML");
+                Click(f, "btnCancel");
+            });
+            Run("HOLESDISP2");
+            Assert.Contains("<Depth>12</Depth>", File.ReadAllText(holes));
+            Assert.Equal(10, Saved("С-1").Depth);
+            With<HolesDisp2>(f => { Files((FileDialog)Field(f, "openFileDialog"), soils, holes); Menu(f, "menu_imp_XML"); });
+            Run("HOLESDISP2");
+            Assert.Contains(messages, m => m.Contains("Заменить полностью"));
+            Assert.Equal(12, Saved("С-1").Depth);
+            Assert.Equal(new[] { "Песок", "Глина" }, Saved("С-1").RGEList.Select(r => r.KrNaimen));
+        }
+
+        [Fact]
+        public void LayerGridsRightClickMenuCutsTheLayer()
+        {
+            With<HolesDisp2>(f =>
+            {
+                f.c1FlexGrid2.Focus();
+                f.c1FlexGrid2.Row = 1;
+                ContextMenu menu = (ContextMenu)Field(f, "lytoMenu");
+                menu.MenuItems.Cast<MenuItem>().Single(m => m.Text == "Удаление строки").PerformClick();
+                Click(f, "btnOK");
+            });
+            Run("HOLESDISP2");
+            RGEonHole layer = Saved("С-1").RGEList.Single();
+            Assert.Equal(new object[] { "Глина", 0.0, 8.0 }, new object[] { layer.KrNaimen, layer.DepthFrom, layer.DepthTo });
         }
     }
 }
