@@ -75,7 +75,8 @@ namespace Tests.ConvertOldDB
             string dir = ReaderTests.WriteSample(new[] { ReaderTests.Hole(1, "С-1", 0) }, new object[0][]);
             File.Delete(Path.Combine(dir, "RGE_x.mdb"));
             string caption = null;
-            Convert(dir, form => { caption = form.Text; form.Close(); });
+            // The form itself closes after its warning; only the warning is answered.
+            Convert(dir, form => { if (form is global::CONVERTOLDDB.MainForm) return; caption = form.Text; form.Close(); });
 
             Assert.Equal("Предупреждение", caption);
             Assert.False(((IHoleInterface)new HoleInterface()).isRC());
