@@ -356,7 +356,7 @@ namespace GridForms
 			drawHatch(Convert.ToString(c1FlexGrid2.GetData(e.Row, 14)));
 			if (isHatch)
 			{
-				foreach (hatch_Data hd in hatchList)
+				foreach (RGEworkSet.hatch_Data hd in hatchList)
 				{
 					Hatch hatch = GetHatch(hd.name);
 					if (hatch != null)

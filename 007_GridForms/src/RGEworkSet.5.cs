@@ -240,19 +240,20 @@ namespace GridForms
                 // including empty input, goes to the old one.
                 if ( temp[0] == '|' )
                 {
-                    drawNewHatch(temp);
+                    drawNewHatch(temp, ref isHatch, hatchList);
                     return;
                 }
             }
-            drawOldHatch(hatchStr);
+            drawOldHatch(hatchStr, ref isHatch, hatchList);
         }
 
         /// <summary>
         /// Fills hatchList with one name/scale pair per hatch found for the soil; isHatch ends true
         /// only if at least one was found.
         /// </summary>
-        private void drawNewHatch( string codeString )
+        internal static void drawNewHatch( string codeString, ref bool isHatch, System.Collections.ArrayList hatchList )
         {
+            hatch_Data hatchData = new hatch_Data();
             // State is reset first, so a string that fails to parse as new format leaves no
             // hatches and isHatch false.
             isHatch = false;

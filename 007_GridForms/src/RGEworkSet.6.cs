@@ -22,7 +22,7 @@ namespace GridForms
     /// has a default scale that an optional "{number}" can override. For example, "Гипс{15}" gives
     /// one entry, Гипс at scale 15.
     /// </summary>
-    private void drawOldHatch(string hatchStr)
+    internal static void drawOldHatch(string hatchStr, ref bool isHatch, System.Collections.ArrayList hatchList)
     {
       string hatchPNGname = "";
       double hatchPNGscale = 1.0;
