@@ -27,6 +27,11 @@ internal static class GeoCommands
   {
     if (Module1.open_DB())
       return true;
+    // The list whose read failed is left null: an empty one takes its place.
+    geo_DB.holeList = geo_DB.holeList ?? new HoleList();
+    geo_DB.rgeList = geo_DB.rgeList ?? new RGEList();
+    geo_DB.sggList = geo_DB.sggList ?? new SGGlist();
+    geo_DB.grCodeList = geo_DB.grCodeList ?? new GrCodelist();
     geo_DB.opened = true;
     Module1.clear_DB();
     return Module1.save_DB();
@@ -72,6 +77,24 @@ internal static class GeoCommands
     return tmp;
   }
 
+  /// <summary>
+  /// The manager's grid does not carry a hole's station, plus, resistance and ID, and gives an empty cell back as 0,
+  /// false or the least date: the drawing's hole of the same designation keeps these.
+  /// </summary>
+  static Hole Kept(Hole hole, Hole was)
+  {
+    if (was == null)
+      return hole;
+    hole.ID = was.ID;
+    hole.Picket = was.Picket;
+    hole.Plus = was.Plus;
+    hole.Resistance = was.Resistance;
+    foreach (FieldInfo field in typeof(Hole).GetFields())
+      if (field.GetValue(was) == null && field.GetValue(hole) is System.ValueType value && value.Equals(System.Activator.CreateInstance(value.GetType())))
+        field.SetValue(hole, null);
+    return hole;
+  }
+
   [CommandMethod("HOLESDISP2")]
   public static void HolesDisp()
   {
@@ -94,9 +117,10 @@ internal static class GeoCommands
     {
       if (!Module1.tmpOpen_DB() || !Module1.open_DB())
         return;
+      List<Hole> was = new List<Hole>(geo_DB.holeList.Holes);
       geo_DB.holeList.Holes.Clear();
       foreach (TmpHole hole in geo_DB.tmpHoleList.Holes)
-        geo_DB.holeList.Holes.Add(new Hole(hole));
+        geo_DB.holeList.Holes.Add(Kept(new Hole(hole), was.Find(h => h.Obozn == hole.Obozn)));
       if (Module1.save_DB())
         ed.WriteMessage("\nДиспетчер скважин: сохранено скважин " + geo_DB.holeList.Holes.Count + ", РГЭ " + geo_DB.rgeList.RgeList.Count + ".");
     }
@@ -174,8 +198,9 @@ internal static class GeoCommands
   }
 
   /// <summary>
-  /// The probe points are the drawing's holes of that type; on OK their designation, station, plus, position and depth
-  /// are saved back, and the peat of each point is reported.
+  /// The probe points are the drawing's holes of that type, the peat of each its first layer (soil, depth, and the peat
+  /// type kept as the layer's consistency); on OK their designation, station, plus, position, depth and peat are saved
+  /// back, and the peat of each point is reported.
   /// </summary>
   [CommandMethod("GEDITPLANPROBEPOINTSTP")]
   public static void EditProbePoints()
@@ -198,7 +223,7 @@ internal static class GeoCommands
       run.plusList.Add(p.Plus ?? 0.0);
       run.rgeList.Add(first == null ? "" : first.IGRnumber);
       run.gruntList.Add(first == null ? "" : first.KrNaimen);
-      run.torfTypeList.Add("");
+      run.torfTypeList.Add(first == null ? "" : (first.Cons ?? "").Trim());
       run.depthList.Add(first == null ? 0.0 : first.DepthTo ?? 0.0);
       run.xList.Add(p.X ?? 0.0);
       run.yList.Add(p.Y ?? 0.0);
@@ -210,7 +235,7 @@ internal static class GeoCommands
       return;
     for (int i = 0; i < run.numberList.Count; i++)
     {
-      Hole p = i < points.Count ? points[i] : new Hole { HType = HoleType.ZONDPOINT };
+      Hole p = i < points.Count ? points[i] : new Hole { HType = HoleType.ZONDPOINT, Prim = "" };
       if (i >= points.Count)
         geo_DB.holeList.Holes.Add(p);
       p.Obozn = run.oboznList[i];
@@ -219,6 +244,13 @@ internal static class GeoCommands
       p.X = run.xList[i];
       p.Y = run.yList[i];
       p.Depth = run.holeDepthList[i];
+      if (p.RGEList.Count == 0)
+        p.RGEList.Add(new RGEonHole { DepthFrom = 0, GeoIndex = " ", FullOp = " ", Prim = " ", Hatch = " " });
+      RGEonHole peat = p.RGEList[0];
+      peat.IGRnumber = run.rgeList[i];
+      peat.KrNaimen = run.gruntList[i];
+      peat.Cons = run.torfTypeList[i];
+      peat.DepthTo = run.depthList[i];
       ed.WriteMessage("\nТочка " + run.numberList[i] + " " + p.Obozn + ": РГЭ " + run.rgeList[i] + " " + run.gruntList[i] + ", тип " + run.torfTypeList[i] + string.Format(", глубина {0:F2}", run.depthList[i]));
     }
     for (int i = run.numberList.Count; i < points.Count; i++)

@@ -203,6 +203,33 @@ namespace Tests.GridForms
         }
 
         [Fact]
+        public void ProbePointsKeepTheirPeatOnASecondOpening()
+        {
+            string[] reopened = null;
+            With<EditProbePointForm>(f =>
+            {
+                C1FlexGrid grid = (C1FlexGrid)Field(f, "PP_grid");
+                Assert.True(Type(grid, 1, 7, "2"));
+                Assert.True(Type(grid, 1, 8, "1,8"));
+                Assert.True(Type(grid, 2, 7, "2"));                       // a new point
+                Assert.True(Type(grid, 2, 8, "0,9"));
+                Click(f, "OK_btn");
+            });
+            Run("GEDITPLANPROBEPOINTSTP");
+            With<EditProbePointForm>(f =>
+            {
+                C1FlexGrid grid = (C1FlexGrid)Field(f, "PP_grid");
+                reopened = new[] { grid[1, "obozn"], grid[2, "obozn"] }.Select(Convert.ToString).ToArray();
+                Click(f, "OK_btn");
+            });
+            Run("GEDITPLANPROBEPOINTSTP");
+            Assert.Equal(new[] { "Т.З(2-1,8)", "Т.З(2-0,9)" }, reopened);
+            Module1.close_DB();
+            Assert.True(Module1.open_DB());
+            Assert.Equal(reopened, geo_DB.holeList.Holes.Where(h => h.HType == HoleType.ZONDPOINT).Select(h => h.Obozn));
+        }
+
+        [Fact]
         public void ProbePointsTakeAPeatExportToExcelAndSave()
         {
             With<EditProbePointForm>(f =>

@@ -181,6 +181,38 @@ namespace Tests.GridForms
         }
 
         [Fact]
+        public void ADrawingWithoutGeologyGetsAnEmptyStoreThatTheImportFills()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "holes-new-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string holes = Path.Combine(dir, "HOLES.XML"), soils = Path.Combine(dir, "RGE.XML");
+            With<HolesDisp2>(f => { Files((FileDialog)Field(f, "saveFileDialog"), holes, soils); Menu(f, "menu_exp_XML"); Click(f, "btnCancel"); });
+            Run("HOLESDISP2");
+            Application.DocumentManager.Add(null);
+            int rows = -1;
+            With<HolesDisp2>(f => { rows = f.c1FlexGrid1.Rows.Count; Files((FileDialog)Field(f, "openFileDialog"), soils, holes); Menu(f, "menu_imp_XML"); });
+            Run("HOLESDISP2");
+            Assert.Equal(new[] { "[alert] Ошибка открытия словаря" }, output.Where(l => l.StartsWith("[alert]")));
+            Assert.Equal(2, rows);                                         // the header and the new-row template
+            Assert.Equal(new[] { "Песок", "Глина" }, Saved("С-1").RGEList.Select(r => r.KrNaimen));
+        }
+
+        [Fact]
+        public void OkKeepsWhatTheGridDoesNotCarry()
+        {
+            Assert.True(Module1.open_DB());
+            Hole c1 = geo_DB.holeList.Holes[0];
+            c1.Picket = "3"; c1.Plus = 12.5; c1.Resistance = 7; c1.ID = 4; c1.ProfOtm = null; c1.StartDate = null;
+            Assert.True(Module1.save_DB());
+            object[] shown = null;
+            With<HolesDisp2>(f => { shown = new[] { f.c1FlexGrid1[1, 2], f.c1FlexGrid1[1, 9] }; Assert.True(Type(f.c1FlexGrid1, 1, 5, "12")); Click(f, "btnOK"); });
+            Run("HOLESDISP2");
+            Assert.Equal(new object[] { "3 +12,50", true }, shown);
+            c1 = Saved("С-1");
+            Assert.Equal(new object[] { "3", 12.5, 7.0, 4, null, null, 12.0 }, new object[] { c1.Picket, c1.Plus, c1.Resistance, c1.ID, c1.ProfOtm, c1.StartDate, c1.Depth });
+        }
+
+        [Fact]
         public void CancelLeavesTheDrawingAndHostCodesChangeNothing()
         {
             With<HolesDisp2>(f => { Type(f.c1FlexGrid1, 1, 5, "12"); Click(f, "btnCancel"); });
