@@ -147,7 +147,7 @@ namespace C1.Win.C1FlexGrid
             return new Rectangle(cell.Right - w - 1, cell.Top, w, cell.Height - 1);
         }
 
-        /// <summary>The mouse-down steps of this part, run before the core's: BeforeMouseDown, cell button, header sort.</summary>
+        /// <summary>The mouse-down steps of this part, run before the core's: BeforeMouseDown, cell button, header filter button or sort.</summary>
         bool MouseDownFirst(MouseEventArgs e)
         {
             var bm = new BeforeMouseDownEventArgs(e.Button, e.X, e.Y);
@@ -161,7 +161,7 @@ namespace C1.Win.C1FlexGrid
             }
             if (row < Rows.Fixed && col >= Cols.Fixed && EdgeAt(e.Location, true) < 0 && FinishEditing(false))
             {
-                HeaderSort(col);
+                if (!FilterGlyphClick(e.Location)) HeaderSort(col);
                 return true;
             }
             return false;
