@@ -137,7 +137,8 @@ namespace PelnoLin
                             for (int i = 0; i < buf.Rows.Count; i++) {
                                 DataRow thisRow = buf.Rows[i];
                                 this.count_table.Rows.Add();
-                                Row row = this.count_table.Rows[this.count_table.Rows.Count - 1];
+                                // AllowAddNew is on, so the row just added sits before the new-row template.
+                                Row row = this.count_table.Rows[this.count_table.Rows.Count - 2];
                                 row["val"] = thisRow["value"];
                                 row["code"] = thisRow["code"];
                                 row["hatch"] = thisRow["hatch"];

@@ -128,6 +128,24 @@ namespace Tests.PelnoLin
         }
 
         [Fact]
+        public void InclusionsComeBackWhenTheValueIsClickedAgain()
+        {
+            using (MainForm main = new MainForm(Write(".xml", Xml), Write(".pat", Pat)))
+            {
+                main.Show();
+                Param_panel panel = Find<Param_panel>(main, "param_panel1");
+                Edit(panel.prop_table, 1, 1, "a");
+                panel.count_check.Checked = true;
+                Click(panel.prop_table, 1, 1);
+                Edit(panel.count_table, 1, 1, "x");
+                Edit(panel.count_table, 2, 1, "y");
+                Click(panel.prop_table, 2, 1);
+                Click(panel.prop_table, 1, 1);
+                Assert.Equal(new object[] { "x", "y" }, Column(panel.count_table, "val"));
+            }
+        }
+
+        [Fact]
         public void TemplatesShowTreeDeleteWithDelSaveOnOkOnly()
         {
             string file = Write(".xml", Xml);
