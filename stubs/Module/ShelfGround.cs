@@ -87,7 +87,7 @@ internal static class ShelfGround
 		return chain.Count > 0 ? chain[0] : Point3d.Origin;
 	}
 
-	/// <summary>Where the segment a-b crosses the contour lines: the fraction along a-b and the height.</summary>
+	/// <summary>Where the segment a-b crosses the contour lines: the fraction along a-b and the height (a contour's vertex once).</summary>
 	static List<double[]> Crossings(Point3d a, Point3d b)
 	{
 		List<double[]> result = new List<double[]>();
@@ -101,7 +101,7 @@ internal static class ShelfGround
 				if (Math.Abs(den) < 1e-12) continue;
 				double t = ((p.X - a.X) * (q.Y - p.Y) - (p.Y - a.Y) * (q.X - p.X)) / den;
 				double u = ((p.X - a.X) * (b.Y - a.Y) - (p.Y - a.Y) * (b.X - a.X)) / den;
-				if (t >= 0 && t <= 1 && u >= 0 && u <= 1) result.Add(new[] { t, c.Elevation });
+				if (t >= 0 && t <= 1 && u >= 0 && (u < 1 || j + 2 == chain.Count && !c.Closed)) result.Add(new[] { t, c.Elevation });
 			}
 		}
 		return result;
