@@ -74,11 +74,16 @@ namespace Tests.ConvertOldDB
         {
             string dir = ReaderTests.WriteSample(new[] { ReaderTests.Hole(1, "С-1", 0) }, new object[0][]);
             File.Delete(Path.Combine(dir, "RGE_x.mdb"));
-            string caption = null;
-            // The form itself closes after its warning; only the warning is answered.
-            Convert(dir, form => { if (form is global::CONVERTOLDDB.MainForm) return; caption = form.Text; form.Close(); });
+            string message = null;
+            // The form itself closes after its warning; only the warning is answered (Mono's message box keeps its text in msgbox_text).
+            Convert(dir, form =>
+            {
+                if (form is global::CONVERTOLDDB.MainForm) return;
+                message = (string)form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                form.Close();
+            });
 
-            Assert.Equal("Предупреждение", caption);
+            Assert.Equal("Файл RGE_x.mdb не находится в одной директории с текущим файлом " + Path.Combine(dir, "x.dwg"), message);
             Assert.False(((IHoleInterface)new HoleInterface()).isRC());
             Assert.False(File.Exists(Path.Combine(dir, "HOLES.XML")));
         }

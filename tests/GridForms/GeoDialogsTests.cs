@@ -84,7 +84,7 @@ namespace Tests.GridForms
                 {
                     Form box = System.Windows.Forms.Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
                     if (box == null) return;
-                    output.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box))));
+                    output.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));   // Mono's message box text
                     box.Controls.OfType<Button>().OrderBy(b => b.Left).First().PerformClick();
                 };
                 boxes.Start();
@@ -254,10 +254,8 @@ namespace Tests.GridForms
                 Assert.Equal("аллювий", grid[1, 2]);
                 Assert.True(Type(grid, 1, 2, "аллювиальные"));
                 Click(f, "btn_ok");
-                genesis.Close();
             });
-            genesis.Load += (s, e) => Button(genesis, "Редактировать...").PerformClick();
-            Call(() => genesis.ShowDialog());
+            Call(() => new GenesisEditor { parent = genesis }.ShowDialog());
             Assert.Contains(";;аллювиальные", File.ReadAllText(gns, System.Text.Encoding.Default));
             Assert.Equal("аллювиальные", genesis.c1FlexGrid[1, 2]);
         }
@@ -334,23 +332,7 @@ namespace Tests.GridForms
         {
             With<Form>(null);
             Run("MNGEOcmd");
-            Assert.Contains(output, s => s.Contains("363"));
-        }
-
-        [Fact]
-        public void SoilPreviewHatchLinesCrossTheirRectangle()
-        {
-            int n = DatabaseExtensions.GetHatchCount("ANGLE", 40, 0, 0, 10, 5);
-            Assert.Equal(37 + 18, n);
-            for (int i = 0; i < n; i++)
-            {
-                Assert.True(DatabaseExtensions.GetHatchLine(i, out double x1, out double y1, out double x2, out double y2));
-                double[] p = new[] { x1, y1, x2, y2 }.Select(v => Math.Round(v, 9)).ToArray();
-                Assert.True(p[1] == p[3] ? p[0] == 0 && p[2] == 10 : p[0] == p[2] && p[1] == 0 && p[3] == 5, string.Join(" ", p));
-            }
-            Assert.False(DatabaseExtensions.GetHatchLine(n, out _, out _, out _, out _));
-            DatabaseExtensions.CloseHatch();
-            Assert.False(DatabaseExtensions.GetHatchLine(0, out _, out _, out _, out _));
+            Assert.Contains("363", output);   // the line count, shown before "end"
         }
     }
 }

@@ -282,7 +282,6 @@ namespace Tests.GridForms
             {
                 Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Naimen"].Index, "Гравий"));
                 Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
-                Assert.True(Type(w.c1FlexGrid1, 3, w.c1FlexGrid1.Cols["Number"].Index, "3"));
                 Assert.True(Type(w.c1FlexGrid1, 1, w.c1FlexGrid1.Cols["Naimen"].Index, "Супесь"));
                 Click(w, "btnSave");
             });

@@ -220,11 +220,11 @@ namespace Tests.MnpNetDialogs
             TrenchForm form = Open(0);
             DataGridView section = Get<DataGridView>(form, "dataGridViewSection");
             string shown = null;
-            OnDialog(f => f.Modal && f.Text == "СПЛИТ", f => { shown = f.Text; f.DialogResult = DialogResult.OK; });
+            OnDialog(f => f.Modal && f.Text == "СПЛИТ", f => { shown = Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; });   // Mono's message box text
             ((DataGridViewComboBoxColumn)section.Columns["UklonCol"]).Items.Add("1 : -3");
             section["UklonCol", 1].Value = "1 : -3";
             Call(form, "trenchUpdate", "UklonCol", 1);
-            Assert.Equal("СПЛИТ", shown);
+            Assert.Equal("Некорректный ввод!", shown);
             form.Close();
 
             form = Open(0);

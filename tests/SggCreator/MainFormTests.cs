@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using SggCreator;
 using Xunit;
 
@@ -58,6 +59,45 @@ namespace Tests.SggCreator
             Assert.Equal("1а", form.SggTable[3, "StrGr"]);
             Assert.Equal(3, form.SggTable[3, "Number"]);
             Assert.True(form.SggTable.Rows[4].IsNew);
+            form.Close();
+        }
+
+        /// <summary>The grid's own handler of a key or a left mouse button at the row's header, as the user gives it.</summary>
+        static void Input(C1FlexGrid grid, string handler, EventArgs e)
+        {
+            typeof(C1FlexGrid).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+        }
+
+        static MouseEventArgs AtRow(C1FlexGrid grid, int row)
+        {
+            int y = Enumerable.Range(0, row).Sum(r => grid.Rows[r].Height < 0 ? grid.Rows.DefaultSize : grid.Rows[r].Height);
+            return new MouseEventArgs(MouseButtons.Left, 1, 5, y + 5, 0);
+        }
+
+        [Fact]
+        public void GroupsTypedDeletedOrDraggedAreRenumbered()
+        {
+            MainForm form = Open("1", "Песок", "2", "Глина", "3", "Торф");
+            C1FlexGrid grid = form.SggTable;
+            Func<string, object[]> column = name => Enumerable.Range(1, grid.Rows.Count - 2).Select(r => grid[r, name]).ToArray();
+            grid.StartEditing(4, grid.Cols["StrGr"].Index);   // the new-row template
+            grid.Editor.Text = "4";
+            grid.FinishEditing();
+            Assert.Equal(new object[] { 1, 2, 3, 4 }, column("Number"));
+            Assert.True(grid.Rows[5].IsNew);
+
+            grid.Row = 1;
+            Input(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            grid.Row = 4;   // the template stays
+            Input(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            Assert.Equal(new object[] { "2", "3", "4" }, column("StrGr"));
+            Assert.Equal(new object[] { 1, 2, 3 }, column("Number"));
+
+            Input(grid, "OnMouseDown", AtRow(grid, 3));
+            Input(grid, "OnMouseMove", AtRow(grid, 1));
+            Input(grid, "OnMouseUp", AtRow(grid, 1));
+            Assert.Equal(new object[] { "4", "2", "3" }, column("StrGr"));
+            Assert.Equal(new object[] { 1, 2, 3 }, column("Number"));
             form.Close();
         }
 

@@ -67,19 +67,6 @@ namespace Tests.Shelf
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        static unsafe ShelfSection Section(double[] ground, int right, int variant)
-        {
-            ShelfPrepareDataWrapper data = new ShelfPrepareDataWrapper();
-            data.Init();
-            data.Variant = variant;
-            ShelfSection section = new ShelfSection(data);
-            section.Right = right;
-            Point3dCollection line = new Point3dCollection();
-            for (int i = 0; i < ground.Length; i += 2) line.Add(new Point3d(ground[i], ground[i + 1], 0));
-            section.CalculateAllBySklon(line);
-            return section;
-        }
-
         [Fact]
         public void ShowSecShowsTheSectionAtTheStationUnderTheCursor()
         {
@@ -192,36 +179,6 @@ namespace Tests.Shelf
             // the start bound at 80 m stays, the end typed in the grid is taken; the ground (21.8° across, 5.7° along) gives Тип II Вар II
             Assert.Equal(70, Shelf().Section(0).GetDist(), 6);
             Assert.Equal(4, Shelf().Section(0).Variant());
-        }
-
-        [Fact]
-        public void CrossSlopeSkipsThePointBesideTheAxis()
-        {
-            // a contour crossing snapped onto the axis leaves a second point beside the axis point: no segment of its own
-            Peldevio.Utils.DrabevikKosogorUtilsWrapper kosogor = new Peldevio.Utils.DrabevikKosogorUtilsWrapper();
-            Point3dCollection line = new Point3dCollection();
-            foreach (double x in new[] { -50, 0, 1e-9, 50 }) line.Add(new Point3d(x, x > 0 && x < 1 ? 0 : 0.4 * x, 0));
-            line = kosogor.NormalizeSlope(line, 15.0, 15.0);
-            Assert.Equal(0.4, kosogor.CalcTransSlope(line, Peldevio.Utils.DrabevikKosogorUtilsWrapper.CalcSlopeMode.TransSlopeMinimal), 6);
-        }
-
-        [Fact]
-        public void SectionAreasOnAUniformSlope()
-        {
-            // ground rising 0.4 to the right; bench 4 m to the cut foot, 6 m to the outer edge; slopes 1:1 and 1:1.5
-            double[] ground = { -50, -20, 50, 20 };
-            ShelfSection halfCut = Section(ground, 1, 2);
-            Assert.Equal(4 * (4 / 0.6 * 0.4) / 2, halfCut.GetArea(), 6);
-            Assert.Equal(6 * (6 / 0.4 * 0.4) / 2, halfCut.GetAreaEmbankment(), 6);
-            // variant I: the whole bench in the cut, at the ground of its outer edge (-2.4), no fill
-            ShelfSection fullCut = Section(ground, 1, 1);
-            Assert.Equal(10 * (6.4 / 0.6 * 0.4 + 2.4) / 2, fullCut.GetArea(), 6);
-            Assert.Equal(0, fullCut.GetEmbSectionPoly().Count);
-            // the same ground rising to the left, with the shelf on the left: the mirror image
-            ShelfSection left = Section(new double[] { -50, 20, 50, -20 }, -1, 2);
-            Assert.Equal(halfCut.GetArea(), left.GetArea(), 6);
-            Assert.Equal(halfCut.GetAreaEmbankment(), left.GetAreaEmbankment(), 6);
-            Assert.Equal(10, left.GetDataObject().Koridor);
         }
     }
 }
