@@ -89,8 +89,7 @@ namespace GridForms
             return dd;
         }
         /// <summary>
-        /// Returns false and zero coordinates when no hatch is held or the native lookup for index
-        /// i fails.
+        /// Returns false and zero coordinates when no hatch is held or it has no line at index i.
         /// </summary>
         public static bool GetHatchLine(int i, out double X1, out double Y1, out double X2, out double Y2)
         {
