@@ -209,7 +209,7 @@ namespace C1.Win.C1FlexGrid
         public bool IsNode
         {
             get => Node != null;
-            set { if (!value) Node = null; else if (Node == null) Node = new Node(this, 0); Grid.Invalidate(); }
+            set { if (!value) Node = null; else if (Node == null) Node = new Node(0); Grid.Invalidate(); }
         }
     }
 }

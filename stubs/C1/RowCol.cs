@@ -19,7 +19,6 @@ namespace C1.Win.C1FlexGrid
         public bool AllowMerging { get; set; }
         public bool Visible { get; set; } = true;
         public object UserData { get; set; }
-        public bool AllowSorting { get; set; } = true;
         /// <summary>Get makes an empty style (under Normal) when none is set, as the code expects.</summary>
         public CellStyle Style
         {
@@ -29,7 +28,6 @@ namespace C1.Win.C1FlexGrid
         internal CellStyle StyleOrNull => _style;
         public Type DataType { get => StyleOrNull?.DataType; set => Style.DataType = value; }
         public string ComboList { get => StyleOrNull?.ComboList ?? ""; set => Style.ComboList = value; }
-        public string Format { get => StyleOrNull?.Format ?? ""; set => Style.Format = value; }
         public TextAlignEnum TextAlign { get => Style.TextAlign; set => Style.TextAlign = value; }
 
         /// <summary>Clears this row's or column's cells: their values and check boxes (Content), their styles (Style).</summary>

@@ -37,8 +37,7 @@ namespace C1.Win.C1FlexGrid
     /// <summary>A row made a node by Rows.InsertNode: indented by Level in the tree column, with its Image.</summary>
     public class Node
     {
-        internal Node(Row row, int level) { Row = row; Level = level; }
-        public Row Row { get; }
+        internal Node(int level) { Level = level; }
         public int Level { get; set; }
         public Image Image { get; set; }
     }
@@ -54,7 +53,7 @@ namespace C1.Win.C1FlexGrid
         public Node InsertNode(int index, int level)
         {
             Row row = Insert(index);
-            row.Node = new Node(row, level);
+            row.Node = new Node(level);
             return row.Node;
         }
     }

@@ -25,9 +25,8 @@ namespace C1.Win.C1FlexGrid
 
     public class DragRowColEventArgs : EventArgs
     {
-        public DragRowColEventArgs(int row, int col, int position) { Row = row; Col = col; Position = position; }
+        public DragRowColEventArgs(int row, int position) { Row = row; Position = position; }
         public int Row { get; }
-        public int Col { get; }
         /// <summary>Where the dragged row or column is (After*) or is going to be (Before*).</summary>
         public int Position { get; }
         public bool Cancel { get; set; }

@@ -56,11 +56,6 @@ namespace HostMgd.ApplicationServices
             return systemVariables.TryGetValue(name, out object value) ? value : null;
         }
 
-        public static void SetSystemVariable(string name, object value)
-        {
-            systemVariables[name] = value;
-        }
-
         /// <summary>Menus added to the drawing's default right-click menu (stand-in only: read by the host runner).</summary>
         public static List<HostMgd.Windows.ContextMenuExtension> DefaultContextMenuExtensions { get; } = new List<HostMgd.Windows.ContextMenuExtension>();
 
@@ -115,11 +110,6 @@ namespace HostMgd.ApplicationServices
     {
         readonly List<Document> documents = new List<Document>();
         Document active;
-
-        public int Count
-        {
-            get { return documents.Count; }
-        }
 
         /// <summary>The drawing in front; a new empty drawing is opened when none is.</summary>
         public Document MdiActiveDocument

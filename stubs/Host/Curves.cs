@@ -177,8 +177,6 @@ namespace Teigha.DatabaseServices
     {
         readonly List<Point3d> vertices = new List<Point3d>();
 
-        public Polyline3d() { }
-
         public Polyline3d(Poly3dType polyType, Point3dCollection vertices, bool closed)
         {
             foreach (Point3d p in vertices) this.vertices.Add(p);
@@ -213,17 +211,10 @@ namespace Teigha.DatabaseServices
 
 namespace Teigha.GraphicsInterface
 {
-    /// <summary>Transient graphics of the viewport; the stand-in has no drawing window, so it keeps what was drawn last.</summary>
+    /// <summary>Transient graphics of the viewport; the stand-in has no drawing window, so nothing is drawn.</summary>
     public class ViewportGeometry
     {
-        /// <summary>The last polyline drawn (stand-in only).</summary>
-        public Point3dCollection LastPolyline { get; private set; }
-
-        public bool Polyline(Point3dCollection points, Vector3d normal, IntPtr subEntityMarker)
-        {
-            LastPolyline = points;
-            return true;
-        }
+        public bool Polyline(Point3dCollection points, Vector3d normal, IntPtr subEntityMarker) { return true; }
     }
 
     public class ViewportDraw
@@ -259,11 +250,9 @@ namespace HostMgd.EditorInput
     /// <summary>Lets the drawing take input while a dialog is up; End (or Dispose) gives control back.</summary>
     public sealed class EditorUserInteraction : IDisposable
     {
-        internal EditorUserInteraction(Control control) { Control = control; }
-        internal Control Control { get; }
-        public bool Ended { get; private set; }
-        public void End() { Ended = true; }
-        public void Dispose() { End(); }
+        internal EditorUserInteraction() { }
+        public void End() { }
+        public void Dispose() { }
     }
 
     public sealed partial class Editor
@@ -275,7 +264,7 @@ namespace HostMgd.EditorInput
 
         public EditorUserInteraction StartUserInteraction(Control modalForm)
         {
-            return new EditorUserInteraction(modalForm);
+            return new EditorUserInteraction();
         }
 
         /// <summary>A line of text; an empty line or "esc" cancel.</summary>

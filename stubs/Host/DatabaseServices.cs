@@ -55,8 +55,6 @@ namespace Teigha.DatabaseServices
         readonly Dictionary<long, DBObject> objects = new Dictionary<long, DBObject>();
         long nextHandle = 1;
 
-        public Database(bool buildDefaultDrawing, bool noDocument) : this(buildDefaultDrawing) { }
-
         internal Database(bool buildDefaultDrawing)
         {
             Number = ++counter;
@@ -185,7 +183,6 @@ namespace Teigha.DatabaseServices
             return tr;
         }
 
-        public DBObject GetObject(ObjectId id, OpenMode mode) { return database.Open(id, false); }
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return database.Open(id, openErased); }
 
         public void AddNewlyCreatedDBObject(DBObject obj, bool add) { }
@@ -229,13 +226,9 @@ namespace Teigha.DatabaseServices
     {
         public ObjectId ObjectId { get; internal set; }
         public ObjectId Id { get { return ObjectId; } }
-        public ObjectId OwnerId { get; internal set; }
         public Database Database { get { return ObjectId.Database; } }
         public bool IsErased { get; private set; }
         public void Erase() { IsErased = true; }
-        public void Erase(bool erasing) { IsErased = erasing; }
-        public void UpgradeOpen() { }
-        public void DowngradeOpen() { }
         public void Close() { }
 
         /// <summary>Stores the object's own data in its element of the drawing file (stand-in only).</summary>
@@ -249,11 +242,9 @@ namespace Teigha.DatabaseServices
     }
 
     /// <summary>Named entries that own other objects; names compare without case, as the host's do.</summary>
-    public class DBDictionary : DBObject, IEnumerable
+    public class DBDictionary : DBObject
     {
         internal readonly SortedDictionary<string, ObjectId> entries = new SortedDictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
-
-        public int Count { get { return entries.Count; } }
 
         public bool Contains(string searchKey) { return entries.ContainsKey(searchKey); }
 
@@ -266,7 +257,6 @@ namespace Teigha.DatabaseServices
         public ObjectId SetAt(string searchKey, DBObject newValue)
         {
             ObjectId id = Database.Add(newValue);
-            newValue.OwnerId = ObjectId;
             if (entries.TryGetValue(searchKey, out ObjectId old) && old != id) old.Database.Find(old.Handle)?.Erase();
             entries[searchKey] = id;
             return id;
@@ -285,11 +275,6 @@ namespace Teigha.DatabaseServices
             entries[newName] = id;
         }
 
-        public IEnumerator GetEnumerator()
-        {
-            return entries.Select(e => new DBDictionaryEntry(e.Key, e.Value)).GetEnumerator();
-        }
-
         internal override void Write(XmlElement e)
         {
             foreach (var entry in entries)
@@ -305,24 +290,14 @@ namespace Teigha.DatabaseServices
         {
             foreach (XmlElement x in e.SelectNodes("entry"))
             {
-                ObjectId id = ReadId(Database, x.GetAttribute("id"));
-                entries[x.GetAttribute("key")] = id;
-                if (Database.Find(id.Handle) is DBObject o) o.OwnerId = ObjectId;
+                entries[x.GetAttribute("key")] = ReadId(Database, x.GetAttribute("id"));
             }
         }
-    }
-
-    public struct DBDictionaryEntry
-    {
-        public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
-        public string Key { get; }
-        public ObjectId Value { get; }
     }
 
     public struct TypedValue
     {
         public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
-        public TypedValue(int typeCode) : this(typeCode, null) { }
         public short TypeCode { get; }
         public object Value { get; }
     }
@@ -332,7 +307,6 @@ namespace Teigha.DatabaseServices
         internal readonly List<TypedValue> values = new List<TypedValue>();
 
         public ResultBuffer() { }
-        public ResultBuffer(params TypedValue[] values) { this.values.AddRange(values); }
 
         public void Add(TypedValue value) { values.Add(value); }
         public TypedValue[] AsArray() { return values.ToArray(); }
@@ -409,7 +383,6 @@ namespace Teigha.DatabaseServices
         public ObjectId Add(SymbolTableRecord value)
         {
             ObjectId id = Database.Add(value);
-            value.OwnerId = ObjectId;
             records.Add(id);
             return id;
         }
@@ -465,7 +438,6 @@ namespace Teigha.DatabaseServices
         public ObjectId AppendEntity(Entity entity)
         {
             ObjectId id = Database.Add(entity);
-            entity.OwnerId = ObjectId;
             entities.Add(id);
             return id;
         }

@@ -30,11 +30,6 @@ namespace HostMgd.EditorInput
 
         internal Editor(Document document) { this.document = document; }
 
-        public Document Document
-        {
-            get { return document; }
-        }
-
         public void WriteMessage(string message, params object[] parameter)
         {
             Io.Out(parameter == null || parameter.Length == 0 ? message : string.Format(message, parameter));

@@ -11,7 +11,6 @@ namespace Teigha.Geometry
         public static Vector2d operator -(Point2d a, Point2d b) { return new Vector2d(a.X - b.X, a.Y - b.Y); }
         public static Point2d operator +(Point2d a, Vector2d b) { return new Point2d(a.X + b.X, a.Y + b.Y); }
         public static Point2d operator -(Point2d a, Vector2d b) { return new Point2d(a.X - b.X, a.Y - b.Y); }
-        public double GetDistanceTo(Point2d p) { return (p - this).Length; }
         public override string ToString() { return "(" + X + "," + Y + ")"; }
     }
 
@@ -24,7 +23,6 @@ namespace Teigha.Geometry
         public static Point3d Origin { get { return new Point3d(0, 0, 0); } }
         public static Vector3d operator -(Point3d a, Point3d b) { return new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static Point3d operator +(Point3d a, Vector3d b) { return new Point3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
-        public static Point3d operator -(Point3d a, Vector3d b) { return new Point3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public double DistanceTo(Point3d p) { return (p - this).Length; }
         public Point3d TransformBy(Matrix3d leftSide) { return leftSide.Apply(this); }
         public override string ToString() { return "(" + X + "," + Y + "," + Z + ")"; }
@@ -37,7 +35,6 @@ namespace Teigha.Geometry
         public double Y { get; }
         public double Length { get { return Math.Sqrt(X * X + Y * Y); } }
         public static Vector2d operator *(Vector2d v, double d) { return new Vector2d(v.X * d, v.Y * d); }
-        public static Vector2d operator *(double d, Vector2d v) { return v * d; }
         public Vector2d RotateBy(double angle) { return new Vector2d(X * Math.Cos(angle) - Y * Math.Sin(angle), X * Math.Sin(angle) + Y * Math.Cos(angle)); }
         /// <summary>The angle between the two vectors, 0 to pi.</summary>
         public double GetAngleTo(Vector2d v) { return Math.Abs(Math.Atan2(X * v.Y - Y * v.X, X * v.X + Y * v.Y)); }
@@ -57,7 +54,6 @@ namespace Teigha.Geometry
         public static Vector3d YAxis { get { return new Vector3d(0, 1, 0); } }
         public static Vector3d ZAxis { get { return new Vector3d(0, 0, 1); } }
         public static Vector3d operator *(Vector3d v, double d) { return new Vector3d(v.X * d, v.Y * d, v.Z * d); }
-        public static Vector3d operator *(double d, Vector3d v) { return v * d; }
         public Vector3d CrossProduct(Vector3d v) { return new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X); }
         /// <summary>The angle between the two vectors, 0 to pi.</summary>
         public double GetAngleTo(Vector3d v) { return Math.Atan2(CrossProduct(v).Length, X * v.X + Y * v.Y + Z * v.Z); }

@@ -18,9 +18,8 @@ namespace Teigha.Geometry
 
     public struct Tolerance
     {
-        public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; EqualPoint = equalPoint; }
+        public Tolerance(double equalVector, double equalPoint) { EqualVector = equalVector; }
         public double EqualVector { get; }
-        public double EqualPoint { get; }
     }
 
 }
@@ -49,17 +48,15 @@ namespace Teigha.DatabaseServices
 
     public struct BulgeVertex
     {
-        public BulgeVertex(Point2d vertex, double bulge) { Vertex = vertex; Bulge = bulge; }
+        public BulgeVertex(Point2d vertex, double bulge) { Vertex = vertex; }
         public Point2d Vertex { get; }
-        public double Bulge { get; }
     }
 
     public class BulgeVertexCollection : List<BulgeVertex> { }
 
     public class HatchLoop
     {
-        public HatchLoop(HatchLoopTypes loopType) { LoopType = loopType; }
-        public HatchLoopTypes LoopType { get; }
+        public HatchLoop(HatchLoopTypes loopType) { }
         /// <summary>The loop's vertices (straight edges; bulges are not followed).</summary>
         public BulgeVertexCollection Polyline { get; } = new BulgeVertexCollection();
     }
@@ -74,15 +71,11 @@ namespace Teigha.DatabaseServices
         public double Elevation { get; set; }
         public bool Associative { get; set; }
         public double PatternScale { get; set; } = 1.0;
-        public double PatternAngle { get; set; }
-        public string PatternName { get; private set; }
-        public int NumLoops { get { return loops.Count; } }
         public int NumberOfHatchLines { get { return lines.Count; } }
 
         /// <summary>Takes the pattern's line families from the host's pattern file; an unknown name is refused.</summary>
         public void SetHatchPattern(HatchPatternType patType, string patName)
         {
-            PatternName = patName;
             families = PatternFile.Find(patName) ?? throw new Teigha.Runtime.Exception(Teigha.Runtime.ErrorStatus.InvalidInput);
         }
 
@@ -92,11 +85,11 @@ namespace Teigha.DatabaseServices
         public void AppendLoop(HatchLoopTypes loopType, Point2dCollection vertices, DoubleCollection bulges)
         {
             HatchLoop loop = new HatchLoop(loopType);
-            for (int i = 0; i < vertices.Count; i++) loop.Polyline.Add(new BulgeVertex(vertices[i], i < bulges.Count ? bulges[i] : 0));
+            foreach (Point2d vertex in vertices) loop.Polyline.Add(new BulgeVertex(vertex, 0));
             loops.Add(loop);
         }
 
-        /// <summary>Cuts every line of every family (at PatternScale and PatternAngle) with the loops.</summary>
+        /// <summary>Cuts every line of every family (at PatternScale) with the loops.</summary>
         public void EvaluateHatch(bool underEstimateNumLines)
         {
             lines.Clear();
@@ -113,7 +106,7 @@ namespace Teigha.DatabaseServices
             double reach = Math.Sqrt((maxX - minX) * (maxX - minX) + (maxY - minY) * (maxY - minY)) + 1;
             foreach (double[] f in families)
             {
-                double ang = (f[0] + PatternAngle * 180 / Math.PI) * Math.PI / 180, s = PatternScale;
+                double ang = f[0] * Math.PI / 180, s = PatternScale;
                 double ux = Math.Cos(ang), uy = Math.Sin(ang), nx = -uy, ny = ux;
                 // offset between lines, in the family's own axes, turned by the angle
                 double ox = (f[3] * ux - f[4] * uy) * s, oy = (f[3] * uy + f[4] * ux) * s;

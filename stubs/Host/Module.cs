@@ -86,8 +86,7 @@ namespace Teigha.Runtime
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class WrapperAttribute : Attribute
     {
-        public WrapperAttribute(string unmanagedClassName) { UnmanagedClassName = unmanagedClassName; }
-        public string UnmanagedClassName { get; }
+        public WrapperAttribute(string unmanagedClassName) { }
     }
 }
 

@@ -49,8 +49,6 @@ namespace Teigha.DatabaseServices
     public class DBObjectCollection : IEnumerable
     {
         readonly List<DBObject> items = new List<DBObject>();
-        public int Count { get { return items.Count; } }
-        public DBObject this[int index] { get { return items[index]; } }
         public void Add(DBObject value) { items.Add(value); }
         public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }

@@ -17,9 +17,8 @@ namespace Teigha.Runtime
     public sealed class CommandMethodAttribute : Attribute
     {
         public CommandMethodAttribute(string globalName) { GlobalName = globalName; }
-        public CommandMethodAttribute(string globalName, CommandFlags flags) { GlobalName = globalName; Flags = flags; }
+        public CommandMethodAttribute(string globalName, CommandFlags flags) : this(globalName) { }
         public string GlobalName { get; }
-        public CommandFlags Flags { get; }
     }
 
     public enum ErrorStatus { OK = 0, InvalidInput = 3, KeyNotFound = 47, FilerError = 61 }
@@ -32,8 +31,7 @@ namespace Teigha.Runtime
 
     public class RXClass
     {
-        internal RXClass(string name, string dxfName) { Name = name; DxfName = dxfName; }
-        public string Name { get; }
+        internal RXClass(string dxfName) { DxfName = dxfName; }
         public string DxfName { get; }
     }
 
@@ -59,7 +57,7 @@ namespace Teigha.Runtime
             return unmanagedPointer == IntPtr.Zero ? null : (RXObject)GCHandle.FromIntPtr(unmanagedPointer).Target;
         }
 
-        public virtual RXClass GetRXClass() { return new RXClass(GetType().Name, GetType().Name.ToUpperInvariant()); }
+        public virtual RXClass GetRXClass() { return new RXClass(GetType().Name.ToUpperInvariant()); }
 
         public void Dispose()
         {

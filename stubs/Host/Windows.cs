@@ -17,14 +17,6 @@ namespace HostMgd.Windows
         {
             get { return Form.Handle; }
         }
-
-        public bool Visible
-        {
-            get { return Form.Visible; }
-            set { Form.Visible = value; }
-        }
-
-        public void Focus() { Form.Focus(); }
     }
 
     public class PaletteSet
@@ -35,7 +27,6 @@ namespace HostMgd.Windows
 
         public PaletteSet(string name)
         {
-            Name = name;
             form = new Form { Text = name, FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual };
             // Each new palette set opens beside the previous ones, so that several can be seen at once.
             form.Location = new Point(created % 4 * 310, created / 4 % 3 * 200);
@@ -43,14 +34,6 @@ namespace HostMgd.Windows
             form.Controls.Add(tabs);
             // Closing a palette only hides it, as the host does.
             form.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; form.Hide(); } };
-        }
-
-        public string Name { get; }
-
-        /// <summary>The window that shows the palette set (stand-in only).</summary>
-        public Form Form
-        {
-            get { return form; }
         }
 
         /// <summary>Adds a tab showing the control.</summary>
