@@ -332,7 +332,7 @@ namespace Tests.GridForms
         {
             With<Form>(null);
             Run("MNGEOcmd");
-            Assert.Contains("363", output);   // the line count, shown before "end"
+            Assert.Contains("363", output);   // the box with the hatch's line count, its whole text
         }
     }
 }
