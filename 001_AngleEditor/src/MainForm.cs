@@ -169,7 +169,10 @@ namespace AngleEditor
                 }
                 if (columnIndex == piketCol) // пикетаж
                 {
-                    bool ok = MainForm.piketParser(ref picket, ref plus, value);
+                    string pk = picket;
+                    double pl = plus;
+                    bool ok = MainForm.piketParser(ref pk, ref pl, value);
+                    if (ok) { picket = pk; plus = pl; }
                     if (!ok) MessageBox.Show("Некорректный пикетаж!");
                     return ok;
                 }
@@ -428,7 +431,7 @@ namespace AngleEditor
         static bool piketParser(ref string pk, ref double plus, string pkStr)
         {
             // The ref outputs are overwritten before any check, so on failure pk holds the whole
-            // input and plus is 0. Through setVal this changes the angle's picket even when false
+            // input and plus is 0. setVal passes copies, so the angle keeps its picket when false
             // is returned. The text must start with "ПК"; without "+" it is accepted as is, with
             // plus 0. Example: "ПК21+2.345" gives pk "ПК21" and plus 2.345, while "ПК21+" and
             // "ПК21+1+2" fail.
@@ -1159,6 +1162,8 @@ namespace AngleEditor
         private void DivideEdit_Click(object sender, EventArgs e)
         {
             saveRowAndCol(true);
+            if (currentUgol < 0 || currentUgol >= angleDataList.Count)
+                return;
 
             // A split can be edited only when divide is non-empty and has no "(". Otherwise a
             // message is shown for types 0 and 1, other types return silently, and buttonCode is
@@ -1243,7 +1248,7 @@ namespace AngleEditor
             string currentCulture = System.Threading.Thread.CurrentThread.CurrentCulture.Name;
             // copyCell parses cell text with the current culture first, so under ru-RU the comma
             // text from doubleToString reads as a number on the first try. The previous culture is
-            // restored on both early returns and after saving.
+            // restored on every early return and after saving.
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
 
             SaveFileDialog dialog = new SaveFileDialog();
@@ -1315,6 +1320,8 @@ namespace AngleEditor
             catch
             {
                 MessageBox.Show("Ошибка при сохранении файла\n\"" + fileName + "\"!\nВозможно, каталог защищён от записи.");
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(currentCulture);
+                return;
             }
 
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(currentCulture);
