@@ -159,13 +159,12 @@ namespace ProfilRedactor
             {
                 DataTable table = value;
                 vertexes = new ArrayList();
-                // Row 0 and column 0 (the chainage) are skipped. A table produced by the getter
-                // therefore does not round-trip: the first vertex is dropped, and parameter 0
-                // keeps its default value.
-                for (int i = 1; i < table.Rows.Count; i++)
+                // Every row and every column, the chainage included, is read, so a table
+                // produced by the getter round-trips.
+                for (int i = 0; i < table.Rows.Count; i++)
                 {
                     EditableVertex vert = new EditableVertex();
-                    for (int j = 1; j < 18; j++)
+                    for (int j = 0; j < 18; j++)
                     {
                         vert[j] = table.Rows[i][j];
                     }
