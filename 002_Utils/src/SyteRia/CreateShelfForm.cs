@@ -691,7 +691,7 @@ namespace SyteRia
 
             if (e.Col == 2 || e.Col == 3)
             {
-                string value = flexShelfSections[e.Row, e.Col].ToString();
+                string value = Convert.ToString(flexShelfSections[e.Row, e.Col]);
                 if (e.Col == 2) m_ShelfAndFormBridge.setPiket(nRow - 1, value);
                 if (e.Col == 3) m_ShelfAndFormBridge.setPiketEnd(nRow - 1, value);
             }
