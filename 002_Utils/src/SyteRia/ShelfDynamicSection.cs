@@ -557,6 +557,7 @@ namespace SyteRia
             {
                 sSection.MyDispose();
             }
+            prepareData.MyDispose();
 
             DrawClear();
 
