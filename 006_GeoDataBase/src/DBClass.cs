@@ -178,6 +178,7 @@ namespace GeoDataBase
     private string name = "";
     private Transaction transaction = null;
     private bool isExtTransaction = false;
+    private Transaction ownTransaction = null;
 
     /// <summary>
     /// Конструктор класса ExtDict
@@ -228,13 +229,14 @@ namespace GeoDataBase
           {
             // нет транзакции, создадим свою
             Trans = db.TransactionManager.StartTransaction();
+            ownTransaction = Trans;
             IsExtTransaction = false;
           }
           else
             IsExtTransaction = true;
         }
         else
-          IsExtTransaction = true;
+          IsExtTransaction = Trans != ownTransaction;
 
         return true;
       }
