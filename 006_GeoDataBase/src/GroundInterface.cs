@@ -23,7 +23,7 @@ namespace GeoDataBase
             return true;
         }
         /// <summary>
-        /// If serialization fails, the null document makes the save throw rather than return false.
+        /// If serialization fails, the null document makes the save return false.
         /// </summary>
         bool IGroundInterface.SaveRgeToRC(RGEList rgeList)
         {
@@ -53,7 +53,7 @@ namespace GeoDataBase
                 return false;
             }
             rgeList = DeserializeRge(doc);
-            return true;
+            return rgeList != null;
         }
         bool IGroundInterface.ReadRgeFromRC(out RGEList rgeList, IntPtr acadDb)
         {
@@ -65,7 +65,7 @@ namespace GeoDataBase
                 return false;
             }
             rgeList = DeserializeRge(doc);
-            return true;
+            return rgeList != null;
         }
         /// <summary>
         /// Writes the whole XML text as the record's string data, replacing whatever was stored.
@@ -77,6 +77,8 @@ namespace GeoDataBase
             // Заплатка - грунты сохраняются в именованный объект словаря с записью по умолчанию
             // (замена геоMAX-овской custom entity)
             // Загружает XML-документ с грунтами в объект словаря RC
+            if (doc == null)
+                return false;
             Database acadDb = Application.DocumentManager.MdiActiveDocument.Database;
             ExtDict extDict = new ExtDict();
             DataRecord xRecord = new DataRecord();
@@ -102,8 +104,8 @@ namespace GeoDataBase
                 xRecord.readXrecord(); // Читаем то, что хранится
                 xRecord.clear(); // удаляем заголовок и данные
             }
-            // A null document from a failed serialization throws here, since InnerXml is read on
-            // it.
+            // A null document from a failed serialization has already returned false above, so
+            // InnerXml is read on a real document here.
             xRecord.StringData = doc.InnerXml;
             xRecord.writeXrecord();
             extDict.close();
@@ -346,8 +348,7 @@ namespace GeoDataBase
             return doc;
         }
         /// <summary>
-        /// Returns true with a null list when deserializing fails; only a missing or unreadable
-        /// record gives false.
+        /// Returns false when the record is missing or unreadable, or when deserializing fails.
         /// </summary>
         bool IGroundInterface.ReadSggFromRC(out SGGlist sggList)
         {
@@ -359,7 +360,7 @@ namespace GeoDataBase
                 return false;
             }
             sggList = DeserializeSgg(doc);
-            return true;
+            return sggList != null;
         }
         bool IGroundInterface.ReadSggFromRC(out SGGlist sggList, IntPtr acadDb)
         {
@@ -371,13 +372,15 @@ namespace GeoDataBase
                 return false;
             }
             sggList = DeserializeSgg(doc);
-            return true;
+            return sggList != null;
         }
         /// <summary>
         /// Same storage scheme as for soils, under the groups dictionary name.
         /// </summary>
         private bool saveRCSgg(XmlDocument doc)
         {
+            if (doc == null)
+                return false;
             // Заплатка - СГГ сохраняются в именованный объект словаря с записью по умолчанию
             // (замена геоMAX-овской custom entity)
             // Загружает XML-документ с СГГ в объект словаря RC
@@ -654,7 +657,7 @@ namespace GeoDataBase
             return doc;
         }
         /// <summary>
-        /// Returns true with a null list when deserializing fails.
+        /// Returns false when deserializing fails.
         /// </summary>
         bool IGroundInterface.ReadGrCodeFromRC(out GrCodelist grCodeList)
         {
@@ -666,7 +669,7 @@ namespace GeoDataBase
                 return false;
             }
             grCodeList = DeserializeGrCode(doc);
-            return true;
+            return grCodeList != null;
         }
         bool IGroundInterface.ReadGrCodeFromRC(out GrCodelist grCodeList, IntPtr acadDb)
         {
@@ -678,13 +681,15 @@ namespace GeoDataBase
                 return false;
             }
             grCodeList = DeserializeGrCode(doc);
-            return true;
+            return grCodeList != null;
         }
         /// <summary>
         /// Same storage scheme as for soils, under the soil code dictionary name.
         /// </summary>
         private bool saveRCGrCode(XmlDocument doc)
         {
+            if (doc == null)
+                return false;
             // Заплатка - Геокоды сохраняются в именованный объект словаря с записью по умолчанию
             // (замена геоMAX-овской custom entity)
             // Загружает XML-документ с Геокодами в объект словаря RC
@@ -1461,7 +1466,15 @@ namespace GeoDataBase
                 }
             }
             // объединение таблиц
-            dataSet.Tables["Текущие_РГЭ"].Merge(addingDataSet.Tables["Текущие_РГЭ"]);
+            DataTable dTable = dataSet.Tables["Текущие_РГЭ"];
+            foreach (DataRow dRowAdd in addingDataSet.Tables["Текущие_РГЭ"].Rows)
+            {
+                DataRow row = dTable.NewRow();
+                foreach (DataColumn col in addingDataSet.Tables["Текущие_РГЭ"].Columns)
+                    if (col.ColumnName != "ID" && dTable.Columns.Contains(col.ColumnName))
+                        row[col.ColumnName] = dRowAdd[col];
+                dTable.Rows.Add(row);
+            }
             return otmena;
         }
     }
