@@ -54,8 +54,8 @@ namespace GeoDataBase
         }
 
         /// <summary>
-        /// True means the stored XML was read and parsed. holes can still be null, because
-        /// Deserialize returns null on a class mismatch or a temp-file error.
+        /// True means the stored XML was read and parsed. Deserialize returns null, and this false,
+        /// on a class mismatch or a temp-file error.
         /// </summary>
         bool IHoleInterface.ReadFromRC(out HoleList holes)
         {
@@ -66,7 +66,7 @@ namespace GeoDataBase
                 return false;
             }
             holes = Deserialize(doc);
-            return true;
+            return holes != null;
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace GeoDataBase
                 return false;
             }
             holes = Deserialize(doc);
-            return true;
+            return holes != null;
         }
 
         /// <summary>
@@ -91,6 +91,7 @@ namespace GeoDataBase
         /// <returns></returns>
         private bool saveRCHoles(XmlDocument doc)
         {
+            if (doc == null) return false;
             // Always works on the active document, so there must be an open drawing.
             Database db = HostMgd.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
             ExtDict extD = new ExtDict();
@@ -974,10 +975,10 @@ namespace GeoDataBase
                         rge_new.KrNaimen = Convert.ToString(dRow_r["Краткое наименование грунта"]);
                         rge_new.IGRnumber = Convert.ToString(dRow_r["Номер в ИГР"]);
                         rge_new.GeoIndex = Convert.ToString(dRow_r["Геологический индекс"]);
-                        rge_new.DepthFrom = Convert.ToDouble(dRow_r["Глубина от"]);
-                        rge_new.DepthTo = Convert.ToDouble(dRow_r["Глубина до"]);
-                        rge_new.Thickness = Convert.ToDouble(dRow_r["Мощность"]);
-                        rge_new.Otmetka = Convert.ToDouble(dRow_r["Отметка подошвы"]);
+                        if (!System.DBNull.Value.Equals(dRow_r["Глубина от"])) rge_new.DepthFrom = Convert.ToDouble(dRow_r["Глубина от"]);
+                        if (!System.DBNull.Value.Equals(dRow_r["Глубина до"])) rge_new.DepthTo = Convert.ToDouble(dRow_r["Глубина до"]);
+                        if (!System.DBNull.Value.Equals(dRow_r["Мощность"])) rge_new.Thickness = Convert.ToDouble(dRow_r["Мощность"]);
+                        if (!System.DBNull.Value.Equals(dRow_r["Отметка подошвы"])) rge_new.Otmetka = Convert.ToDouble(dRow_r["Отметка подошвы"]);
                         rge_new.Cons = Convert.ToString(dRow_r["Консистенция"]);
                         string sgg_n = Convert.ToString(dRow_r["Строительная группа"]);
                         if (!String.IsNullOrEmpty(sgg_n))
@@ -1043,9 +1044,8 @@ namespace GeoDataBase
                     {
                         UPW upw_new = new UPW();
 
-                        // DBNull in a depth cell throws here, so water-level depths must be filled
-                        // in.
-                        upw_new.DepthP = Convert.ToDouble(dRow_u["Глубина появления"]);
+                        // A depth cell holding DBNull leaves that depth unset.
+                        if (!System.DBNull.Value.Equals(dRow_u["Глубина появления"])) upw_new.DepthP = Convert.ToDouble(dRow_u["Глубина появления"]);
                         // Convert.ToDateTime throws on DBNull or bad text; in that case the
                         // current time is stored instead, so an empty date cell becomes the time
                         // of saving.
@@ -1057,7 +1057,7 @@ namespace GeoDataBase
                         {
                             upw_new.DateP = DateTime.Now;
                         }
-                        upw_new.DepthU = Convert.ToDouble(dRow_u["Глубина установившаяся"]);
+                        if (!System.DBNull.Value.Equals(dRow_u["Глубина установившаяся"])) upw_new.DepthU = Convert.ToDouble(dRow_u["Глубина установившаяся"]);
                         try
                         {
                             upw_new.DateU = Convert.ToDateTime(dRow_u["Дата замера ГУ"]);
