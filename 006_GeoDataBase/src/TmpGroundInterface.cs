@@ -74,7 +74,7 @@ namespace GeoDataBase
 
             rgeList = DeserializeRge(doc);
 
-            return true;
+            return rgeList != null;
         }
 
         /// <summary>
@@ -82,6 +82,9 @@ namespace GeoDataBase
         /// </summary>
         bool saveRCGrounds(XmlDocument doc)
         {
+            if (doc == null)
+                return false;
+
             Database dwg = HostMgd.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
 
             ExtDict extDict = new ExtDict();
@@ -521,8 +524,8 @@ namespace GeoDataBase
             if (!SaveTables(r_list, dTable_r))
                 return false;
 
-            // If serialization fails, SerializeRge returns null and saveRCGrounds then reads
-            // InnerXml from null.
+            // If serialization fails, SerializeRge returns null and saveRCGrounds then returns
+            // false.
             var doc2 = SerializeRge(r_list);
 
             if (!saveRCGrounds(doc2))
