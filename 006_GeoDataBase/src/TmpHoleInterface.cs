@@ -41,7 +41,7 @@ namespace GeoDataBase
             if(doc != null)
             {
                 holes = Deserialize(doc);
-                return true;
+                return holes != null;
             }
             else
             {
@@ -56,6 +56,7 @@ namespace GeoDataBase
         /// </summary>
         private bool saveRCHoles(XmlDocument doc)
         {
+            if (doc == null) return false;
             Database db = HostMgd.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
             ExtDict ext = new ExtDict();
             DataRecord dr = new DataRecord();
@@ -125,8 +126,7 @@ namespace GeoDataBase
         /// <summary>
         /// The serializer output is written to "_tmp_holes.xml" in the user's Templates folder and
         /// then read back into an XmlDocument. Concurrent calls share that path. Every failure
-        /// shows an alert and returns null, which saveRCHoles does not check before it reads
-        /// InnerXml.
+        /// shows an alert and returns null, which saveRCHoles rejects by returning false.
         /// </summary>
         private XmlDocument Serialize(TmpHoleList holes)
         {
@@ -827,10 +827,14 @@ namespace GeoDataBase
                         rge.KrNaimen = System.Convert.ToString(r_row["Краткое наименование грунта"]);
                         rge.IGRnumber = System.Convert.ToString(r_row["Номер в ИГР"]);
                         rge.GeoIndex = System.Convert.ToString(r_row["Геологический индекс"]);
-                        rge.DepthFrom = System.Convert.ToDouble(r_row["Глубина от"]);
-                        rge.DepthTo = System.Convert.ToDouble(r_row["Глубина до"]);
-                        rge.Thickness = System.Convert.ToDouble(r_row["Мощность"]);
-                        rge.Otmetka = System.Convert.ToDouble(r_row["Отметка подошвы"]);
+                        if (!DBNull.Value.Equals(r_row["Глубина от"]))
+                            rge.DepthFrom = System.Convert.ToDouble(r_row["Глубина от"]);
+                        if (!DBNull.Value.Equals(r_row["Глубина до"]))
+                            rge.DepthTo = System.Convert.ToDouble(r_row["Глубина до"]);
+                        if (!DBNull.Value.Equals(r_row["Мощность"]))
+                            rge.Thickness = System.Convert.ToDouble(r_row["Мощность"]);
+                        if (!DBNull.Value.Equals(r_row["Отметка подошвы"]))
+                            rge.Otmetka = System.Convert.ToDouble(r_row["Отметка подошвы"]);
                         rge.Cons = System.Convert.ToString(r_row["Консистенция"]);
                         string sgName = System.Convert.ToString(r_row["Строительная группа"]);
                         if (!string.IsNullOrEmpty(sgName))
@@ -903,7 +907,8 @@ namespace GeoDataBase
                     {
                         UPW upw = new UPW();
 
-                        upw.DepthP = System.Convert.ToDouble(u_row["Глубина появления"]);
+                        if (!DBNull.Value.Equals(u_row["Глубина появления"]))
+                            upw.DepthP = System.Convert.ToDouble(u_row["Глубина появления"]);
                         // An empty or unparsable measurement date is replaced with the current
                         // time instead of failing the save. Date P is the groundwater appearance
                         // date and date U is the stabilised-level date.
@@ -915,7 +920,8 @@ namespace GeoDataBase
                         {
                             upw.DateP = DateTime.Now;
                         }
-                        upw.DepthU = System.Convert.ToDouble(u_row["Глубина установившаяся"]);
+                        if (!DBNull.Value.Equals(u_row["Глубина установившаяся"]))
+                            upw.DepthU = System.Convert.ToDouble(u_row["Глубина установившаяся"]);
                         try
                         {
                             upw.DateU = System.Convert.ToDateTime(u_row["Дата замера ГУ"]);
