@@ -638,8 +638,9 @@ namespace GridForms
         private void GetOffset(Polyline poly, ref Polyline smallPoly, ref int number, double delta)
         {
             // Recursive step: each offset curve is offset again by the same delta until
-            // GetOffsetCurves yields nothing, so the deepest curve reached becomes smallPoly; when
-            // no curve is produced, smallPoly and number keep the values the caller passed in.
+            // GetOffsetCurves yields no curve smaller than its input, so the deepest curve reached
+            // becomes smallPoly; when no such curve is produced, smallPoly and number keep the
+            // values the caller passed in.
             if (poly == null)
                 return;
 
@@ -649,6 +650,9 @@ namespace GridForms
             foreach (DBObject obj in poly.GetOffsetCurves(delta))
             {
                 Polyline offsetPoly = (Polyline)obj;
+                // Only curves enclosing less area than the input are followed inward.
+                if (offsetPoly.Area >= poly.Area)
+                    continue;
                 // Depth is counted per branch: a curve found at depth 2 whose own offsets go 3
                 // levels further reports number + 4 back to this loop.
                 int newNum = number + 1;
@@ -669,8 +673,8 @@ namespace GridForms
                     maxNum = offsetNumbers[i];
                 }
             }
-            // indexMax stays -1 only when GetOffsetCurves returned no curves, which leaves the
-            // input polyline as the result.
+            // indexMax stays -1 only when GetOffsetCurves returned no smaller curves, which leaves
+            // the input polyline as the result.
             if (indexMax >= 0)
             {
                 number = maxNum;
