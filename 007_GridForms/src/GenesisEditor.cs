@@ -417,7 +417,7 @@ namespace GridForms
 						bRowHasContent = true;
 					}
 					else
-						record += System.Convert.ToString(str1);
+						record += "\r\n" + System.Convert.ToString(str1);
 				}
 
 				if ( c1FlexGrid.Rows.Count-1 > 0 )
@@ -528,7 +528,7 @@ namespace GridForms
 		/// <summary>
 		/// Reads the genesis format into grid rows from 1 up. A line starting with "{\rtf" opens a
 		/// new row. A line starting with ";;" starts that row's comment for column 2. Any other
-		/// line is appended to whatever is being collected. Lines are joined with no line break
+		/// line is appended to whatever is being collected. Lines are joined with a line break
 		/// between them.
 		/// </summary>
 		private void readFile(Stream fileStream)
@@ -586,7 +586,7 @@ namespace GridForms
 					bRowHasContent = true;
 				}
 				else
-					record += System.Convert.ToString(str1);
+					record += "\r\n" + System.Convert.ToString(str1);
 			}
 
 			// Writes out the last record at end of file. With only the header row present, nothing
@@ -911,7 +911,11 @@ namespace GridForms
 					osw.Close();
 				}
 				else
+				{
 					menu_saveas_Click(sender, e);
+					if ( fileName.Length == 0 )
+						return;
+				}
 
 				// Syncronize with parent file
 				parent.fileName = fileName;
@@ -964,7 +968,7 @@ namespace GridForms
 							bRowHasContent = true;
 						}
 						else
-							record += System.Convert.ToString(str1);
+							record += "\r\n" + System.Convert.ToString(str1);
 					}
 
 					if ( parent.c1FlexGrid.Rows.Count-1 > 0 )
