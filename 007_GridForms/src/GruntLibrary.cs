@@ -124,6 +124,7 @@ namespace GridForms
                 try
                 {
                     dictionary.SetAt(dictName, xRecord);
+                    transaction.AddNewlyCreatedDBObject(xRecord, true);
                 }
                 catch
                 {
@@ -357,12 +358,20 @@ namespace GridForms
 
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    document.Load(dialog.FileName);
-                    setName("GruntStruct");
-                    createDictionary();
-                    writeString(document.InnerXml);
-                    closeDictionary();
-                    return true;
+                    try
+                    {
+                        document.Load(dialog.FileName);
+                        setName("GruntStruct");
+                        createDictionary();
+                        writeString(document.InnerXml);
+                        closeDictionary();
+                        return true;
+                    }
+                    catch
+                    {
+                        closeDictionary();
+                        return false;
+                    }
                 }
             }
 
@@ -1273,15 +1282,15 @@ namespace GridForms
 
                 if ((i = hatchStr.IndexOf("E1", 0)) != -1) // 0
                 {
-                    prochnost = (int)CONSIST_VALUES.CCV_HARD;
+                    consist = (int)CONSIST_VALUES.CCV_HARD;
                 }
                 else if ((i = hatchStr.IndexOf("E2", 0)) != -1) // 1
                 {
-                    prochnost = (int)CONSIST_VALUES.CCV_SEMIHARD;
+                    consist = (int)CONSIST_VALUES.CCV_SEMIHARD;
                 }
                 else if ((i = hatchStr.IndexOf("E3", 0)) != -1) // 2
                 {
-                    prochnost = (int)CONSIST_VALUES.CCV_TGPLASTIC;
+                    consist = (int)CONSIST_VALUES.CCV_TGPLASTIC;
 
                     try
                     {
@@ -1299,7 +1308,7 @@ namespace GridForms
                 }
                 else if ((i = hatchStr.IndexOf("E4", 0)) != -1) // 3
                 {
-                    prochnost = (int)CONSIST_VALUES.CCV_PLASTIC;
+                    consist = (int)CONSIST_VALUES.CCV_PLASTIC;
 
                     try
                     {
@@ -1317,7 +1326,7 @@ namespace GridForms
                 }
                 else if ((i = hatchStr.IndexOf("E5", 0)) != -1) // 4
                 {
-                    prochnost = (int)CONSIST_VALUES.CCV_SOFTPLASTIC;
+                    consist = (int)CONSIST_VALUES.CCV_SOFTPLASTIC;
 
                     try
                     {
@@ -1335,7 +1344,7 @@ namespace GridForms
                 }
                 else if ((i = hatchStr.IndexOf("E6", 0)) != -1) // 5
                 {
-                    prochnost = (int)CONSIST_VALUES.CCV_TKPLASTIC;
+                    consist = (int)CONSIST_VALUES.CCV_TKPLASTIC;
 
                     try
                     {
@@ -1354,15 +1363,15 @@ namespace GridForms
 
                 if (hatchStr.IndexOf("Ts", 0) != -1) // 3
                 {
-                    consist = (int)VLAGNOST_VALUES.CVV_WATER;
+                    vlagnost = (int)VLAGNOST_VALUES.CVV_WATER;
                 }
                 else if (hatchStr.IndexOf("Hs", 0) != -1) // 0
                 {
-                    consist = (int)VLAGNOST_VALUES.CVV_HUM;
+                    vlagnost = (int)VLAGNOST_VALUES.CVV_HUM;
                 }
                 else if (hatchStr.IndexOf("Ff", 0) != -1) // 6
                 {
-                    consist = (int)VLAGNOST_VALUES.CVV_FEM;
+                    vlagnost = (int)VLAGNOST_VALUES.CVV_FEM;
                 }
 
                 if (hatchStr.IndexOf("K1", 0) != -1) // 0
@@ -1776,6 +1785,7 @@ namespace GridForms
                     if (!inclusion)
                     {
                         // Это основной тип
+                        int countBefore = names.Count;
                         if (hatchDop.Trim().Length > 0) // Есть штриховка которая идёт вместо упоминания свойства через запятую
                         {
                             names.Add(hatchDop.Trim()); // Ложим её в конец 
@@ -1784,15 +1794,15 @@ namespace GridForms
 
                         if (codeAttr.Trim().Length > 0) // Есть штриховка для этого свойства
                         {
-                            if (names.Count > 0) // Уже есть блок штриховки для группового грунта в целом
+                            if (countBefore > 0) // Уже есть блок штриховки для группового грунта в целом
                             {
                                 names[0] = codeAttr.Trim(); // Заменяем на скованный
                                 scales[0] = scaleZam;
                             }
                             else
                             {
-                                names.Add(codeAttr.Trim()); // На первое место
-                                scales.Add(scaleZam);
+                                names.Insert(0, codeAttr.Trim()); // На первое место
+                                scales.Insert(0, scaleZam);
                             }
                         }
                     }
