@@ -303,6 +303,7 @@ namespace GridForms
                     // and were not added.
                     DataSet loadedGrounds = gInt.CreateDataSet();
                     gInt.LoadDataSetFromRgeXML(loadedGrounds, rgeXML);
+                    DataSet savedGrounds = this.rgeDataSet.Copy();
                     List<string> dubs = gInt.MergeDataSets(this.rgeDataSet, loadedGrounds);
                     if (dubs.Count > 0)
                     {
@@ -319,10 +320,10 @@ namespace GridForms
                             "Слияние данных по грунтам",
                             MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.Cancel)
                         {
-                            // Cancel at the duplicate warning replaces rgeDataSet with an empty
-                            // data set and returns before anything is saved or any holes are
-                            // touched.
-                            this.rgeDataSet = gInt.CreateDataSet();
+                            // Cancel at the duplicate warning restores rgeDataSet to the copy
+                            // taken before the merge and returns before anything is saved or any
+                            // holes are touched.
+                            this.rgeDataSet = savedGrounds;
                             return;
                         }
                     }
