@@ -538,9 +538,9 @@ namespace GridForms
 				c1FlexGrid1.SetData(lastRow, 14, " ");
 			}
 
-			// This clears isHole, not isVEZHole, so the sounding-point flag stays set after this
-			// call.
-			isHole = false;
+			// The flag is cleared whether or not the user agreed, so the record is never offered
+			// twice on the next reload.
+			isVEZHole = false;
     }
     
     /// <summary>
