@@ -607,7 +607,7 @@ namespace GridForms
 			this.c1FlexGrid4.AllowResizing = C1.Win.C1FlexGrid.AllowResizingEnum.Both;
 			this.c1FlexGrid4.AutoResize = false;
 			this.c1FlexGrid4.BorderStyle = C1.Win.C1FlexGrid.Util.BaseControls.BorderStyleEnum.Light3D;
-			this.c1FlexGrid4.ColumnInfo = "6, 1, 0, 0, 0, 80, Columns: 0{Width:19;AllowSorting:False;AllowDragging:False;AllowEd" +
+			this.c1FlexGrid4.ColumnInfo = "7, 1, 0, 0, 0, 80, Columns: 0{Width:19;AllowSorting:False;AllowDragging:False;AllowEd" +
 				"iting:False;DataType:System.Int32;TextAlign:RightCenter;}	1{Width:80;AllowSortin" +
 				"g:False;Name:\"Type\";Caption:\"Вид образца\";AllowDragging:False;DataType:System" +
 				".String;TextAlign:LeftCenter;ComboList:\"Вода|Разрушенный|Монолит\";}	2{Width:55" +
