@@ -1377,6 +1377,22 @@ namespace GridForms
 					} catch {}
 				}
 					//-------------------------------------------------------
+				else if (hatchStr.Length >= 26 && hatchStr.Substring(0, 26) == "Почвенно-растительный слой")
+				{
+					c1FlexGrid1.Row = 21;
+					c1FlexGrid1.TopRow = 21;
+					try
+					{
+						if (hatchStr.Substring(26, 1) == "{")
+						{
+							int ind = hatchStr.IndexOf('}', 27);
+							if (ind > 27)
+							{
+								textBox_sc_osn.Text = hatchStr.Substring(27, ind - 27);
+							}
+						}
+					} catch {}
+				}
 				else if (hatchStr.Length >= 5 && hatchStr.Substring(0, 5) == "Торфы")
 				{
 					c1FlexGrid1.Row = 22;
