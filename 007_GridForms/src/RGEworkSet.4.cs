@@ -208,12 +208,18 @@ namespace GridForms
 			double mergeRGE;
 			mergeRatio=0.0;
 			mergeRGE=0.0;
-			// The new layer takes columns 6 and 8 of the parent's last row; with only the header
+			// The new layer takes columns 6 and 8 of the parent's last non-empty row; with no such
 			// row both stay 0.0.
 			if(parent.c1FlexGrid2.Rows.Count>1)
 			{
-				mergeRatio=Convert.ToDouble(parent.c1FlexGrid2.GetData((parent.c1FlexGrid2.Rows.Count-1), 6));
-				mergeRGE=Convert.ToDouble(parent.c1FlexGrid2.GetData((parent.c1FlexGrid2.Rows.Count-1), 8));
+				int lastRow=parent.c1FlexGrid2.Rows.Count-1;
+				while(lastRow>1 && parent.rowIsEmpty_1(lastRow))
+					lastRow--;
+				if(!parent.rowIsEmpty_1(lastRow))
+				{
+					mergeRatio=Convert.ToDouble(parent.c1FlexGrid2.GetData(lastRow, 6));
+					mergeRGE=Convert.ToDouble(parent.c1FlexGrid2.GetData(lastRow, 8));
+				}
 			}
 
 			int row2;
