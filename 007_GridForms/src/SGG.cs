@@ -417,7 +417,7 @@ namespace GridForms
 		private int compareStrings(String str1, String str2)
 		{
 			String firstStr = str1.ToUpper();
-			String secondStr = str2.ToUpper();
+			String secondStr = (str2 ?? String.Empty).ToUpper();
 			int rez = 0;
 
 			int stopIndex = firstStr.Length;
