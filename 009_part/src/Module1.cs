@@ -116,8 +116,9 @@ internal partial class Module1
 
 	internal static bool close_DB()
 	{
+		bool result = clear_DB();
 		geo_DB.opened = false;
-		return clear_DB();
+		return result;
 	}
 
 	internal static bool findHoleAtIndex_DB(int index)
@@ -488,8 +489,9 @@ internal partial class Module1
 
 	internal static bool tmpClose_DB()
 	{
+		bool result = tmpClear_DB();
 		geo_DB.tmpOpened = false;
-		return tmpClear_DB();
+		return result;
 	}
 
 	internal static int getTmpHoleCount_DB()
