@@ -56,7 +56,15 @@ namespace JalvaRo
 
             // The file is read and written in the system ANSI code page, so its encoding is kept
             // when it is saved again.
-            StreamReader rr = new StreamReader(filePath, System.Text.Encoding.Default);
+            StreamReader rr = null;
+            try
+            {
+                rr = new StreamReader(filePath, System.Text.Encoding.Default);
+            }
+            catch (Exception)
+            {
+                rr = null;
+            }
             if (rr == null)
             {
                 System.Windows.MessageBox.Show("Ошибка при открытии файла\"" + filePath +  "\"!" , "СПЛИТ");
