@@ -222,9 +222,10 @@ namespace WpfExt
             // any custom height.
             for (int ind = 0; ind < count; ind++)
             {
-                column = panel.Children[ind] as TextBoxColumn;
-                if (column != null)
+                TextBoxColumn found = panel.Children[ind] as TextBoxColumn;
+                if (found != null)
                 {
+                    column = found;
                     int rows = column.Rows;
                     column.Rows = rows + 1;
                 }
