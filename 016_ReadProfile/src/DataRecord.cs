@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace ReadProfile
 {
@@ -234,9 +235,9 @@ namespace ReadProfile
 
             try
             {
-                // Dots become commas before parsing with the current culture, so "1.5" and "1,5"
-                // read the same where the comma is the decimal separator.
-                double val = Convert.ToDouble(str.Replace('.', ','));
+                // Dots become the current culture's decimal separator before parsing, so "1.5" and
+                // "1,5" read the same where the comma is the decimal separator.
+                double val = Convert.ToDouble(str.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                 Otm_prof = val;
 
                 return true;
@@ -258,7 +259,7 @@ namespace ReadProfile
 
             try
             {
-                double val = Convert.ToDouble(str.Replace('.', ','));
+                double val = Convert.ToDouble(str.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                 Dist_prof = val;
 
                 return true;
@@ -279,7 +280,7 @@ namespace ReadProfile
 
             try
             {
-                double val = Convert.ToDouble(str.Replace('.', ','));
+                double val = Convert.ToDouble(str.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                 Otm_podv = val;
 
                 return true;
@@ -300,7 +301,7 @@ namespace ReadProfile
 
             try
             {
-                double val = Convert.ToDouble(str.Replace('.', ','));
+                double val = Convert.ToDouble(str.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                 Dist_podv = val;
 
                 return true;
