@@ -311,7 +311,7 @@ namespace ReadProfile
             {
                 // If parsing fails, val stays NaN. Every comparison with NaN is false, so the
                 // search then returns -1 instead of throwing.
-                val = System.Convert.ToDouble(val_str);
+                val = System.Convert.ToDouble(val_str.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -337,7 +337,7 @@ namespace ReadProfile
             halfD = 5.0 / Math.Pow(10.0, p + 1);
             try
             {
-                val = System.Convert.ToDouble(val_str);
+                val = System.Convert.ToDouble(val_str.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -363,7 +363,7 @@ namespace ReadProfile
             halfD = 5.0 / Math.Pow(10.0, p + 1);
             try
             {
-                val = System.Convert.ToDouble(val_str);
+                val = System.Convert.ToDouble(val_str.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -389,7 +389,7 @@ namespace ReadProfile
             halfD = 5.0 / Math.Pow(10.0, p + 1);
             try
             {
-                val = System.Convert.ToDouble(val_str);
+                val = System.Convert.ToDouble(val_str.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
