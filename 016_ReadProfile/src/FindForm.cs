@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace ReadProfile
@@ -293,9 +294,8 @@ namespace ReadProfile
         }
 
         /// <summary>
-        /// Dots become commas before parsing, so a number parses only where the current culture
-        /// uses a comma as the decimal separator. Cancelling keeps focus in the box until the text
-        /// parses or is cleared.
+        /// Dots become the current culture's decimal separator before parsing. Cancelling keeps
+        /// focus in the box until the text parses or is cleared.
         /// </summary>
         private void valBox_Validating(object sender, CancelEventArgs e)
         {
@@ -306,7 +306,7 @@ namespace ReadProfile
             }
             try
             {
-                this.valBox.Text = this.valBox.Text.Replace('.', ',');
+                this.valBox.Text = this.valBox.Text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 if (this.valBox.Text.Trim().Length > 0)
                 {
                     Convert.ToDouble(this.valBox.Text);
@@ -330,7 +330,7 @@ namespace ReadProfile
             }
             try
             {
-                this.tolBox.Text = this.tolBox.Text.Replace('.', ',');
+                this.tolBox.Text = this.tolBox.Text.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 if (this.tolBox.Text.Trim().Length > 0)
                 {
                     Convert.ToDouble(this.tolBox.Text);
