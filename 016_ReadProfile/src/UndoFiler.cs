@@ -33,12 +33,13 @@ namespace ReadProfile
 
         /// <summary>
         /// Pushes a copy, so later edits to the caller's list do not alter the saved state. The
-        /// redo stack is left unchanged here.
+        /// redo stack is cleared here, since a new edit starts a new history branch.
         /// </summary>
         public void add(DataRecordList list)
         {
             DataRecordList temp = new DataRecordList(list);
             this.undoStack.Push(temp);
+            this.redoStack.Clear();
         }
 
         /// <summary>
