@@ -161,6 +161,10 @@ namespace PelnoLin
                             hatch = Convert.ToString(prop_table.Rows[selectedRow]["Z_hat_name"]);
                         }
                     }
+                    // In count mode the label shows the selected inclusion's hatch name instead.
+                    if (count_check.Checked == true && this.count_table.Row > 0 && this.count_table.Row < this.count_table.Rows.Count) {
+                        hatch = Convert.ToString(count_table.Rows[count_table.Row]["hatch_name"]);
+                    }
                     MainHatchForm.hatch_label.Text = hatch;
 
                     // Both preview patterns are loaded whatever column is selected. A scale that
