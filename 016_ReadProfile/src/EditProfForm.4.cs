@@ -488,7 +488,7 @@ namespace ReadProfile
                         try
                         {
                             sVal = table_ep.Editor.Text;
-                            sVal = sVal.Replace('.', ',');
+                            sVal = sVal.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                             // This line is only a parse check. An invalid number throws, and the
                             // handler then cancels the edit so the cell keeps its old value.
                             Convert.ToDouble(sVal);
@@ -551,7 +551,7 @@ namespace ReadProfile
                         try
                         {
                             sVal = table_ep.Editor.Text;
-                            sVal = sVal.Replace('.', ',');
+                            sVal = sVal.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                             Convert.ToDouble(sVal);
                             table_ep.Editor.Text = sVal;
                             DataRecord rec = dataList.getRecord(e.Row - 1);
