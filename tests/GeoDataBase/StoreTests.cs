@@ -47,6 +47,8 @@ namespace Tests.GeoDataBase
             DataSet tables = holes.CreateDataSet();
             Assert.Equal("Ш-1", tables.Tables["СКВАЖИНЫ"].Rows[0]["Обозначение"]);
             tables.Tables["СКВАЖИНЫ"].Rows[0]["Глубина"] = 15.0;
+            // A layer whose thickness was left empty.
+            tables.Tables["РГЭ"].Rows[0]["Мощность"] = DBNull.Value;
             Assert.True(holes.SaveDataSet(tables));
             SaveAndOpen();
 
@@ -55,6 +57,22 @@ namespace Tests.GeoDataBase
             Assert.Equal(new object[] { "Ш-1", 15.0, HoleType.SHURF, "12" }, new object[] { h.Obozn, h.Depth, h.HType, h.Picket });
             Assert.Equal("рыхлый", h.RGEList.Single().sgg.Description);
             Assert.Equal(OtborVid.WATER, h.OtborList.Single().Vid);
+        }
+
+        [Fact]
+        public void SoilsAppendedFromAFileAreAddedBesideTheDrawingsOwn()
+        {
+            Application.DocumentManager.Add(null);
+            IGroundInterface grounds = new GroundInterface();
+            Assert.True(grounds.SaveSggToRC(new SGGlist()));
+            RGEList soils = new RGEList();
+            soils.RgeList.Add(new RGE { KrNaimen = "Песок", IGRnumber = "1", GeoIndex = "Q", FullOp = " ", GeoIndexOp = " ", Cons = " ", Prim = " ", Hatch = " " });
+            Assert.True(grounds.SaveRgeToRC(soils));
+            DataSet mine = grounds.CreateDataSet(), file = grounds.CreateDataSet();
+            file.Tables["Текущие_РГЭ"].Rows[0]["Номер РГЭ"] = "2";
+            file.Tables["Текущие_РГЭ"].Rows[0]["Краткое наименование грунта"] = "Глина";
+            Assert.Empty(grounds.MergeDataSets(mine, file));
+            Assert.Equal(new object[] { "Песок", "Глина" }, mine.Tables["Текущие_РГЭ"].Rows.Cast<DataRow>().Select(r => r["Краткое наименование грунта"]));
         }
 
         [Fact]

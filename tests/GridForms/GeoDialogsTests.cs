@@ -327,6 +327,9 @@ namespace Tests.GridForms
             var l = new List<Point2d> { new Point2d(0, 0), new Point2d(10, 0), new Point2d(0, 10) };
             Assert.True(run.GetPolyCenterPoint(l, 0.25, ref x, ref y, ref z));
             Assert.True(x > 2 && y > 2 && x + y < 7, x + " " + y);
+            // Clockwise, the offset grows outward: the triangle's own extents give the point.
+            l.Reverse();
+            Assert.True(run.GetPolyCenterPoint(l, 0.25, ref x, ref y, ref z));
             Assert.False(run.GetPolyCenterPoint(l.Take(2).ToList(), 0.25, ref x, ref y, ref z));
         }
 
@@ -351,6 +354,9 @@ namespace Tests.GridForms
             Assert.Equal(new[] { "G1", "MZ=1", "IN=2:3" }, new[] { info.gruntCode }.Concat(info.propList.Select(p => p.propCode + "=" + p.valueCode + (string.IsNullOrEmpty(p.colCode) ? "" : ":" + p.colCode))));
             // Old text format: the consistency code K2 is semi-hard, the word the sub-interval form knows.
             Assert.Equal("Полутвердая", GruntLibrary.getFirstPropertyValue("ГлинаK2"));
+            Assert.Equal("Полутвердая", GruntLibrary.getFirstPropertyValue("ГлинаE2"));
+            // Ts is the moisture code, which names no consistency.
+            Assert.Equal(" ", GruntLibrary.getFirstPropertyValue("ГлинаTs"));
             Assert.Equal(" ", GruntLibrary.getFirstPropertyValue("Глина"));
         }
 
