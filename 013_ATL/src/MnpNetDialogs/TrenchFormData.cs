@@ -30,15 +30,15 @@ namespace MnpNetDialogs
 
         /// <summary>
         /// Default result for a zone kind that does not read native data; every sub* method that
-        /// returns int gives back the same 5100 until a subclass overrides it.
+        /// returns int gives back the same Utils.ecNorm until a subclass overrides it.
         /// </summary>
         unsafe protected virtual int subGetData(int index, bool* allLength, double* dist1, double* dist2)
         {
-            return 5100;
+            return Utils.ecNorm;
         }
         protected virtual int subSetData(int index, [MarshalAs(UnmanagedType.U1)] bool allLength)
         {
-            return 5100;
+            return Utils.ecNorm;
         }
         /// <summary>
         /// Writes one zone row to the form between the two picket labels; the base does nothing, so
@@ -49,7 +49,7 @@ namespace MnpNetDialogs
         }
         virtual protected int subFormRead(TrenchForm form, int index)
         {
-            return 5100;
+            return Utils.ecNorm;
         }
 
         protected virtual void subInsertZone(int index, [MarshalAs(UnmanagedType.U1)] bool insAllLength, double insDist1, double insDist2)
@@ -158,7 +158,7 @@ namespace MnpNetDialogs
             bool all;
             double dist1, dist2;
             int res = subGetData(index, &all, &dist1, &dist2);
-            if (res == 5100)
+            if (res == Utils.ecNorm)
             {
                 allLength = all;
                 startDist = dist1;
@@ -174,7 +174,7 @@ namespace MnpNetDialogs
         }
         public override double getLength(int index)
         {
-            if (getData(index) != 5100)
+            if (getData(index) != Utils.ecNorm)
                 return -1.0;
             return endDist - startDist;
         }
@@ -189,7 +189,7 @@ namespace MnpNetDialogs
                 getData(i);
                 subFormWrite(form, MnpTrenchDialogData.piket(startDist), MnpTrenchDialogData.piket(endDist), i);
             }
-            return 5100;
+            return Utils.ecNorm;
         }
 
         public override void UndoStore()
@@ -244,11 +244,11 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             sectTypeStr = (string)val[0];
             m_uklon = (double)val[1];
             m_botWidth = (double)val[2];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -298,9 +298,9 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             gruntStr = (string)val[0];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -347,14 +347,14 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             m_podsypka = (double)val[0];
             m_prisypka = (double)val[1];
             m_subst = (double)val[2];
             podsypkaStr = (string)val[3];
             prisypkaStr = (string)val[4];
             substStr = (string)val[5];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -407,14 +407,14 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             razrabStr = (string)val[0];
             prepareTopStr = (string)val[1];
             prepareStr = (string)val[2];
             m_prepareTopH = (double)val[3];
             zasypStr = (string)val[4];
             ankerovka = (bool)val[5];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -446,13 +446,13 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             m_thick = (double)val[0];
             m_isolat = (double)val[1];
             m_refThick = (double)val[2];
             prisypkaStr = (string)val[3];
             m_tump = (bool)val[4];
-            return 5100;
+            return Utils.ecNorm;
         }
 
         protected override void subFormWrite(TrenchForm form, string piket1, string piket2, int index)
@@ -487,9 +487,9 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             stoneDensityStr = (string)val[0];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -527,11 +527,11 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             m_levellingType = (int)val[0];
             levellingGruntTypeStr = (string)val[1];
             m_levellingStep = (double)val[2];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -575,11 +575,11 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             m_lugK = (double)val[0];
             m_zasypK = (double)val[1];
             zasypGruntStr = (string)val[2];
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
@@ -626,10 +626,10 @@ namespace MnpNetDialogs
         {
             object[] val = MnpTrenchDialogData.getZone(curDlg(), zoneKind, index, allLength, dist1, dist2);
             if (val == null)
-                return -5001;
+                return Utils.ecError;
             propertyStr = (string)val[0];
             deepRangeList = new List<double>((double[])val[1]);
-            return 5100;
+            return Utils.ecNorm;
         }
         unsafe protected override int subSetData(int index, bool allLength)
         {
