@@ -16,11 +16,11 @@ namespace WpfExt {
 		}
 		public virtual void store() {}
 		/// <summary>
-		/// The base returns the failure code; 5100 means success and -5001 failure throughout these
+		/// The base returns the failure code; ecNorm means success and ecError failure throughout these
 		/// classes.
 		/// </summary>
 		public virtual int fieldInit(Control control) {
-			return -5001;
+			return Utils.ecError;
 		}
 		public virtual void restore() {}
 
@@ -45,10 +45,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is TextBox) {
 				textbox = (TextBox)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddTextBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -87,10 +87,10 @@ namespace WpfExt {
 				// The display text is prepared here once; setControlValue only copies it into the
 				// box.
 				valueAsString = doubleToStringDlg(value, prec(value));
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddDoubleBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override void fieldInitLight(Control control) {
@@ -115,7 +115,7 @@ namespace WpfExt {
 			double value1 = 0.0;
 			// An unparsable entry leaves the value and cached text unchanged; testControlValue is
 			// what reports the error.
-			if(Utils.stringToDouble(ref value1, textbox.Text) != 5100)
+			if(Utils.stringToDouble(ref value1, textbox.Text) != Utils.ecNorm)
 				return;
 			value = value1;
 			// The cache is rebuilt from the new value, so a later call with the same text returns
@@ -126,7 +126,7 @@ namespace WpfExt {
 			if(textbox == null)
 				return false;
 			double value1 = 0.0;
-			if(Utils.stringToDouble(ref value1, textbox.Text) == 5100) {
+			if(Utils.stringToDouble(ref value1, textbox.Text) == Utils.ecNorm) {
 				if(checktype == CheckType.NoCheck)
 					return true;
 				if(checktype == CheckType.GZero && value1 > 0)
@@ -171,9 +171,9 @@ namespace WpfExt {
 		public int fieldDynamicCreate() {
 			textbox = new TextBox();
 			if(textbox == null)
-				return -5001;
+				return Utils.ecError;
 			valueAsString = doubleToStringDlg(value, prec(value));
-			return 5100;
+			return Utils.ecNorm;
 		}
 
 	}
@@ -193,10 +193,10 @@ namespace WpfExt {
 			if(object1 != null && object1 is TextBox) {
 				textbox = (TextBox)object1;
 				valueAsString = AngleToString(value, prec);
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddAngleBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override void fieldInitLight(Control control) {
@@ -219,7 +219,7 @@ namespace WpfExt {
 			if(textbox.Text == valueAsString)
 				return;
 			double value1 = 0.0;
-			if(StringToAngle(ref value1, textbox.Text) != 5100)
+			if(StringToAngle(ref value1, textbox.Text) != Utils.ecNorm)
 				return;
 			value = value1;
 			valueAsString = AngleToString(value1, prec);
@@ -228,7 +228,7 @@ namespace WpfExt {
 			if(textbox == null)
 				return false;
 			double value1 = 0.0;
-			if(StringToAngle(ref value1, textbox.Text) == 5100) {
+			if(StringToAngle(ref value1, textbox.Text) == Utils.ecNorm) {
 				double PI1 = 3.141592653589793;
 				if(checktype == CheckType.NoCheck)
 					return true;
@@ -252,7 +252,7 @@ namespace WpfExt {
 		/// entry is rejected until one is overridden.
 		/// </summary>
 		protected virtual int StringToAngle(ref double ang, string s) {
-			return -5001;
+			return Utils.ecError;
 		}
 		protected virtual string AngleToString(double ang, int Prec) {
 			return "";
@@ -271,10 +271,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is TextBox) {
 				textbox = (TextBox)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("BindInteger " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override object getControlPtr() {
@@ -289,14 +289,14 @@ namespace WpfExt {
 			if(textbox == null)
 				return;
 			int value1 = 0;
-			if(Utils.stringToInteger(ref value1, textbox.Text) == 5100)
+			if(Utils.stringToInteger(ref value1, textbox.Text) == Utils.ecNorm)
 				value = value1;
 		}
 		public override bool testControlValue(bool errMessage) {
 			if(textbox == null)
 				return false;
 			int value1 = 0;
-			if(Utils.stringToInteger(ref value1, textbox.Text) == 5100) {
+			if(Utils.stringToInteger(ref value1, textbox.Text) == Utils.ecNorm) {
 				if(checktype == CheckType.NoCheck)
 					return true;
 				if(checktype == CheckType.GZero && value1 > 0)
@@ -316,8 +316,8 @@ namespace WpfExt {
 		public int fieldDynamicCreate() {
 			textbox = new TextBox();
 			if(textbox == null)
-				return -5001;
-			return 5100;
+				return Utils.ecError;
+			return Utils.ecNorm;
 		}
 
 	}
@@ -333,10 +333,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is Selector) {
 				cbox = (Selector)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddListBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override object getControlPtr() {
@@ -379,9 +379,9 @@ namespace WpfExt {
 
 			int i;
 			for(i = 0; true; ++i) {
-				int ret = -5001;
+				int ret = Utils.ecError;
 				string str = ListCellFromIndex(ref ret, i);
-				if(ret != 5100 || str == null)
+				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddList(cbox, str);
 			}
@@ -397,15 +397,15 @@ namespace WpfExt {
 
 		// виртуальная функция - переопределяется в наследнике
 		protected virtual string ListCellFromIndex(ref int ret, int num) {
-			ret = -5001;
+			ret = Utils.ecError;
 			return null;
 		}
 
 		public int fieldDynamicCreate() {
 			cbox = new ComboBoxExt();
 			if(cbox == null)
-				return -5001;
-			return 5100;
+				return Utils.ecError;
+			return Utils.ecNorm;
 		}
 	}
 
@@ -419,10 +419,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is Selector) {
 				cbox = (Selector)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddDiameterBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -435,9 +435,9 @@ namespace WpfExt {
 			int num1 = 0;
 			int index;
 			for(index = 0; true; ++index) {
-				int ret = -5001;
+				int ret = Utils.ecError;
 				double num2 = DiameterFromIndex(ref ret, index);
-				if(ret != 5100)
+				if(ret != Utils.ecNorm)
 					break;
 				WpfUtils.AddList(cbox, Utils.doubleToString(num2, 0));
 				// Exact double equality picks the selected row; with no match the first row is
@@ -463,16 +463,16 @@ namespace WpfExt {
 			// No selection reads as the first diameter rather than leaving the value unchanged.
 			if(index < 0)
 				index = 0;
-			int ret = -5001;
+			int ret = Utils.ecError;
 			double num = DiameterFromIndex(ref ret, index);
-			if(ret != 5100)
+			if(ret != Utils.ecNorm)
 				return;
 			diameter = num;
 		}
 
 		// виртуальная функция - переопределяется в наследнике
 		protected virtual double DiameterFromIndex(ref int ret, int num) {
-			ret = -5001;
+			ret = Utils.ecError;
 			return 0.0;
 		}
 	}
@@ -487,10 +487,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is Selector) {
 				cbox = (Selector)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddBlockBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -507,9 +507,9 @@ namespace WpfExt {
 			int num1 = 0;
 			int index1;
 			for(index1 = 0; true; ++index1) {
-				int ret = -5001;
+				int ret = Utils.ecError;
 				string str = LayerNameFromIndex(ref ret, index1);
-				if(ret != 5100 || str == null)
+				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddListSimple(cbox, str);
 				if( str == layerName)
@@ -544,25 +544,25 @@ namespace WpfExt {
 				layerName = "";
 				return;
 			}
-			int ret = -5001;
+			int ret = Utils.ecError;
 			// Rows are shifted by one because of the leading entry. Selecting the appended unknown
 			// layer asks for an index past the host list; that lookup fails and layerName keeps
 			// its old value.
 			string name1 = LayerNameFromIndex(ref ret, index1 - 1);
-			if(ret != 5100 || name1 == null)
+			if(ret != Utils.ecNorm || name1 == null)
 				return;
 			layerName = name1;
 		}
 		protected virtual string LayerNameFromIndex(ref int ret, int num) {
-			ret = -5001;
+			ret = Utils.ecError;
 			return null;
 		}
 
 		public int fieldDynamicCreate() {
 			cbox = new ComboBoxExt();
 			if(cbox == null)
-				return -5001;
-			return 5100;
+				return Utils.ecError;
+			return Utils.ecNorm;
 		}
 	}
 
@@ -615,10 +615,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is Selector) {
 				cbox = (Selector)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddBlockBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -631,9 +631,9 @@ namespace WpfExt {
 			int index2 = -1;
 			int index1;
 			for(index1 = 0; true; ++index1) {
-				int ret = -5001;
+				int ret = Utils.ecError;
 				string str = BlockFromIndex(ref ret, index1);
-				if(ret != 5100 || str == null)
+				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddListSimple(cbox, str);
 				if(str == blockName)
@@ -678,16 +678,16 @@ namespace WpfExt {
 			}
 			if(index < 0)
 				index = 0;
-			int ret = -5001;
+			int ret = Utils.ecError;
 			// Without the leading entry of the layer and xref lists, block rows map one to one
 			// onto BlockFromIndex indices.
 			string name = BlockFromIndex(ref ret, index);
-			if(ret != 5100 || name == null)
+			if(ret != Utils.ecNorm || name == null)
 				return;
 			blockName = name;
 		}
 		protected virtual string BlockFromIndex(ref int ret, int num) {
-			ret = -5001;
+			ret = Utils.ecError;
 			return null;
 		}
 	}
@@ -702,10 +702,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is Selector) {
 				cbox = (Selector)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddXRefBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -722,9 +722,9 @@ namespace WpfExt {
 			int num1 = 0;
 			int index1;
 			for(index1 = 0; true; ++index1) {
-				int ret = -5001;
+				int ret = Utils.ecError;
 				string str = XrefFromIndex(ref ret, index1);
-				if(ret != 5100 || str == null)
+				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddListSimple(cbox, str);
 				if(str == blockName)
@@ -759,16 +759,16 @@ namespace WpfExt {
 				blockName = "";
 				return;
 			}
-			int ret = -5001;
+			int ret = Utils.ecError;
 			// Reading back the appended detached row fails the lookup, so blockName keeps its
 			// stored value.
 			string name1 = XrefFromIndex(ref ret, index1 - 1);
-			if(ret != 5100 || name1 == null)
+			if(ret != Utils.ecNorm || name1 == null)
 				return;
 			blockName = name1;
 		}
 		protected virtual string XrefFromIndex(ref int ret, int num) {
-			ret = -5001;
+			ret = Utils.ecError;
 			return null;
 		}
 	}
@@ -783,10 +783,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is System.Windows.Controls.CheckBox) {
 				cbox = (System.Windows.Controls.CheckBox)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddToggleBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -812,9 +812,9 @@ namespace WpfExt {
 		public int fieldDynamicCreate(string content) {
 			cbox = new System.Windows.Controls.CheckBox();
 			if(cbox == null)
-				return -5001;
+				return Utils.ecError;
 			cbox.Content = content;
-			return 5100;
+			return Utils.ecNorm;
 		}
 	}
 
@@ -829,7 +829,7 @@ namespace WpfExt {
 			// value is 0-based.
 			if(baseName == null || baseName == "" || buttonList == null) {
 				Utils.ErrorMessage("Empty RadioButtonList");
-				return -5001;
+				return Utils.ecError;
 			}
 			for(int i = 1; i <= buttonCount; i++) {
 				object object1;
@@ -844,9 +844,9 @@ namespace WpfExt {
 					continue;
 				}
 				Utils.ErrorMessage("AddRadioButtonBind " + numberStr);
-				return -5001;
+				return Utils.ecError;
 			}
-			return 5100;
+			return Utils.ecNorm;
 		}
 
 		public override Object getControlPtr() {
@@ -895,10 +895,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is System.Windows.Controls.Label) {
 				label = (System.Windows.Controls.Label)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddLabelBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -924,10 +924,10 @@ namespace WpfExt {
 			{
 				// то, что мы с ним делаем - заведомо доступно как Control
 				ctrl = (Control)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("BindEnable " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -949,10 +949,10 @@ namespace WpfExt {
 			object1 = control.FindName(name);
 			if(object1 != null && object1 is Control) {
 				ctrl = (Control)object1;
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("BindFocus " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -988,10 +988,10 @@ namespace WpfExt {
 				// The stored distance is formatted once here and reused until the user enters a
 				// different text.
 				valueAsString = PkToString(dist, prec);
-				return 5100;
+				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddPiketBind " + name);
-			return -5001;
+			return Utils.ecError;
 		}
 
 		public override Object getControlPtr() {
@@ -1008,7 +1008,7 @@ namespace WpfExt {
 			if(textbox.Text == valueAsString)
 				return;
 			double dist1 = 0.0;
-			if(StringToPk(ref dist1, textbox.Text) != 5100)
+			if(StringToPk(ref dist1, textbox.Text) != Utils.ecNorm)
 				return;
 			dist = dist1;
 			valueAsString = PkToString(dist1, prec);
@@ -1017,7 +1017,7 @@ namespace WpfExt {
 			if(textbox == null)
 				return false;
 			double dist1 = 0.0;
-			if(StringToPk(ref dist1, textbox.Text) == 5100) {
+			if(StringToPk(ref dist1, textbox.Text) == Utils.ecNorm) {
 				return true;
 			}
 			if(errMessage)
@@ -1026,7 +1026,7 @@ namespace WpfExt {
 		}
 
 		protected virtual int StringToPk(ref double dist, string pkStr) {
-			return -5001;
+			return Utils.ecError;
 		}
 		protected virtual string PkToString(double dist, int Prec) {
 			return "";
@@ -1035,7 +1035,7 @@ namespace WpfExt {
 
 	public class BindPiketRangeRaw : BindField {
 		public override int fieldInit(Control control) {
-			return 5100;
+			return Utils.ecNorm;
 		}
 
 	}
