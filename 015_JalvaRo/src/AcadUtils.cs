@@ -14,7 +14,7 @@ public class AcadUtils {
         HostMgd.ApplicationServices.Application.ShowModalWindow(win);
         Loc.Dispose();
         // The same constant is returned whatever the window result.
-        return 5100;
+        return WpfExt.Utils.ecNorm;
     }
 }
 }

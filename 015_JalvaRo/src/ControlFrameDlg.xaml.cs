@@ -51,9 +51,9 @@ namespace JalvaRo
             SplitWpfControlBindObject controlObj = getBindObject();
             if (controlObj == null)
                 return;
-            // Only a result of 5100 lets the dialog finish with OK; any other result keeps it
+            // Only a result of ecNorm lets the dialog finish with OK; any other result keeps it
             // open. A panel without a binder also blocks OK.
-            if (controlObj.CheckAndStore(true) != 5100)
+            if (controlObj.CheckAndStore(true) != Utils.ecNorm)
                 return;
             bnd.OnOk();
         }

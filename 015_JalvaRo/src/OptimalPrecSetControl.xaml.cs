@@ -109,9 +109,9 @@ namespace JalvaRo
         {
             if (!FullLoaded)
                 return;
-            // Only a getFields result of 5100 goes on to recompute the level; any other result
+            // Only a getFields result of ecNorm goes on to recompute the level; any other result
             // leaves slider and label as they are.
-            if (SettingDialog.precSetting.getFields(this) != 5100)
+            if (SettingDialog.precSetting.getFields(this) != Utils.ecNorm)
                 return;
             int iSlider = SettingDialog.precSetting.getPrecLevel(false);
             setPrecMessage(iSlider);

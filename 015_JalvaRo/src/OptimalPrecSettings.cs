@@ -255,19 +255,19 @@ namespace JalvaRo {
         public int getFields(Control ctrl) {
             // Stops at the first field that fails; fields read before it have already been
             // overwritten, and the rest keep their old values.
-            if (readField(ctrl, "VerDelta", ref VerDelta) != 5100) return -5001;
-            if (readField(ctrl, "AngDelta", ref AngDelta) != 5100) return -5001;
-            if (readField(ctrl, "TanDelta", ref TanDelta) != 5100) return -5001;
+            if (readField(ctrl, "VerDelta", ref VerDelta) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "AngDelta", ref AngDelta) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "TanDelta", ref TanDelta) != Utils.ecNorm) return Utils.ecError;
 
-            if (readField(ctrl, "TanCount", ref TanCount) != 5100) return -5001;
-            if (readField(ctrl, "StraightLen", ref StraightLen) != 5100) return -5001;
-            if (readField(ctrl, "VerDelta", ref VerDelta) != 5100) return -5001;
-            if (readField(ctrl, "StraightMaxDist", ref StraightMaxDist) != 5100) return -5001;
-            if (readField(ctrl, "NodeDelta", ref AddNodeDelta) != 5100) return -5001;
-            if (readField(ctrl, "NodeCount", ref AddNodeCount) != 5100) return -5001;
-            if (readField(ctrl, "MinDist", ref MinDist) != 5100) return -5001;
-            if (readField(ctrl, "multiStep", ref MultiStep) != 5100) return -5001;
-            return 5100;
+            if (readField(ctrl, "TanCount", ref TanCount) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "StraightLen", ref StraightLen) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "VerDelta", ref VerDelta) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "StraightMaxDist", ref StraightMaxDist) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "NodeDelta", ref AddNodeDelta) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "NodeCount", ref AddNodeCount) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "MinDist", ref MinDist) != Utils.ecNorm) return Utils.ecError;
+            if (readField(ctrl, "multiStep", ref MultiStep) != Utils.ecNorm) return Utils.ecError;
+            return Utils.ecNorm;
         }
 
 
@@ -303,7 +303,7 @@ namespace JalvaRo {
         // Поля с панели (ControlElement) формы записывает в значение.
         int readField(Control control, string fieldName, ref double value) {
             if (control == null) {
-                return -5001;
+                return Utils.ecError;
             }
             Object obj = (Object)control.FindName(fieldName);
             if (obj != null && obj is TextBox) {
@@ -323,46 +323,46 @@ namespace JalvaRo {
                         if (str == "0.18") str = "0.3";
                     }
                 }
-                // On a parse failure value is left unchanged and -5001 is returned.
+                // On a parse failure value is left unchanged and ecError is returned.
                 double val = 0;
-                if (Utils.stringToDouble(ref val, str) == 5100) {
+                if (Utils.stringToDouble(ref val, str) == Utils.ecNorm) {
                     value = val;
-                    return 5100;
+                    return Utils.ecNorm;
                 }
             }
-            return -5001;
+            return Utils.ecError;
         }
 
         // Поля с панели (ControlElement) формы записывает в значение.
         int readField(Control control, string fieldName, ref int value) {
             if (control == null) {
-                return -5001;
+                return Utils.ecError;
             }
             Object obj = (Object)control.FindName(fieldName);
             if (obj != null && obj is TextBox) {
                 TextBox tb = (TextBox)obj;
                 int val = 0;
-                if (Utils.stringToInteger(ref val, tb.Text) == 5100) {
+                if (Utils.stringToInteger(ref val, tb.Text) == Utils.ecNorm) {
                     value = val;
-                    return 5100;
+                    return Utils.ecNorm;
                 }
             }
-            return -5001;
+            return Utils.ecError;
         }
 
         // Поля с панели (ControlElement) формы записывает в значение.
         int readField(Control control, string fieldName, ref bool value) {
             if (control == null) {
-                return -5001;
+                return Utils.ecError;
             }
             Object obj = (Object)control.FindName(fieldName);
             if (obj != null && obj is CheckBox) {
                 CheckBox et = (CheckBox)obj;
                 // A null (indeterminate) IsChecked is read as false.
                 value = (et.IsChecked == true);
-                return 5100;
+                return Utils.ecNorm;
             }
-            return -5001;
+            return Utils.ecError;
         }
 
 

@@ -40,9 +40,9 @@ namespace JalvaRo
         private void tolerance_TextChanged(object sender, TextChangedEventArgs e)
         {
             double tolerance = 0;
-            // Only a result of 5100 goes on; any other result returns early, so text that fails to
+            // Only a result of ecNorm goes on; any other result returns early, so text that fails to
             // parse leaves tolVariants enabled or disabled as it was.
-            if (Utils.stringToDouble(ref tolerance, this.tolerance.Text) != 5100) return;
+            if (Utils.stringToDouble(ref tolerance, this.tolerance.Text) != Utils.ecNorm) return;
             // A tolerance of exactly 0 disables the variants box; any other value, negative
             // included, enables it.
             tolVariants.IsEnabled = (tolerance != 0);

@@ -106,9 +106,9 @@ namespace JalvaRo
 		//**********************************************************************
 		private void buttonOk_Click(object sender, RoutedEventArgs e)
 		{
-			// 5100 is the only result treated as success; a failed check, or -5001 when no panel
+			// ecNorm is the only result treated as success; a failed check, or ecError when no panel
 			// of that name exists, keeps the dialog open and stores nothing further.
-			if(panelOneCheckAndStore(currentPage, true) != 5100) return;
+			if(panelOneCheckAndStore(currentPage, true) != Utils.ecNorm) return;
 
 			// The optimal and precision pages are always created together and share one settings
 			// object, so precision values are stored even when another page is current.
@@ -141,7 +141,7 @@ namespace JalvaRo
 
 			// Any panel button except a radio button first validates and stores the current page;
 			// navigation or temporary close only happens when that succeeds.
-			if(panelOneCheckAndStore(currentPage, true) != 5100) return;
+			if(panelOneCheckAndStore(currentPage, true) != Utils.ecNorm) return;
 
 			if(currentPage != "OptimalPrecSet")
 			{
@@ -312,9 +312,9 @@ namespace JalvaRo
 		private int panelOneCheckAndStore(string name, bool errMessage)
 		{
 			SplitWpfControlBindObject	bndp = this.getBindPanelObject(name);
-			// -5001 marks a page whose panel has not been created yet, which differs from the
-			// success value 5100.
-			if(bndp == null) return -5001;
+			// ecError marks a page whose panel has not been created yet, which differs from the
+			// success value ecNorm.
+			if(bndp == null) return Utils.ecError;
 
 			return bndp.CheckAndStore(errMessage);
 		}
