@@ -147,7 +147,7 @@ namespace WpfExt {
 		private string doubleToStringDlg(double val, int prec) {
 			if(prec >= 6)
 				return Convert.ToString(val);
-			return Convert.ToString((double)Math.Round((double)val, prec));
+			return Convert.ToString(Math.Round(val, prec));
 		}
 
 		private int prec(double val) {
@@ -229,16 +229,15 @@ namespace WpfExt {
 				return false;
 			double value1 = 0.0;
 			if(StringToAngle(ref value1, textbox.Text) == Utils.ecNorm) {
-				double PI1 = 3.141592653589793;
 				if(checktype == CheckType.NoCheck)
 					return true;
 				// Angle checks also bound the value by pi: GZero is the open range (0, pi), GEZero
 				// the closed range [0, pi], NZero excludes 0, pi and -pi.
-				if(checktype == CheckType.GZero && value1 > 0.0 && value1 < PI1)
+				if(checktype == CheckType.GZero && value1 > 0.0 && value1 < Math.PI)
 					return true;
-				if(checktype == CheckType.GEZero && value1 >= 0.0 && value1 <= PI1)
+				if(checktype == CheckType.GEZero && value1 >= 0.0 && value1 <= Math.PI)
 					return true;
-				if(checktype == CheckType.NZero && value1 != 0.0 && value1 != PI1 && value1 != -PI1)
+				if(checktype == CheckType.NZero && value1 != 0.0 && value1 != Math.PI && value1 != -Math.PI)
 					return true;
 			}
 			if(errMessage)
