@@ -30,8 +30,8 @@ namespace WpfExt {
 		// проверять наличие тумблера полной длины по наличию объекта с именем fullLen
 		public static bool fullLenToggleExist(Control control) {
 			// Only the presence of the named element is checked; its type is ignored.
-			object object1 = control.FindName("fullLen");
-			return object1 != null;
+			object element = control.FindName("fullLen");
+			return element != null;
 		}
 	}
 
@@ -41,10 +41,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is TextBox) {
-				textbox = (TextBox)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is TextBox) {
+				textbox = (TextBox)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddTextBind " + name);
@@ -80,10 +80,10 @@ namespace WpfExt {
 		protected CheckType checktype;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is TextBox) {
-				textbox = (TextBox)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is TextBox) {
+				textbox = (TextBox)element;
 				// The display text is prepared here once; setControlValue only copies it into the
 				// box.
 				valueAsString = doubleToStringDlg(value, prec(value));
@@ -112,28 +112,28 @@ namespace WpfExt {
 			// left the field untouched; reparsing the rounded text would lose digits.
 			if(textbox.Text == valueAsString)
 				return;
-			double value1 = 0.0;
+			double parsed = 0.0;
 			// An unparsable entry leaves the value and cached text unchanged; testControlValue is
 			// what reports the error.
-			if(Utils.stringToDouble(ref value1, textbox.Text) != Utils.ecNorm)
+			if(Utils.stringToDouble(ref parsed, textbox.Text) != Utils.ecNorm)
 				return;
-			value = value1;
+			value = parsed;
 			// The cache is rebuilt from the new value, so a later call with the same text returns
 			// early.
-			valueAsString = doubleToStringDlg(value1, prec(value1));
+			valueAsString = doubleToStringDlg(parsed, prec(parsed));
 		}
 		public override bool testControlValue(bool errMessage) {
 			if(textbox == null)
 				return false;
-			double value1 = 0.0;
-			if(Utils.stringToDouble(ref value1, textbox.Text) == Utils.ecNorm) {
+			double parsed = 0.0;
+			if(Utils.stringToDouble(ref parsed, textbox.Text) == Utils.ecNorm) {
 				if(checktype == CheckType.NoCheck)
 					return true;
-				if(checktype == CheckType.GZero && value1 > 0)
+				if(checktype == CheckType.GZero && parsed > 0)
 					return true;
-				if(checktype == CheckType.GEZero && value1 >= 0.0)
+				if(checktype == CheckType.GEZero && parsed >= 0.0)
 					return true;
-				if(checktype == CheckType.NZero && value1 != 0.0)
+				if(checktype == CheckType.NZero && parsed != 0.0)
 					return true;
 			}
 			if(errMessage)
@@ -153,17 +153,17 @@ namespace WpfExt {
 		private int prec(double val) {
 			// Precision grows as the magnitude shrinks so small values keep significant digits,
 			// e.g. 0.0005 gets 4 decimals and 0.00005 gets 5; 6 or more means no rounding at all.
-			int prec1 = 3;
+			int digits = 3;
 		    val = Math.Abs(val);
 			if(val >= 0.0075)
-				prec1 = 3;
+				digits = 3;
 			else if(val >= 0.00075)
-				prec1 = 4;
+				digits = 4;
 			else if(val >= 0.000075)
-				prec1 = 5;
+				digits = 5;
 			else
-				prec1 = 6;
-			return prec1;
+				digits = 6;
+			return digits;
 		}
 
 		// динамическое создание поля ввода при инициализации диалога
@@ -188,10 +188,10 @@ namespace WpfExt {
 		protected CheckType checktype;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is TextBox) {
-				textbox = (TextBox)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is TextBox) {
+				textbox = (TextBox)element;
 				valueAsString = AngleToString(value, prec);
 				return Utils.ecNorm;
 			}
@@ -218,26 +218,26 @@ namespace WpfExt {
 			// digits.
 			if(textbox.Text == valueAsString)
 				return;
-			double value1 = 0.0;
-			if(StringToAngle(ref value1, textbox.Text) != Utils.ecNorm)
+			double parsed = 0.0;
+			if(StringToAngle(ref parsed, textbox.Text) != Utils.ecNorm)
 				return;
-			value = value1;
-			valueAsString = AngleToString(value1, prec);
+			value = parsed;
+			valueAsString = AngleToString(parsed, prec);
 		}
 		public override bool testControlValue(bool errMessage) {
 			if(textbox == null)
 				return false;
-			double value1 = 0.0;
-			if(StringToAngle(ref value1, textbox.Text) == Utils.ecNorm) {
+			double parsed = 0.0;
+			if(StringToAngle(ref parsed, textbox.Text) == Utils.ecNorm) {
 				if(checktype == CheckType.NoCheck)
 					return true;
 				// Angle checks also bound the value by pi: GZero is the open range (0, pi), GEZero
 				// the closed range [0, pi], NZero excludes 0, pi and -pi.
-				if(checktype == CheckType.GZero && value1 > 0.0 && value1 < Math.PI)
+				if(checktype == CheckType.GZero && parsed > 0.0 && parsed < Math.PI)
 					return true;
-				if(checktype == CheckType.GEZero && value1 >= 0.0 && value1 <= Math.PI)
+				if(checktype == CheckType.GEZero && parsed >= 0.0 && parsed <= Math.PI)
 					return true;
-				if(checktype == CheckType.NZero && value1 != 0.0 && value1 != Math.PI && value1 != -Math.PI)
+				if(checktype == CheckType.NZero && parsed != 0.0 && parsed != Math.PI && parsed != -Math.PI)
 					return true;
 			}
 			if(errMessage)
@@ -266,10 +266,10 @@ namespace WpfExt {
 		protected CheckType checktype;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is TextBox) {
-				textbox = (TextBox)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is TextBox) {
+				textbox = (TextBox)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("BindInteger " + name);
@@ -287,22 +287,22 @@ namespace WpfExt {
 		public override void getControlValue() {
 			if(textbox == null)
 				return;
-			int value1 = 0;
-			if(Utils.stringToInteger(ref value1, textbox.Text) == Utils.ecNorm)
-				value = value1;
+			int parsed = 0;
+			if(Utils.stringToInteger(ref parsed, textbox.Text) == Utils.ecNorm)
+				value = parsed;
 		}
 		public override bool testControlValue(bool errMessage) {
 			if(textbox == null)
 				return false;
-			int value1 = 0;
-			if(Utils.stringToInteger(ref value1, textbox.Text) == Utils.ecNorm) {
+			int parsed = 0;
+			if(Utils.stringToInteger(ref parsed, textbox.Text) == Utils.ecNorm) {
 				if(checktype == CheckType.NoCheck)
 					return true;
-				if(checktype == CheckType.GZero && value1 > 0)
+				if(checktype == CheckType.GZero && parsed > 0)
 					return true;
-				if(checktype == CheckType.GEZero && value1 >= 0)
+				if(checktype == CheckType.GEZero && parsed >= 0)
 					return true;
-				if(checktype == CheckType.NZero && value1 != 0)
+				if(checktype == CheckType.NZero && parsed != 0)
 					return true;
 			}
 			if(errMessage)
@@ -328,10 +328,10 @@ namespace WpfExt {
 
 		// ключевые функции
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is Selector) {
-				cbox = (Selector)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is Selector) {
+				cbox = (Selector)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddListBind " + name);
@@ -344,15 +344,15 @@ namespace WpfExt {
 		public override void setControlValue() {
 			if(cbox == null)
 				return;
-			int num1 = cbox.Items.Count;
-			if(num1 < 1)
+			int itemCount = cbox.Items.Count;
+			if(itemCount < 1)
 				return;
 			// The stored index is clamped into the item range, so an out-of-range value selects
 			// the first or last item and is written back clamped.
 			if(value < 0)
 				value = 0;
-			if(value > num1 - 1)
-				value = num1 - 1;
+			if(value > itemCount - 1)
+				value = itemCount - 1;
 			cbox.SelectedIndex = value;
 		}
 		public override void getControlValue() {
@@ -384,18 +384,18 @@ namespace WpfExt {
 					break;
 				WpfUtils.AddList(cbox, str);
 			}
-			int num1 = cbox.Items.Count;
-			if(num1 < 1)
+			int itemCount = cbox.Items.Count;
+			if(itemCount < 1)
 				return;
 			if(value < 0)
 				value = 0;
-			if(value > num1 - 1)
-				value = num1 - 1;
+			if(value > itemCount - 1)
+				value = itemCount - 1;
 			cbox.SelectedIndex = value;
 		}
 
 		// виртуальная функция - переопределяется в наследнике
-		protected virtual string ListCellFromIndex(ref int ret, int num) {
+		protected virtual string ListCellFromIndex(ref int ret, int index) {
 			ret = Utils.ecError;
 			return null;
 		}
@@ -414,10 +414,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is Selector) {
-				cbox = (Selector)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is Selector) {
+				cbox = (Selector)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddDiameterBind " + name);
@@ -431,27 +431,27 @@ namespace WpfExt {
 			if(cbox == null)
 				return;
 			cbox.Items.Clear();
-			int num1 = 0;
+			int selIndex = 0;
 			int index;
 			for(index = 0; true; ++index) {
 				int ret = Utils.ecError;
-				double num2 = DiameterFromIndex(ref ret, index);
+				double diam = DiameterFromIndex(ref ret, index);
 				if(ret != Utils.ecNorm)
 					break;
-				WpfUtils.AddList(cbox, Utils.doubleToString(num2, 0));
+				WpfUtils.AddList(cbox, Utils.doubleToString(diam, 0));
 				// Exact double equality picks the selected row; with no match the first row is
 				// selected.
-				if(num2 == diameter)
-					num1 = index;
+				if(diam == diameter)
+					selIndex = index;
 			}
-			int num3 = cbox.Items.Count;
-			if(num3 < 1)
+			int itemCount = cbox.Items.Count;
+			if(itemCount < 1)
 				return;
-			if(num1 < 0)
-				num1 = 0;
-			if(num1 > num3 - 1)
-				num1 = num3 - 1;
-			cbox.SelectedIndex = num1;
+			if(selIndex < 0)
+				selIndex = 0;
+			if(selIndex > itemCount - 1)
+				selIndex = itemCount - 1;
+			cbox.SelectedIndex = selIndex;
 		}
 		public override void getControlValue() {
 			if(cbox == null)
@@ -463,14 +463,14 @@ namespace WpfExt {
 			if(index < 0)
 				index = 0;
 			int ret = Utils.ecError;
-			double num = DiameterFromIndex(ref ret, index);
+			double diam = DiameterFromIndex(ref ret, index);
 			if(ret != Utils.ecNorm)
 				return;
-			diameter = num;
+			diameter = diam;
 		}
 
 		// виртуальная функция - переопределяется в наследнике
-		protected virtual double DiameterFromIndex(ref int ret, int num) {
+		protected virtual double DiameterFromIndex(ref int ret, int index) {
 			ret = Utils.ecError;
 			return 0.0;
 		}
@@ -482,10 +482,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is Selector) {
-				cbox = (Selector)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is Selector) {
+				cbox = (Selector)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddBlockBind " + name);
@@ -503,32 +503,32 @@ namespace WpfExt {
 			// Row 0 is the current-layer entry and maps to an empty layerName, so host layer i
 			// sits in row i + 1.
 			WpfUtils.AddListSimple(cbox, "<Текущий>");
-			int num1 = 0;
-			int index1;
-			for(index1 = 0; true; ++index1) {
+			int selIndex = 0;
+			int i;
+			for(i = 0; true; ++i) {
 				int ret = Utils.ecError;
-				string str = LayerNameFromIndex(ref ret, index1);
+				string str = LayerNameFromIndex(ref ret, i);
 				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddListSimple(cbox, str);
 				if( str == layerName)
-					num1 = index1 + 1;
+					selIndex = i + 1;
 			}
 			// A stored layer the host no longer lists is appended as an extra row so it stays
 			// selected and is not silently replaced.
-			if(num1 <= 0 && layerName != null && layerName != "")
+			if(selIndex <= 0 && layerName != null && layerName != "")
 			{
 				WpfUtils.AddListSimple(cbox, layerName);
-				num1 = index1 + 1;
+				selIndex = i + 1;
 			}
-			int num3 = cbox.Items.Count;
-			if(num3 < 1)
+			int itemCount = cbox.Items.Count;
+			if(itemCount < 1)
 				return;
-			if(num1 < 0)
-				num1 = 0;
-			if(num1 > num3 - 1)
-				num1 = num3 - 1;
-			cbox.SelectedIndex = num1;
+			if(selIndex < 0)
+				selIndex = 0;
+			if(selIndex > itemCount - 1)
+				selIndex = itemCount - 1;
+			cbox.SelectedIndex = selIndex;
 		}
 		// нуль соответствует пустому слою
 		public override void getControlValue() {
@@ -536,10 +536,10 @@ namespace WpfExt {
 				return;
 			if(cbox.Items.Count < 1)
 				return;
-			int index1 = cbox.SelectedIndex;
-			if(index1 < 0)
-				index1 = 0;
-			if( index1 == 0 ) {
+			int selIndex = cbox.SelectedIndex;
+			if(selIndex < 0)
+				selIndex = 0;
+			if( selIndex == 0 ) {
 				layerName = "";
 				return;
 			}
@@ -547,12 +547,12 @@ namespace WpfExt {
 			// Rows are shifted by one because of the leading entry. Selecting the appended unknown
 			// layer asks for an index past the host list; that lookup fails and layerName keeps
 			// its old value.
-			string name1 = LayerNameFromIndex(ref ret, index1 - 1);
-			if(ret != Utils.ecNorm || name1 == null)
+			string layer = LayerNameFromIndex(ref ret, selIndex - 1);
+			if(ret != Utils.ecNorm || layer == null)
 				return;
-			layerName = name1;
+			layerName = layer;
 		}
-		protected virtual string LayerNameFromIndex(ref int ret, int num) {
+		protected virtual string LayerNameFromIndex(ref int ret, int index) {
 			ret = Utils.ecError;
 			return null;
 		}
@@ -591,16 +591,16 @@ namespace WpfExt {
 				return;
 			if(!(cbox is WeightListBox))
 				return;
-			WeightListBox colorListBox = (WeightListBox)cbox;
-			colorListBox.WeightIndex = value;
+			WeightListBox weightListBox = (WeightListBox)cbox;
+			weightListBox.WeightIndex = value;
 		}
 		public override void getControlValue() {
 			if(cbox == null)
 				return;
 			if(!(cbox is WeightListBox))
 				return;
-			WeightListBox colorListBox = (WeightListBox)cbox;
-			value = colorListBox.WeightIndex;
+			WeightListBox weightListBox = (WeightListBox)cbox;
+			value = weightListBox.WeightIndex;
 		}
 	}
 
@@ -610,10 +610,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is Selector) {
-				cbox = (Selector)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is Selector) {
+				cbox = (Selector)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddBlockBind " + name);
@@ -627,36 +627,36 @@ namespace WpfExt {
 			if(cbox == null)
 				return;
 			cbox.Items.Clear();
-			int index2 = -1;
-			int index1;
-			for(index1 = 0; true; ++index1) {
+			int selIndex = -1;
+			int i;
+			for(i = 0; true; ++i) {
 				int ret = Utils.ecError;
-				string str = BlockFromIndex(ref ret, index1);
+				string str = BlockFromIndex(ref ret, i);
 				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddListSimple(cbox, str);
 				if(str == blockName)
-					index2 = index1;
+					selIndex = i;
 			}
 			// A missing block is shown with a marker suffix so the user sees it is undefined,
 			// except the "<Нет>" entry, which is shown as is.
-			if(index2 < 0 && blockName != null && blockName != "") {
+			if(selIndex < 0 && blockName != null && blockName != "") {
 				if(blockName == "<Нет>") {
 					WpfUtils.AddListSimple(cbox, blockName);
 				} else {
 					WpfUtils.AddListSimple(cbox, blockName + " <Блок не определен!>");
 				}
-				// The extra row is placed after all host blocks, at index index1.
-				index2 = index1;
+				// The extra row is placed after all host blocks, at index i.
+				selIndex = i;
 			}
-			int num3 = cbox.Items.Count;
-			if(num3 < 1)
+			int itemCount = cbox.Items.Count;
+			if(itemCount < 1)
 				return;
-			if(index2 < 0)
-				index2 = 0;
-			if(index2 > num3 - 1)
-				index2 = num3 - 1;
-			cbox.SelectedIndex = index2;
+			if(selIndex < 0)
+				selIndex = 0;
+			if(selIndex > itemCount - 1)
+				selIndex = itemCount - 1;
+			cbox.SelectedIndex = selIndex;
 		}
 		public override void getControlValue() {
 			if(cbox == null)
@@ -685,7 +685,7 @@ namespace WpfExt {
 				return;
 			blockName = name;
 		}
-		protected virtual string BlockFromIndex(ref int ret, int num) {
+		protected virtual string BlockFromIndex(ref int ret, int index) {
 			ret = Utils.ecError;
 			return null;
 		}
@@ -697,10 +697,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is Selector) {
-				cbox = (Selector)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is Selector) {
+				cbox = (Selector)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddXRefBind " + name);
@@ -718,32 +718,32 @@ namespace WpfExt {
 			// Row 0 means a detached reference and maps to an empty blockName; host references
 			// start at row 1.
 			WpfUtils.AddListSimple(cbox, "<Нет>");
-			int num1 = 0;
-			int index1;
-			for(index1 = 0; true; ++index1) {
+			int selIndex = 0;
+			int i;
+			for(i = 0; true; ++i) {
 				int ret = Utils.ecError;
-				string str = XrefFromIndex(ref ret, index1);
+				string str = XrefFromIndex(ref ret, i);
 				if(ret != Utils.ecNorm || str == null)
 					break;
 				WpfUtils.AddListSimple(cbox, str);
 				if(str == blockName)
-					num1 = index1 + 1;
+					selIndex = i + 1;
 			}
 			// A stored name the host does not list is kept visible with a detached-reference
 			// suffix and selected.
-			if(num1 <= 0 && blockName != null && blockName != "")
+			if(selIndex <= 0 && blockName != null && blockName != "")
 			{
 				WpfUtils.AddListSimple(cbox, blockName + " <Ссылка отсоединена!>");
-				num1 = index1 + 1;
+				selIndex = i + 1;
 			}
-			int num3 = cbox.Items.Count;
-			if(num3 < 1)
+			int itemCount = cbox.Items.Count;
+			if(itemCount < 1)
 				return;
-			if(num1 < 0)
-				num1 = 0;
-			if(num1 > num3 - 1)
-				num1 = num3 - 1;
-			cbox.SelectedIndex = num1;
+			if(selIndex < 0)
+				selIndex = 0;
+			if(selIndex > itemCount - 1)
+				selIndex = itemCount - 1;
+			cbox.SelectedIndex = selIndex;
 		}
 		// нуль соответствует отсоединенной врезке
 		public override void getControlValue() {
@@ -751,22 +751,22 @@ namespace WpfExt {
 				return;
 			if(cbox.Items.Count < 1)
 				return;
-			int index1 = cbox.SelectedIndex;
-			if(index1 < 0)
-				index1 = 0;
-			if( index1 == 0 ) {
+			int selIndex = cbox.SelectedIndex;
+			if(selIndex < 0)
+				selIndex = 0;
+			if( selIndex == 0 ) {
 				blockName = "";
 				return;
 			}
 			int ret = Utils.ecError;
 			// Reading back the appended detached row fails the lookup, so blockName keeps its
 			// stored value.
-			string name1 = XrefFromIndex(ref ret, index1 - 1);
-			if(ret != Utils.ecNorm || name1 == null)
+			string xref = XrefFromIndex(ref ret, selIndex - 1);
+			if(ret != Utils.ecNorm || xref == null)
 				return;
-			blockName = name1;
+			blockName = xref;
 		}
-		protected virtual string XrefFromIndex(ref int ret, int num) {
+		protected virtual string XrefFromIndex(ref int ret, int index) {
 			ret = Utils.ecError;
 			return null;
 		}
@@ -778,10 +778,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is System.Windows.Controls.CheckBox) {
-				cbox = (System.Windows.Controls.CheckBox)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is System.Windows.Controls.CheckBox) {
+				cbox = (System.Windows.Controls.CheckBox)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddToggleBind " + name);
@@ -831,15 +831,15 @@ namespace WpfExt {
 				return Utils.ecError;
 			}
 			for(int i = 1; i <= buttonCount; i++) {
-				object object1;
+				object element;
 				string numberStr = baseName + i;
-				object1 = control.FindName(numberStr);
+				element = control.FindName(numberStr);
 				// Any missing button fails the whole group, but buttons found before it stay in
 				// the list.
-				if(object1 != null && object1 is System.Windows.Controls.RadioButton) {
+				if(element != null && element is System.Windows.Controls.RadioButton) {
 					// The list is never cleared, so calling fieldInit twice appends the buttons
 					// again and the count no longer matches buttonCount.
-					buttonList.Add((System.Windows.Controls.RadioButton)object1);
+					buttonList.Add((System.Windows.Controls.RadioButton)element);
 					continue;
 				}
 				Utils.ErrorMessage("AddRadioButtonBind " + numberStr);
@@ -856,13 +856,13 @@ namespace WpfExt {
 		public override void setControlValue() {
 			if(buttonList == null)
 				return;
-			int num1 = buttonList.Count;
-			if(num1 < 1)
+			int itemCount = buttonList.Count;
+			if(itemCount < 1)
 				return;
 			if(value < 0)
 				value = 0;
-			if(value > num1 - 1)
-				value = num1 - 1;
+			if(value > itemCount - 1)
+				value = itemCount - 1;
 			// Only the chosen button is checked; the others are expected to clear through their
 			// shared WPF group.
 			buttonList[value].IsChecked = new bool?(true);
@@ -872,10 +872,10 @@ namespace WpfExt {
 			value = 0;
 			if(buttonList == null)
 				return;
-			int num1 = buttonList.Count;
-			if(num1 < 1)
+			int itemCount = buttonList.Count;
+			if(itemCount < 1)
 				return;
-			for(int index = 0; index < num1; ++index) {
+			for(int index = 0; index < itemCount; ++index) {
 				if( buttonList[index].IsChecked == true) {
 					value = index;
 					break;
@@ -890,10 +890,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is System.Windows.Controls.Label) {
-				label = (System.Windows.Controls.Label)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is System.Windows.Controls.Label) {
+				label = (System.Windows.Controls.Label)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("AddLabelBind " + name);
@@ -916,13 +916,13 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
+			object element;
+			element = control.FindName(name);
 			// Any Control is accepted because only IsEnabled is used.
-			if(object1 != null && object1 is Control)
+			if(element != null && element is Control)
 			{
 				// то, что мы с ним делаем - заведомо доступно как Control
-				ctrl = (Control)object1;
+				ctrl = (Control)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("BindEnable " + name);
@@ -944,10 +944,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is Control) {
-				ctrl = (Control)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is Control) {
+				ctrl = (Control)element;
 				return Utils.ecNorm;
 			}
 			Utils.ErrorMessage("BindFocus " + name);
@@ -980,10 +980,10 @@ namespace WpfExt {
 		protected string name;
 
 		public override int fieldInit(Control control) {
-			object object1;
-			object1 = control.FindName(name);
-			if(object1 != null && object1 is TextBox) {
-				textbox = (TextBox)object1;
+			object element;
+			element = control.FindName(name);
+			if(element != null && element is TextBox) {
+				textbox = (TextBox)element;
 				// The stored distance is formatted once here and reused until the user enters a
 				// different text.
 				valueAsString = PkToString(dist, prec);
@@ -1006,17 +1006,17 @@ namespace WpfExt {
 				return;
 			if(textbox.Text == valueAsString)
 				return;
-			double dist1 = 0.0;
-			if(StringToPk(ref dist1, textbox.Text) != Utils.ecNorm)
+			double parsed = 0.0;
+			if(StringToPk(ref parsed, textbox.Text) != Utils.ecNorm)
 				return;
-			dist = dist1;
-			valueAsString = PkToString(dist1, prec);
+			dist = parsed;
+			valueAsString = PkToString(parsed, prec);
 		}
 		public override bool testControlValue(bool errMessage) {
 			if(textbox == null)
 				return false;
-			double dist1 = 0.0;
-			if(StringToPk(ref dist1, textbox.Text) == Utils.ecNorm) {
+			double parsed = 0.0;
+			if(StringToPk(ref parsed, textbox.Text) == Utils.ecNorm) {
 				return true;
 			}
 			if(errMessage)
