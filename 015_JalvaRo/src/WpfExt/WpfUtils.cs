@@ -57,9 +57,9 @@ namespace WpfExt
 	        color.B = (byte)Blue;
 	        Color color1 = new Color();
 	        color1.A = 255;
-	        color1.R = (byte)0;
-	        color1.G = (byte)0;
-	        color1.B = (byte)0;
+	        color1.R = 0;
+	        color1.G = 0;
+	        color1.B = 0;
 	        Rectangle rect = new Rectangle();
 	        rect.Stroke = new SolidColorBrush(color1);
 	        rect.StrokeThickness = 1;
@@ -94,9 +94,9 @@ namespace WpfExt
 
 	        Color color1 = new Color();
 	        color1.A = 255;
-	        color1.R = (byte)0;
-	        color1.G = (byte)0;
-	        color1.B = (byte)0;
+	        color1.R = 0;
+	        color1.G = 0;
+	        color1.B = 0;
 	        Rectangle rect1 = new Rectangle();
 	        rect1.Height = w;
 	        rect1.Width = width;
@@ -105,9 +105,9 @@ namespace WpfExt
 
 	        Color color = new Color();
 	        color.A = 0;
-	        color.R = (byte)255;
-	        color.G = (byte)255;
-	        color.B = (byte)255;
+	        color.R = 255;
+	        color.G = 255;
+	        color.B = 255;
 	        Rectangle rect = new Rectangle();
 	        rect.Height = size;
 	        rect.Width = 1;
