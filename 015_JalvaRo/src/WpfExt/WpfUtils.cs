@@ -55,13 +55,13 @@ namespace WpfExt
 	        color.R = (byte)Red;
 	        color.G = (byte)Green;
 	        color.B = (byte)Blue;
-	        Color color1 = new Color();
-	        color1.A = 255;
-	        color1.R = 0;
-	        color1.G = 0;
-	        color1.B = 0;
+	        Color borderColor = new Color();
+	        borderColor.A = 255;
+	        borderColor.R = 0;
+	        borderColor.G = 0;
+	        borderColor.B = 0;
 	        Rectangle rect = new Rectangle();
-	        rect.Stroke = new SolidColorBrush(color1);
+	        rect.Stroke = new SolidColorBrush(borderColor);
 	        rect.StrokeThickness = 1;
 	        rect.Height = size;
 	        rect.Width = size;
@@ -92,16 +92,16 @@ namespace WpfExt
 	        double w = weight * koef;
 	        if (w < 1) w = 1;
 
-	        Color color1 = new Color();
-	        color1.A = 255;
-	        color1.R = 0;
-	        color1.G = 0;
-	        color1.B = 0;
-	        Rectangle rect1 = new Rectangle();
-	        rect1.Height = w;
-	        rect1.Width = width;
-	        rect1.Margin = new Thickness(3, 1, 3, 1);
-	        rect1.Fill = new SolidColorBrush(color1);
+	        Color lineColor = new Color();
+	        lineColor.A = 255;
+	        lineColor.R = 0;
+	        lineColor.G = 0;
+	        lineColor.B = 0;
+	        Rectangle lineRect = new Rectangle();
+	        lineRect.Height = w;
+	        lineRect.Width = width;
+	        lineRect.Margin = new Thickness(3, 1, 3, 1);
+	        lineRect.Fill = new SolidColorBrush(lineColor);
 
 	        Color color = new Color();
 	        color.A = 0;
@@ -121,7 +121,7 @@ namespace WpfExt
 	        label.Content = item;
 	        StackPanel panel = new StackPanel();
 	        panel.Orientation = Orientation.Horizontal;
-	        panel.Children.Add(rect1);
+	        panel.Children.Add(lineRect);
 	        panel.Children.Add(label);
 	        panel.Children.Add(rect);
 	        list.Items.Add(panel);
@@ -175,29 +175,29 @@ namespace WpfExt
                     if (str == null) continue;
                     if (str == "") continue;
                     if (str == " ") continue;
-                    RowDefinition row1 = new RowDefinition();
+                    RowDefinition row = new RowDefinition();
                     if (str == "auto")
                     {
-                        row1.Height = new GridLength(1, GridUnitType.Auto);
+                        row.Height = new GridLength(1, GridUnitType.Auto);
                     }
                     else if (str == "*")
                     {
-                        row1.Height = new GridLength(1, GridUnitType.Star);
+                        row.Height = new GridLength(1, GridUnitType.Star);
                     }
                     else if (str.Contains("*"))
                     {
-                        string str2 = str.Replace("*", "");
+                        string starCount = str.Replace("*", "");
                         int dlina;
-                        if (!Int32.TryParse(str2, out dlina)) continue;
-                        row1.Height = new GridLength(dlina, GridUnitType.Star);
+                        if (!Int32.TryParse(starCount, out dlina)) continue;
+                        row.Height = new GridLength(dlina, GridUnitType.Star);
                     }
                     else
                     {
                         int dlina;
                         if (!Int32.TryParse(str, out dlina)) continue;
-                        row1.Height = new GridLength(dlina, GridUnitType.Pixel);
+                        row.Height = new GridLength(dlina, GridUnitType.Pixel);
                     }
-                    this.RowDefinitions.Add(row1);
+                    this.RowDefinitions.Add(row);
                 }
             }
         }
@@ -214,29 +214,29 @@ namespace WpfExt
                     if (str == null) continue;
                     if (str == "") continue;
                     if (str == " ") continue;
-                    ColumnDefinition column1 = new ColumnDefinition();
+                    ColumnDefinition column = new ColumnDefinition();
                     if (str == "auto")
                     {
-                        column1.Width = new GridLength(1, GridUnitType.Auto);
+                        column.Width = new GridLength(1, GridUnitType.Auto);
                     }
                     else if (str == "*")
                     {
-                        column1.Width = new GridLength(1, GridUnitType.Star);
+                        column.Width = new GridLength(1, GridUnitType.Star);
                     }
                     else if (str.Contains("*"))
                     {
-                        string str2 = str.Replace("*", "");
+                        string starCount = str.Replace("*", "");
                         int dlina;
-                        if (!Int32.TryParse(str2, out dlina)) continue;
-                        column1.Width = new GridLength(dlina, GridUnitType.Star);
+                        if (!Int32.TryParse(starCount, out dlina)) continue;
+                        column.Width = new GridLength(dlina, GridUnitType.Star);
                     }
                     else
                     {
                         int dlina;
                         if (!Int32.TryParse(str, out dlina)) continue;
-                        column1.Width = new GridLength(dlina, GridUnitType.Pixel);
+                        column.Width = new GridLength(dlina, GridUnitType.Pixel);
                     }
-                    this.ColumnDefinitions.Add(column1);
+                    this.ColumnDefinitions.Add(column);
                 }
             }
         }
@@ -293,14 +293,14 @@ namespace WpfExt
             {
                 string[] strs = value.Split(',');
                 if (strs.Length != 2) return;
-                string str1 = strs[0];
-                string str2 = strs[1];
-                int row1;
-                if (!Int32.TryParse(str1, out row1)) return;
-                int col1;
-                if (!Int32.TryParse(str2, out col1)) return;
-                System.Windows.Controls.Grid.SetRow(this, row1);
-                System.Windows.Controls.Grid.SetColumn(this, col1);
+                string rowText = strs[0];
+                string colText = strs[1];
+                int row;
+                if (!Int32.TryParse(rowText, out row)) return;
+                int col;
+                if (!Int32.TryParse(colText, out col)) return;
+                System.Windows.Controls.Grid.SetRow(this, row);
+                System.Windows.Controls.Grid.SetColumn(this, col);
             }
         }
     }
@@ -337,14 +337,14 @@ namespace WpfExt
             {
                 string[] strs = value.Split(',');
                 if (strs.Length != 2) return;
-                string str1 = strs[0];
-                string str2 = strs[1];
-                int row1;
-                if (!Int32.TryParse(str1, out row1)) return;
-                int col1;
-                if (!Int32.TryParse(str2, out col1)) return;
-                System.Windows.Controls.Grid.SetRow(this, row1);
-                System.Windows.Controls.Grid.SetColumn(this, col1);
+                string rowText = strs[0];
+                string colText = strs[1];
+                int row;
+                if (!Int32.TryParse(rowText, out row)) return;
+                int col;
+                if (!Int32.TryParse(colText, out col)) return;
+                System.Windows.Controls.Grid.SetRow(this, row);
+                System.Windows.Controls.Grid.SetColumn(this, col);
             }
         }
     }
