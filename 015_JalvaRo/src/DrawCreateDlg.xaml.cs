@@ -25,9 +25,9 @@ namespace JalvaRo {
             // LFamily3..LFamily6.
             for (int i = rows + 1; i <= maxRows; i++)
             {
-                string num = (i - 1).ToString();
-                setCollapse(this.FindName("LPost" + num));
-                setCollapse(this.FindName("LFamily" + num));
+                string suffix = (i - 1).ToString();
+                setCollapse(this.FindName("LPost" + suffix));
+                setCollapse(this.FindName("LFamily" + suffix));
             }
         }
 
@@ -37,20 +37,20 @@ namespace JalvaRo {
             if (rows < 1 || rows >= maxRows) return;
             for (int i = rows + 1; i <= maxRows; i++)
             {
-                string num = (i - 1).ToString();
-                setCollapse(this.FindName("IPost" + num));
-                setCollapse(this.FindName("IFamily" + num));
+                string suffix = (i - 1).ToString();
+                setCollapse(this.FindName("IPost" + suffix));
+                setCollapse(this.FindName("IFamily" + suffix));
             }
         }
         
         /// <summary>
         /// Names that are missing or are not a Control are skipped without error.
         /// </summary>
-        private void setCollapse(Object obj)
+        private void setCollapse(Object element)
         {
-            if (obj == null) return;
-            if (obj is Control)
-                (obj as Control).Visibility = System.Windows.Visibility.Collapsed;
+            if (element == null) return;
+            if (element is Control)
+                (element as Control).Visibility = System.Windows.Visibility.Collapsed;
         }
         
         private void Window_Loaded(object sender, RoutedEventArgs e) {
