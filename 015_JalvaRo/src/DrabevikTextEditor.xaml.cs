@@ -30,7 +30,7 @@ namespace JalvaRo
         /// WinForms font sizes are in points and WPF sizes are in 1/96-inch units, so the ratio is
         /// 96/72; for example, 12 pt becomes a WPF size of 16.
         /// </summary>
-        const double fontSizeFactor = (double)4 / (double)3;
+        const double fontSizeFactor = 4.0 / 3.0;
 
         string filePath = "";
         public DrabevikTextEditor(string FilePath)
