@@ -276,7 +276,7 @@ namespace JalvaRo {
         void writeField(Control control, string fieldName, double value) {
             // A null control leaves the form untouched.
             if (control == null) return;
-            Object obj = (Object)control.FindName(fieldName);
+            Object obj = control.FindName(fieldName);
             if (obj != null && obj is TextBox) {
                 ((TextBox)obj).Text = Utils.doubleToString(value, 3);
             }
@@ -285,7 +285,7 @@ namespace JalvaRo {
         // Заполняет поля формы с панели (ControlElement).
         void writeField(Control control, string fieldName, int value) {
             if (control == null) return;
-            Object obj = (Object)control.FindName(fieldName);
+            Object obj = control.FindName(fieldName);
             if (obj != null && obj is TextBox) {
                 ((TextBox)obj).Text = value.ToString();
             }
@@ -294,7 +294,7 @@ namespace JalvaRo {
         // Заполняет поля формы с панели (ControlElement).
         void writeField(Control control, string fieldName, bool value) {
             if (control == null) return;
-            Object obj = (Object)control.FindName(fieldName);
+            Object obj = control.FindName(fieldName);
             if (obj != null && obj is CheckBox) {
                 ((CheckBox)obj).IsChecked = value;
             }
@@ -305,7 +305,7 @@ namespace JalvaRo {
             if (control == null) {
                 return Utils.ecError;
             }
-            Object obj = (Object)control.FindName(fieldName);
+            Object obj = control.FindName(fieldName);
             if (obj != null && obj is TextBox) {
                 string str = ((TextBox)obj).Text;
 
@@ -338,7 +338,7 @@ namespace JalvaRo {
             if (control == null) {
                 return Utils.ecError;
             }
-            Object obj = (Object)control.FindName(fieldName);
+            Object obj = control.FindName(fieldName);
             if (obj != null && obj is TextBox) {
                 TextBox tb = (TextBox)obj;
                 int val = 0;
@@ -355,7 +355,7 @@ namespace JalvaRo {
             if (control == null) {
                 return Utils.ecError;
             }
-            Object obj = (Object)control.FindName(fieldName);
+            Object obj = control.FindName(fieldName);
             if (obj != null && obj is CheckBox) {
                 CheckBox et = (CheckBox)obj;
                 // A null (indeterminate) IsChecked is read as false.
