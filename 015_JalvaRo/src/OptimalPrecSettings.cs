@@ -276,27 +276,27 @@ namespace JalvaRo {
         void writeField(Control control, string fieldName, double value) {
             // A null control leaves the form untouched.
             if (control == null) return;
-            Object obj = control.FindName(fieldName);
-            if (obj != null && obj is TextBox) {
-                ((TextBox)obj).Text = Utils.doubleToString(value, 3);
+            Object field = control.FindName(fieldName);
+            if (field != null && field is TextBox) {
+                ((TextBox)field).Text = Utils.doubleToString(value, 3);
             }
         }
 
         // Заполняет поля формы с панели (ControlElement).
         void writeField(Control control, string fieldName, int value) {
             if (control == null) return;
-            Object obj = control.FindName(fieldName);
-            if (obj != null && obj is TextBox) {
-                ((TextBox)obj).Text = value.ToString();
+            Object field = control.FindName(fieldName);
+            if (field != null && field is TextBox) {
+                ((TextBox)field).Text = value.ToString();
             }
         }
 
         // Заполняет поля формы с панели (ControlElement).
         void writeField(Control control, string fieldName, bool value) {
             if (control == null) return;
-            Object obj = control.FindName(fieldName);
-            if (obj != null && obj is CheckBox) {
-                ((CheckBox)obj).IsChecked = value;
+            Object field = control.FindName(fieldName);
+            if (field != null && field is CheckBox) {
+                ((CheckBox)field).IsChecked = value;
             }
         }
 
@@ -305,9 +305,9 @@ namespace JalvaRo {
             if (control == null) {
                 return Utils.ecError;
             }
-            Object obj = control.FindName(fieldName);
-            if (obj != null && obj is TextBox) {
-                string str = ((TextBox)obj).Text;
+            Object field = control.FindName(fieldName);
+            if (field != null && field is TextBox) {
+                string str = ((TextBox)field).Text;
 
                 //v.7.3.1 - специальная процедура для УГЛА - исправление ошибок ввода строки
                 if (fieldName == "AngDelta") {
@@ -338,9 +338,9 @@ namespace JalvaRo {
             if (control == null) {
                 return Utils.ecError;
             }
-            Object obj = control.FindName(fieldName);
-            if (obj != null && obj is TextBox) {
-                TextBox tb = (TextBox)obj;
+            Object field = control.FindName(fieldName);
+            if (field != null && field is TextBox) {
+                TextBox tb = (TextBox)field;
                 int val = 0;
                 if (Utils.stringToInteger(ref val, tb.Text) == Utils.ecNorm) {
                     value = val;
@@ -355,11 +355,11 @@ namespace JalvaRo {
             if (control == null) {
                 return Utils.ecError;
             }
-            Object obj = control.FindName(fieldName);
-            if (obj != null && obj is CheckBox) {
-                CheckBox et = (CheckBox)obj;
+            Object field = control.FindName(fieldName);
+            if (field != null && field is CheckBox) {
+                CheckBox checkBox = (CheckBox)field;
                 // A null (indeterminate) IsChecked is read as false.
-                value = (et.IsChecked == true);
+                value = (checkBox.IsChecked == true);
                 return Utils.ecNorm;
             }
             return Utils.ecError;
