@@ -37,10 +37,10 @@ namespace JalvaRo
         /// <summary>
         /// Ignores names that are not found or that do not resolve to a Control.
         /// </summary>
-        private void setCollapse(Object obj)
+        private void setCollapse(Object element)
         {
-            if (obj == null) return;
-            if (obj is Control) ((Control)obj).Visibility = System.Windows.Visibility.Collapsed;
+            if (element == null) return;
+            if (element is Control) ((Control)element).Visibility = System.Windows.Visibility.Collapsed;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)

@@ -44,11 +44,11 @@ namespace JalvaRo {
       // Index 0 is the standard plan type: it hides the minimum rumb field and shows the height,
       // kilometre mark and domer calculation options; other indices do the reverse.
       var isStd = this.PodvalPlanType.SelectedIndex == 0;
-      var vis1 = isStd ? Visibility.Collapsed : Visibility.Visible;
-      var vis2 = isStd ? Visibility.Visible : Visibility.Collapsed;
+      var otherVis = isStd ? Visibility.Collapsed : Visibility.Visible;
+      var stdVis = isStd ? Visibility.Visible : Visibility.Collapsed;
 
       this.PlanMinRumb.Visibility =
-        this.PlanMinRumbLabel.Visibility = vis1;
+        this.PlanMinRumbLabel.Visibility = otherVis;
 
       this.PlanHpov.Visibility =
         this.PlanHpovLabel.Visibility =
@@ -57,7 +57,7 @@ namespace JalvaRo {
         this.KmMarkGroup.Visibility =
         this.SimpAng.Visibility =
         this.PodvalPlanEndLenTrim.Visibility =
-        this.DomerCalcGroup.Visibility = vis2;
+        this.DomerCalcGroup.Visibility = stdVis;
     }
   }
 }
