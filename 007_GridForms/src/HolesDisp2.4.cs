@@ -13,7 +13,7 @@ namespace GridForms
 	public partial class HolesDisp2 : System.Windows.Forms.Form
 	{
     /// <summary>
-    /// Метод производит переиндексацию существующих записей для списка скважин.
+    /// Метод производит переиндексацию существующих записей для списка уровней воды.
     /// </summary>
     private void renumberRows_2()
     {
@@ -32,7 +32,7 @@ namespace GridForms
     }
 
     /// <summary>
-    /// Метод производит переиндексацию существующих записей для списка ВЭЗов.
+    /// Метод производит переиндексацию существующих записей для списка опробования.
     /// </summary>
     private void renumberRows_3()
     {
