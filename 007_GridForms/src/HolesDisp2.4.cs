@@ -25,7 +25,7 @@ namespace GridForms
       {
         if (!rowIsEmpty_2(num_3))
         {
-          c1FlexGrid3.SetData(num_3, 0, (object) num_2);
+          c1FlexGrid3.SetData(num_3, 0, num_2);
           ++num_2;
         }
       }
@@ -42,7 +42,7 @@ namespace GridForms
       {
         if (!rowIsEmpty_3(num_5))
         {
-          c1FlexGrid4.SetData(num_5, 0, (object) num_4);
+          c1FlexGrid4.SetData(num_5, 0, num_4);
           ++num_4;
         }
       }
