@@ -106,9 +106,9 @@ namespace GridForms
             }
             else
             {
-                string text1 = this.DBfile;
-                text1 = text1.Trim();
-                if ((text1.Length <= 0) || !File.Exists(text1))
+                string dbFile = this.DBfile;
+                dbFile = dbFile.Trim();
+                if ((dbFile.Length <= 0) || !File.Exists(dbFile))
                 {
                     MessageBox.Show("Файл базы данных по скважинам не найден",
                         "Ошибка поиска базы данных",
@@ -146,9 +146,9 @@ namespace GridForms
             }
             else
             {
-                string text1 = this.DBRGEfile;
-                text1 = text1.Trim();
-                if ((text1.Length <= 0) || !File.Exists(text1))
+                string rgeDbFile = this.DBRGEfile;
+                rgeDbFile = rgeDbFile.Trim();
+                if ((rgeDbFile.Length <= 0) || !File.Exists(rgeDbFile))
                 {
                     MessageBox.Show("Файл базы данных рабочего перечня РГЭ не найден",
                         "Ошибка поиска базы данных",

@@ -54,20 +54,20 @@ namespace GridForms
 			{
 				return;
 			}
-			string text = "";
-			double num = 0.0;
-			bool bool_ = false;
-			bool bool_2 = false;
-			double num2 = 0.0;
-			double num3 = 0.0;
+			string projPicket = "";
+			double projPlus = 0.0;
+			bool inCorridor = false;
+			bool inGeo = false;
+			double projDist = 0.0;
+			double projOtm = 0.0;
 			// If project data cannot be found for the hole in column 1, the form stays open and
 			// nothing is set.
-			if (!getProjData(Convert.ToString(c1FlexGrid1.GetData(c1FlexGrid1.Row, 1)), ref num2, ref text, ref num, ref bool_, ref bool_2, ref num3))
+			if (!getProjData(Convert.ToString(c1FlexGrid1.GetData(c1FlexGrid1.Row, 1)), ref projDist, ref projPicket, ref projPlus, ref inCorridor, ref inGeo, ref projOtm))
 			{
 				return;
 			}
 			obozn = Convert.ToString(c1FlexGrid1.GetData(c1FlexGrid1.Row, 1));
-			dist = num2;
+			dist = projDist;
 			exitCode = 3;
 			saveGrid();
 			savedTopRow = c1FlexGrid1.TopRow;
@@ -515,53 +515,53 @@ namespace GridForms
 			// The loop walks backward so a row moved to the end is not visited again. Rows above
 			// the current index keep their positions, so the empty rows gather at the bottom in a
 			// single pass.
-			for (int num = c1FlexGrid1.Rows.Count - 1; num > 0; num--)
+			for (int row = c1FlexGrid1.Rows.Count - 1; row > 0; row--)
 			{
 				// A row that is already last is left in place; moving it onto itself would do
 				// nothing useful.
-				if (rowIsEmpty(num) && num < c1FlexGrid1.Rows.Count - 1)
+				if (rowIsEmpty(row) && row < c1FlexGrid1.Rows.Count - 1)
 				{
-					c1FlexGrid1.Rows.Move(num, c1FlexGrid1.Rows.Count - 1);
+					c1FlexGrid1.Rows.Move(row, c1FlexGrid1.Rows.Count - 1);
 				}
 			}
 		}
 
 		private void moveEmptyRows_1()
 		{
-			for (int num = c1FlexGrid2.Rows.Count - 1; num > 0; num--)
+			for (int row = c1FlexGrid2.Rows.Count - 1; row > 0; row--)
 			{
-				if (rowIsEmpty_1(num) && num < c1FlexGrid2.Rows.Count - 1)
+				if (rowIsEmpty_1(row) && row < c1FlexGrid2.Rows.Count - 1)
 				{
-					c1FlexGrid2.Rows.Move(num, c1FlexGrid2.Rows.Count - 1);
+					c1FlexGrid2.Rows.Move(row, c1FlexGrid2.Rows.Count - 1);
 				}
 			}
 		}
 
 		private void moveEmptyRows_2()
 		{
-			for (int num = c1FlexGrid3.Rows.Count - 1; num > 0; num--)
+			for (int row = c1FlexGrid3.Rows.Count - 1; row > 0; row--)
 			{
-				if (rowIsEmpty_2(num) && num < c1FlexGrid3.Rows.Count - 1)
+				if (rowIsEmpty_2(row) && row < c1FlexGrid3.Rows.Count - 1)
 				{
-					c1FlexGrid3.Rows.Move(num, c1FlexGrid3.Rows.Count - 1);
+					c1FlexGrid3.Rows.Move(row, c1FlexGrid3.Rows.Count - 1);
 				}
 			}
 		}
 
 		private void moveEmptyRows_3()
 		{
-			for (int num = c1FlexGrid4.Rows.Count - 1; num > 0; num--)
+			for (int row = c1FlexGrid4.Rows.Count - 1; row > 0; row--)
 			{
-				if (rowIsEmpty_3(num) && num < c1FlexGrid4.Rows.Count - 1)
+				if (rowIsEmpty_3(row) && row < c1FlexGrid4.Rows.Count - 1)
 				{
-					c1FlexGrid4.Rows.Move(num, c1FlexGrid4.Rows.Count - 1);
+					c1FlexGrid4.Rows.Move(row, c1FlexGrid4.Rows.Count - 1);
 				}
 			}
 		}
 
 		private void renumberRows()
 		{
-			int num = 1;
+			int number = 1;
 			for (int i = 1; i < c1FlexGrid1.Rows.Count; i++)
 			{
 				if (!menu_filter.Checked || c1FlexGrid1.Rows[i].Visible)
@@ -571,8 +571,8 @@ namespace GridForms
 					// column 0, with no gaps.
 					if (!rowIsEmpty(i) && c1FlexGrid1.Rows[i].Visible)
 					{
-						c1FlexGrid1.SetData(i, 0, num);
-						num++;
+						c1FlexGrid1.SetData(i, 0, number);
+						number++;
 					}
 				}
 			}
@@ -580,15 +580,15 @@ namespace GridForms
 
 		public void renumberRows_1()
 		{
-			int num = 1;
+			int number = 1;
 			for (int i = 1; i < c1FlexGrid2.Rows.Count; i++)
 			{
 				// Unlike the hole grid, visibility is ignored here, so hidden layer rows are
 				// numbered too.
 				if (!rowIsEmpty_1(i))
 				{
-					c1FlexGrid2.SetData(i, 0, num);
-					num++;
+					c1FlexGrid2.SetData(i, 0, number);
+					number++;
 				}
 			}
 		}

@@ -19,14 +19,14 @@ namespace GridForms
     {
       // Numbering starts at 1 and skips empty rows, so the visible numbers stay consecutive with
       // no gaps. Row 0 is the header and is never numbered.
-      int num_2 = 1;
+      int number = 1;
 
-      for (int num_3 = 1; num_3 < c1FlexGrid3.Rows.Count; num_3++)
+      for (int row = 1; row < c1FlexGrid3.Rows.Count; row++)
       {
-        if (!rowIsEmpty_2(num_3))
+        if (!rowIsEmpty_2(row))
         {
-          c1FlexGrid3.SetData(num_3, 0, num_2);
-          ++num_2;
+          c1FlexGrid3.SetData(row, 0, number);
+          ++number;
         }
       }
     }
@@ -36,14 +36,14 @@ namespace GridForms
     /// </summary>
     private void renumberRows_3()
     {
-      int num_4 = 1;
+      int number = 1;
 
-      for (int num_5 = 1; num_5 < c1FlexGrid4.Rows.Count; num_5++)
+      for (int row = 1; row < c1FlexGrid4.Rows.Count; row++)
       {
-        if (!rowIsEmpty_3(num_5))
+        if (!rowIsEmpty_3(row))
         {
-          c1FlexGrid4.SetData(num_5, 0, num_4);
-          ++num_4;
+          c1FlexGrid4.SetData(row, 0, number);
+          ++number;
         }
       }
     }
