@@ -312,13 +312,13 @@ namespace GridForms
       c1FlexGrid1.Focus();
     }
 
-    private void menuItem50_Click(object sender, EventArgs e)
+    private void menu_help_Click(object sender, EventArgs e)
     {
       HelpUtils hlpform = new HelpUtils();
       hlpform.ShowHelp(this);
     }
 
-    private void menuItem51_Click(object sender, EventArgs e)
+    private void menu_about_Click(object sender, EventArgs e)
     {
       AboutForm abform = new AboutForm();
       abform.ShowDialog();

@@ -67,8 +67,8 @@ namespace GridForms {
 		private System.Windows.Forms.MenuItem menuItem47;
 		public System.Windows.Forms.MenuItem menu_filter;
 		private System.Windows.Forms.MenuItem menuItem49;
-		private System.Windows.Forms.MenuItem menuItem50;
-		private System.Windows.Forms.MenuItem menuItem51;
+		private System.Windows.Forms.MenuItem menu_help;
+		private System.Windows.Forms.MenuItem menu_about;
 		private System.Windows.Forms.TabPage tabPage4;
 		private System.Windows.Forms.TabPage tabPage5;
 		private System.Windows.Forms.Panel panel1;

@@ -62,8 +62,8 @@ namespace GridForms
 			this.menuItem47 = new System.Windows.Forms.MenuItem();
 			this.menu_filter = new System.Windows.Forms.MenuItem();
 			this.menuItem49 = new System.Windows.Forms.MenuItem();
-			this.menuItem50 = new System.Windows.Forms.MenuItem();
-			this.menuItem51 = new System.Windows.Forms.MenuItem();
+			this.menu_help = new System.Windows.Forms.MenuItem();
+			this.menu_about = new System.Windows.Forms.MenuItem();
 			this.tab_holes = new System.Windows.Forms.TabControl();
 			this.tabPage4 = new System.Windows.Forms.TabPage();
 			this.c1FlexGrid1 = new C1.Win.C1FlexGrid.C1FlexGrid();
@@ -457,21 +457,21 @@ namespace GridForms
 			this.menuItem49.Enabled = true;
 			this.menuItem49.Index = 9;
 			this.menuItem49.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					   this.menuItem50,
-																					   this.menuItem51});
+																					   this.menu_help,
+																					   this.menu_about});
 			this.menuItem49.Text = "Справка";
 			// 
-			// menuItem50
+			// menu_help
 			// 
-			this.menuItem50.Index = 0;
-			this.menuItem50.Text = "Содержание";
-			this.menuItem50.Click += new System.EventHandler(this.menuItem50_Click);
+			this.menu_help.Index = 0;
+			this.menu_help.Text = "Содержание";
+			this.menu_help.Click += new System.EventHandler(this.menu_help_Click);
 			// 
-			// menuItem51
+			// menu_about
 			// 
-			this.menuItem51.Index = 1;
-			this.menuItem51.Text = "О программе...";
-			this.menuItem51.Click += new System.EventHandler(this.menuItem51_Click);
+			this.menu_about.Index = 1;
+			this.menu_about.Text = "О программе...";
+			this.menu_about.Click += new System.EventHandler(this.menu_about_Click);
 			// 
 			// tab_holes
 			// 
