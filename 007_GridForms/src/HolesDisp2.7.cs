@@ -84,12 +84,12 @@ namespace GridForms
       return false;
     }
 
-    private void tabPage4_Click(object sender, EventArgs e)
+    private void page_route_Click(object sender, EventArgs e)
     {
       c1FlexGrid1.Focus();
     }
 
-    private void tabPage5_Click(object sender, EventArgs e)
+    private void page_site_Click(object sender, EventArgs e)
     {
       c1FlexGrid1.Focus();
     }

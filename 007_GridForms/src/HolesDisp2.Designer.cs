@@ -98,16 +98,16 @@ namespace GridForms
             this.menu_help = new System.Windows.Forms.MenuItem();
             this.menu_about = new System.Windows.Forms.MenuItem();
             this.tab_holes = new System.Windows.Forms.TabControl();
-            this.tabPage4 = new System.Windows.Forms.TabPage();
+            this.page_route = new System.Windows.Forms.TabPage();
             this.c1FlexGrid1 = new C1.Win.C1FlexGrid.C1FlexGrid();
-            this.tabPage5 = new System.Windows.Forms.TabPage();
+            this.page_site = new System.Windows.Forms.TabPage();
             this.panel1 = new System.Windows.Forms.Panel();
             this.tab_lyto = new System.Windows.Forms.TabControl();
-            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.page_lyto = new System.Windows.Forms.TabPage();
             this.c1FlexGrid2 = new C1.Win.C1FlexGrid.C1FlexGrid();
-            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.page_water = new System.Windows.Forms.TabPage();
             this.c1FlexGrid3 = new C1.Win.C1FlexGrid.C1FlexGrid();
-            this.tabPage3 = new System.Windows.Forms.TabPage();
+            this.page_otbor = new System.Windows.Forms.TabPage();
             this.c1FlexGrid4 = new C1.Win.C1FlexGrid.C1FlexGrid();
             this.splitter1 = new System.Windows.Forms.Splitter();
             this.btnApply = new System.Windows.Forms.Button();
@@ -133,15 +133,15 @@ namespace GridForms
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.tab_holes.SuspendLayout();
-            this.tabPage4.SuspendLayout();
+            this.page_route.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid1)).BeginInit();
             this.panel1.SuspendLayout();
             this.tab_lyto.SuspendLayout();
-            this.tabPage1.SuspendLayout();
+            this.page_lyto.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid2)).BeginInit();
-            this.tabPage2.SuspendLayout();
+            this.page_water.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid3)).BeginInit();
-            this.tabPage3.SuspendLayout();
+            this.page_otbor.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid4)).BeginInit();
             this.box_dtype.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.c1TrueDBDropdown1)).BeginInit();
@@ -602,8 +602,8 @@ namespace GridForms
             // 
             // tab_holes
             // 
-            this.tab_holes.Controls.Add(this.tabPage4);
-            this.tab_holes.Controls.Add(this.tabPage5);
+            this.tab_holes.Controls.Add(this.page_route);
+            this.tab_holes.Controls.Add(this.page_site);
             this.tab_holes.Dock = System.Windows.Forms.DockStyle.Left;
             this.tab_holes.ItemSize = new System.Drawing.Size(49, 18);
             this.tab_holes.Location = new System.Drawing.Point(0, 0);
@@ -615,15 +615,15 @@ namespace GridForms
             this.tab_holes.SelectedIndexChanged += new System.EventHandler(this.tab_holes_SelectedIndexChanged);
             this.tab_holes.Enter += new System.EventHandler(this.tab_holes_Enter);
             // 
-            // tabPage4
+            // page_route
             // 
-            this.tabPage4.Controls.Add(this.c1FlexGrid1);
-            this.tabPage4.Location = new System.Drawing.Point(4, 22);
-            this.tabPage4.Name = "tabPage4";
-            this.tabPage4.Size = new System.Drawing.Size(488, 210);
-            this.tabPage4.TabIndex = 0;
-            this.tabPage4.Text = "Трасса";
-            this.tabPage4.Click += new System.EventHandler(this.tabPage4_Click);
+            this.page_route.Controls.Add(this.c1FlexGrid1);
+            this.page_route.Location = new System.Drawing.Point(4, 22);
+            this.page_route.Name = "page_route";
+            this.page_route.Size = new System.Drawing.Size(488, 210);
+            this.page_route.TabIndex = 0;
+            this.page_route.Text = "Трасса";
+            this.page_route.Click += new System.EventHandler(this.page_route_Click);
             // 
             // c1FlexGrid1
             // 
@@ -642,15 +642,15 @@ namespace GridForms
             this.c1FlexGrid1.StyleInfo = resources.GetString("c1FlexGrid1.StyleInfo");
             this.c1FlexGrid1.TabIndex = 2;
             // 
-            // tabPage5
+            // page_site
             // 
-            this.tabPage5.Location = new System.Drawing.Point(4, 22);
-            this.tabPage5.Name = "tabPage5";
-            this.tabPage5.Size = new System.Drawing.Size(488, 210);
-            this.tabPage5.TabIndex = 1;
-            this.tabPage5.Text = "Площадка";
-            this.tabPage5.Visible = false;
-            this.tabPage5.Click += new System.EventHandler(this.tabPage5_Click);
+            this.page_site.Location = new System.Drawing.Point(4, 22);
+            this.page_site.Name = "page_site";
+            this.page_site.Size = new System.Drawing.Size(488, 210);
+            this.page_site.TabIndex = 1;
+            this.page_site.Text = "Площадка";
+            this.page_site.Visible = false;
+            this.page_site.Click += new System.EventHandler(this.page_site_Click);
             // 
             // panel1
             // 
@@ -665,9 +665,9 @@ namespace GridForms
             // 
             // tab_lyto
             // 
-            this.tab_lyto.Controls.Add(this.tabPage1);
-            this.tab_lyto.Controls.Add(this.tabPage2);
-            this.tab_lyto.Controls.Add(this.tabPage3);
+            this.tab_lyto.Controls.Add(this.page_lyto);
+            this.tab_lyto.Controls.Add(this.page_water);
+            this.tab_lyto.Controls.Add(this.page_otbor);
             this.tab_lyto.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tab_lyto.Location = new System.Drawing.Point(499, 0);
             this.tab_lyto.Name = "tab_lyto";
@@ -678,14 +678,14 @@ namespace GridForms
             this.tab_lyto.SelectedIndexChanged += new System.EventHandler(this.tab_lyto_SelectedIndexChanged);
             this.tab_lyto.Enter += new System.EventHandler(this.tab_lyto_Enter);
             // 
-            // tabPage1
+            // page_lyto
             // 
-            this.tabPage1.Controls.Add(this.c1FlexGrid2);
-            this.tabPage1.Location = new System.Drawing.Point(4, 22);
-            this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Size = new System.Drawing.Size(321, 210);
-            this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "Литология";
+            this.page_lyto.Controls.Add(this.c1FlexGrid2);
+            this.page_lyto.Location = new System.Drawing.Point(4, 22);
+            this.page_lyto.Name = "page_lyto";
+            this.page_lyto.Size = new System.Drawing.Size(321, 210);
+            this.page_lyto.TabIndex = 0;
+            this.page_lyto.Text = "Литология";
             // 
             // c1FlexGrid2
             // 
@@ -717,15 +717,15 @@ namespace GridForms
             this.c1FlexGrid2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.c1FlexGrid2_KeyPress);
             this.c1FlexGrid2.Leave += new System.EventHandler(this.c1FlexGrid2_Leave);
             // 
-            // tabPage2
+            // page_water
             // 
-            this.tabPage2.Controls.Add(this.c1FlexGrid3);
-            this.tabPage2.Location = new System.Drawing.Point(4, 22);
-            this.tabPage2.Name = "tabPage2";
-            this.tabPage2.Size = new System.Drawing.Size(321, 210);
-            this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "Уровень воды";
-            this.tabPage2.Visible = false;
+            this.page_water.Controls.Add(this.c1FlexGrid3);
+            this.page_water.Location = new System.Drawing.Point(4, 22);
+            this.page_water.Name = "page_water";
+            this.page_water.Size = new System.Drawing.Size(321, 210);
+            this.page_water.TabIndex = 1;
+            this.page_water.Text = "Уровень воды";
+            this.page_water.Visible = false;
             // 
             // c1FlexGrid3
             // 
@@ -747,15 +747,15 @@ namespace GridForms
             this.c1FlexGrid3.StyleInfo = resources.GetString("c1FlexGrid3.StyleInfo");
             this.c1FlexGrid3.TabIndex = 13;
             // 
-            // tabPage3
+            // page_otbor
             // 
-            this.tabPage3.Controls.Add(this.c1FlexGrid4);
-            this.tabPage3.Location = new System.Drawing.Point(4, 22);
-            this.tabPage3.Name = "tabPage3";
-            this.tabPage3.Size = new System.Drawing.Size(321, 210);
-            this.tabPage3.TabIndex = 2;
-            this.tabPage3.Text = "Опробование";
-            this.tabPage3.Visible = false;
+            this.page_otbor.Controls.Add(this.c1FlexGrid4);
+            this.page_otbor.Location = new System.Drawing.Point(4, 22);
+            this.page_otbor.Name = "page_otbor";
+            this.page_otbor.Size = new System.Drawing.Size(321, 210);
+            this.page_otbor.TabIndex = 2;
+            this.page_otbor.Text = "Опробование";
+            this.page_otbor.Visible = false;
             // 
             // c1FlexGrid4
             // 
@@ -1062,15 +1062,15 @@ namespace GridForms
             this.Load += new System.EventHandler(this.HolesDisp2_Load);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.HolesDisp2_Layout);
             this.tab_holes.ResumeLayout(false);
-            this.tabPage4.ResumeLayout(false);
+            this.page_route.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid1)).EndInit();
             this.panel1.ResumeLayout(false);
             this.tab_lyto.ResumeLayout(false);
-            this.tabPage1.ResumeLayout(false);
+            this.page_lyto.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid2)).EndInit();
-            this.tabPage2.ResumeLayout(false);
+            this.page_water.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid3)).EndInit();
-            this.tabPage3.ResumeLayout(false);
+            this.page_otbor.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid4)).EndInit();
             this.box_dtype.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.c1TrueDBDropdown1)).EndInit();

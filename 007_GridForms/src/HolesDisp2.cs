@@ -69,13 +69,13 @@ namespace GridForms {
 		private System.Windows.Forms.MenuItem menuItem49;
 		private System.Windows.Forms.MenuItem menu_help;
 		private System.Windows.Forms.MenuItem menu_about;
-		private System.Windows.Forms.TabPage tabPage4;
-		private System.Windows.Forms.TabPage tabPage5;
+		private System.Windows.Forms.TabPage page_route;
+		private System.Windows.Forms.TabPage page_site;
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Splitter splitter1;
-		private System.Windows.Forms.TabPage tabPage1;
-		private System.Windows.Forms.TabPage tabPage2;
-		private System.Windows.Forms.TabPage tabPage3;
+		private System.Windows.Forms.TabPage page_lyto;
+		private System.Windows.Forms.TabPage page_water;
+		private System.Windows.Forms.TabPage page_otbor;
 		private System.Windows.Forms.Button btnApply;
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Button btnOK;
