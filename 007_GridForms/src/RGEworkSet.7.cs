@@ -146,7 +146,7 @@ namespace GridForms
             public bool pods;
             public string prim, hatch, giop;
         };
-        private void menuItem6_Click(object sender, EventArgs e)
+        private void menu_help_Click(object sender, EventArgs e)
         {
             HelpUtils tempHelpUtils = new HelpUtils();
             tempHelpUtils.ShowHelp(this);

@@ -35,7 +35,7 @@ namespace GridForms
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.MenuItem menuItem3;
         private System.Windows.Forms.MenuItem menuItem5;
-		private System.Windows.Forms.MenuItem menuItem6;
+		private System.Windows.Forms.MenuItem menu_help;
 		private System.Windows.Forms.MenuItem menuItem14;
 		private System.Windows.Forms.MenuItem menuItem15;
 		private System.Windows.Forms.MenuItem menuItem16;
@@ -183,7 +183,7 @@ namespace GridForms
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
 			this.menu_grunt = new System.Windows.Forms.MenuItem();
 			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menu_help = new System.Windows.Forms.MenuItem();
 			this.btn_replace = new System.Windows.Forms.Button();
 			this.btn_grunt = new System.Windows.Forms.Button();
 			this.menu_sort_name = new System.Windows.Forms.MenuItem();
@@ -290,7 +290,7 @@ namespace GridForms
             this.menu_grunt,
             this.menuItem5,
             this.menu_window,
-            this.menuItem6});
+            this.menu_help});
 			// 
 			// menuItem1
 			// 
@@ -380,11 +380,11 @@ namespace GridForms
             this.menu_sort_num});
 			this.menuItem5.Text = "Сортировка";
 			// 
-			// menuItem6
+			// menu_help
 			// 
-			this.menuItem6.Index = 7;
-			this.menuItem6.Text = "Справка";
-			this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+			this.menu_help.Index = 7;
+			this.menu_help.Text = "Справка";
+			this.menu_help.Click += new System.EventHandler(this.menu_help_Click);
 			// 
 			// btn_replace
 			// 
