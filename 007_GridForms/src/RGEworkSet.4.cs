@@ -222,33 +222,33 @@ namespace GridForms
 				}
 			}
 
-			int row2;
+			int insertedRow;
 
-			// Rows.Insert shifts the current row down, so row2 now addresses the inserted row and
-			// the old row moves to row2+1.
-			row2=parent.c1FlexGrid2.Row;
+			// Rows.Insert shifts the current row down, so insertedRow now addresses the inserted row and
+			// the old row moves to insertedRow+1.
+			insertedRow=parent.c1FlexGrid2.Row;
 			parent.c1FlexGrid2.Rows.Insert(parent.c1FlexGrid2.Row);
 
-			parent.c1FlexGrid2.Rows[row2].Height=-1;
-			parent.c1FlexGrid2.SetData(row2,0,parent.c1FlexGrid2.Rows.Count-1);			
-			parent.c1FlexGrid2.SetData(row2,2,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Naimen"));
-			parent.c1FlexGrid2.SetData(row2,3,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Number"));	
-			parent.c1FlexGrid2.SetData(row2,4,c1FlexGrid1.GetData(c1FlexGrid1.Row, "GIndex"));	
+			parent.c1FlexGrid2.Rows[insertedRow].Height=-1;
+			parent.c1FlexGrid2.SetData(insertedRow,0,parent.c1FlexGrid2.Rows.Count-1);			
+			parent.c1FlexGrid2.SetData(insertedRow,2,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Naimen"));
+			parent.c1FlexGrid2.SetData(insertedRow,3,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Number"));	
+			parent.c1FlexGrid2.SetData(insertedRow,4,c1FlexGrid1.GetData(c1FlexGrid1.Row, "GIndex"));	
 			// Columns 5 and 6 both get the last row's column 6 value, so the new layer starts with
 			// zero span (column 7 is 0.0).
-			parent.c1FlexGrid2.SetData(row2,5,mergeRatio);
-			parent.c1FlexGrid2.SetData(row2,6,mergeRatio);			
-			parent.c1FlexGrid2.SetData(row2,7,0.0);
-			parent.c1FlexGrid2.SetData(row2,8,mergeRGE);
-			parent.c1FlexGrid2.SetData(row2,9,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Cons"));
-			parent.c1FlexGrid2.SetData(row2,10,c1FlexGrid1.GetData(c1FlexGrid1.Row, "SGG"));
-			parent.c1FlexGrid2.SetData(row2,11,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Designation"));		
-			parent.c1FlexGrid2.SetData(row2,12,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Pods"));		
-			parent.c1FlexGrid2.SetData(row2,13,"");	
-			parent.c1FlexGrid2.SetData(row2,14,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Hatch"));	
-			parent.c1FlexGrid2.SetData(row2,15,0.0);	
+			parent.c1FlexGrid2.SetData(insertedRow,5,mergeRatio);
+			parent.c1FlexGrid2.SetData(insertedRow,6,mergeRatio);			
+			parent.c1FlexGrid2.SetData(insertedRow,7,0.0);
+			parent.c1FlexGrid2.SetData(insertedRow,8,mergeRGE);
+			parent.c1FlexGrid2.SetData(insertedRow,9,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Cons"));
+			parent.c1FlexGrid2.SetData(insertedRow,10,c1FlexGrid1.GetData(c1FlexGrid1.Row, "SGG"));
+			parent.c1FlexGrid2.SetData(insertedRow,11,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Designation"));		
+			parent.c1FlexGrid2.SetData(insertedRow,12,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Pods"));		
+			parent.c1FlexGrid2.SetData(insertedRow,13,"");	
+			parent.c1FlexGrid2.SetData(insertedRow,14,c1FlexGrid1.GetData(c1FlexGrid1.Row, "Hatch"));	
+			parent.c1FlexGrid2.SetData(insertedRow,15,0.0);	
 
-			parent.c1FlexGrid2.Row=row2;
+			parent.c1FlexGrid2.Row=insertedRow;
 			
 			string strcombolist = "";
 			// Pipe-separated names in table order, e.g. "Sand|Clay|Loam"; a blank name appears as
@@ -277,9 +277,9 @@ namespace GridForms
 			if(!parent.rowIsEmpty_1(parent.c1FlexGrid2.Rows.Count-1)) 
 			{
 				parent.c1FlexGrid2.Rows.Add();
-				int row4;
-				row4=parent.c1FlexGrid2.Rows.Count-1;
-				parent.c1FlexGrid2.Rows[row4].Height=-1;
+				int addedRow;
+				addedRow=parent.c1FlexGrid2.Rows.Count-1;
+				parent.c1FlexGrid2.Rows[addedRow].Height=-1;
 			}
  			// Renumbering runs after the insert and the possible append, so the row number written
  			// into column 0 above is overwritten.

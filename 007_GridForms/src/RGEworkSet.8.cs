@@ -166,8 +166,8 @@ namespace GridForms
 		/// </summary>
 		private string cellText(int row, string col)
 		{
-			string text = Convert.ToString(c1FlexGrid1.GetData(row, col));
-			return text == "" ? " " : text;
+			string cell = Convert.ToString(c1FlexGrid1.GetData(row, col));
+			return cell == "" ? " " : cell;
 		}
 
 		private void btn_grunt_Click(object sender, EventArgs e)
@@ -264,17 +264,17 @@ namespace GridForms
 				if (rowIsEmpty(i))
 					continue;
 				string name = Convert.ToString(c1FlexGrid1.GetData(i, "Naimen")).Trim();
-				string num = Convert.ToString(c1FlexGrid1.GetData(i, "Number")).Trim();
+				string number = Convert.ToString(c1FlexGrid1.GetData(i, "Number")).Trim();
 				string msg = null;
 				if (name == "")
 					msg = "Не введено краткое имя";
-				else if (num == "")
+				else if (number == "")
 					msg = "Не введен номер РГЭ";
 				for (int j = i + 1; j < c1FlexGrid1.Rows.Count && msg == null; j++)
 				{
 					if (name == Convert.ToString(c1FlexGrid1.GetData(j, "Naimen")).Trim())
 						msg = "Краткое имя уже существует";
-					else if (num == Convert.ToString(c1FlexGrid1.GetData(j, "Number")).Trim())
+					else if (number == Convert.ToString(c1FlexGrid1.GetData(j, "Number")).Trim())
 						msg = "Номер РГЭ уже существует";
 				}
 				if (msg != null)
