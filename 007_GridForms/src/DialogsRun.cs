@@ -610,8 +610,8 @@ namespace GridForms
             // smallPoly starts as the input so that, if no offset is possible, the centre of the
             // input's own extents is returned.
             Polyline smallPoly = poly;
-            int num = 0;
-            GetOffset(poly, ref smallPoly, ref num, delta);
+            int offsetDepth = 0;
+            GetOffset(poly, ref smallPoly, ref offsetDepth, delta);
             if (smallPoly != null)
             {
                 Extents3d ext = smallPoly.GeometricExtents;
@@ -647,9 +647,9 @@ namespace GridForms
             //получение смещенных полилиний и количества вызовов
             List<int> offsetNumbers = new List<int>();
             List<Polyline> offsetPolys = new List<Polyline>();
-            foreach (DBObject obj in poly.GetOffsetCurves(delta))
+            foreach (DBObject curve in poly.GetOffsetCurves(delta))
             {
-                Polyline offsetPoly = (Polyline)obj;
+                Polyline offsetPoly = (Polyline)curve;
                 // Only curves enclosing less area than the input are followed inward.
                 if (offsetPoly.Area >= poly.Area)
                     continue;
