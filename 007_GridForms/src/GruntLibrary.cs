@@ -271,17 +271,17 @@ namespace GridForms
 
             // The text is stored in chunks of at most 100 characters because each DXF text entry
             // in the Xrecord has a length limit. When the string is shorter than 100, Substring
-            // throws and str1 keeps the whole remainder. Example: 250 characters become chunks of
+            // throws and chunk keeps the whole remainder. Example: 250 characters become chunks of
             // 100, 100 and 50.
-            string str1 = str; try
+            string chunk = str; try
             {
-                str1 = str.Substring(0, 100);
+                chunk = str.Substring(0, 100);
             }
             catch { }
 
             while (true)
             {
-                TypedValue tVal = new TypedValue((int)DxfCode.Text, str1);
+                TypedValue tVal = new TypedValue((int)DxfCode.Text, chunk);
 
                 resBuf.Add(tVal);
 
@@ -293,9 +293,9 @@ namespace GridForms
                     // give 100, 100 and "". An empty input gives a single empty entry. readString
                     // joins the chunks back, so the empty entries do not change the text.
                     str = str.Substring(100);
-                    str1 = str; try
+                    chunk = str; try
                     {
-                        str1 = str.Substring(0, 100);
+                        chunk = str.Substring(0, 100);
                     }
                     catch { }
                 }
