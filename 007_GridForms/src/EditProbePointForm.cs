@@ -77,12 +77,12 @@ public class EditProbePointForm : Form
         InitializeComponent();
     }
 
-    public EditProbePointForm(string str)
+    public EditProbePointForm(string dbFile)
     {
         IGroundInterface groundInterface = new GroundInterface();
         rgeDataSet = groundInterface.CreateDataSet();
         // The argument is used as the data source of a Jet OLE DB connection string.
-        string str2 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + str;
+        string str2 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbFile;
         DBStr = string.Copy(str2);
         InitializeComponent(DBStr);
     }
@@ -122,17 +122,17 @@ public class EditProbePointForm : Form
     /// </summary>
     private string parsePicketList()
     {
-        string text = "";
+        string joined = "";
         for (int i = 0; i < picketList.Count; i++)
         {
             string value = picketList[i];
-            text += value;
+            joined += value;
             if (i < picketList.Count - 1)
             {
-                text += "|";
+                joined += "|";
             }
         }
-        return text;
+        return joined;
     }
 
     private void OK_btn_Click(object sender, EventArgs e)
@@ -286,68 +286,68 @@ public class EditProbePointForm : Form
     {
         if (PP_grid.Rows.Count - 3 > 0)
         {
-            Row row = PP_grid.Rows[PP_grid.Rows.Count - 3];
-            Row row2 = PP_grid.Rows[PP_grid.Rows.Count - 2];
-            if (row != null && row2 != null)
+            Row aboveRow = PP_grid.Rows[PP_grid.Rows.Count - 3];
+            Row addedRow = PP_grid.Rows[PP_grid.Rows.Count - 2];
+            if (aboveRow != null && addedRow != null)
             {
-                if (row2["number"] == null)
+                if (addedRow["number"] == null)
                 {
-                    row2["number"] = row["number"];
+                    addedRow["number"] = aboveRow["number"];
                 }
 
-                if (row2["obozn"] == null)
+                if (addedRow["obozn"] == null)
                 {
-                    row2["obozn"] = row["obozn"];
+                    addedRow["obozn"] = aboveRow["obozn"];
                 }
 
-                if (row2["picket"] == null)
+                if (addedRow["picket"] == null)
                 {
-                    row2["picket"] = row["picket"];
+                    addedRow["picket"] = aboveRow["picket"];
                 }
 
-                if (row2["plus"] == null)
+                if (addedRow["plus"] == null)
                 {
-                    row2["plus"] = row["plus"];
+                    addedRow["plus"] = aboveRow["plus"];
                 }
 
-                if (row2["rge"] == null)
+                if (addedRow["rge"] == null)
                 {
-                    row2["rge"] = row["rge"];
+                    addedRow["rge"] = aboveRow["rge"];
                 }
 
-                if (row2["grunt"] == null)
+                if (addedRow["grunt"] == null)
                 {
-                    row2["grunt"] = row["grunt"];
+                    addedRow["grunt"] = aboveRow["grunt"];
                 }
 
-                if (row2["type"] == null)
+                if (addedRow["type"] == null)
                 {
-                    row2["type"] = row["type"];
+                    addedRow["type"] = aboveRow["type"];
                 }
 
-                if (row2["depth"] == null)
+                if (addedRow["depth"] == null)
                 {
-                    row2["depth"] = row["depth"];
+                    addedRow["depth"] = aboveRow["depth"];
                 }
 
-                if (row2["x"] == null)
+                if (addedRow["x"] == null)
                 {
-                    row2["x"] = row["x"];
+                    addedRow["x"] = aboveRow["x"];
                 }
 
-                if (row2["y"] == null)
+                if (addedRow["y"] == null)
                 {
-                    row2["y"] = row["y"];
+                    addedRow["y"] = aboveRow["y"];
                 }
 
-                if (row2["PRSdepth"] == null)
+                if (addedRow["PRSdepth"] == null)
                 {
-                    row2["PRSdepth"] = row["PRSdepth"];
+                    addedRow["PRSdepth"] = aboveRow["PRSdepth"];
                 }
 
-                if (row2["holeDepth"] == null)
+                if (addedRow["holeDepth"] == null)
                 {
-                    row2["holeDepth"] = row["holeDepth"];
+                    addedRow["holeDepth"] = aboveRow["holeDepth"];
                 }
             }
         }
@@ -369,13 +369,13 @@ public class EditProbePointForm : Form
                 if (rgeDataSet.Tables["Текущие_РГЭ"].Rows[i]["Условное обозначение штриховки"] != null && !Convert.IsDBNull(rgeDataSet.Tables["Текущие_РГЭ"].Rows[i]["Условное обозначение штриховки"]))
                 {
                     string grtCode = Convert.ToString(rgeDataSet.Tables["Текущие_РГЭ"].Rows[i]["Условное обозначение штриховки"]);
-                    bool flag = false;
+                    bool parsed = false;
                     OLDGRUNTINFO oldInfo = new OLDGRUNTINFO();
                     GRUNTINFO info = new GRUNTINFO();
-                    GruntLibrary.parseCodeString(grtCode, ref flag, ref oldInfo, ref info);
+                    GruntLibrary.parseCodeString(grtCode, ref parsed, ref oldInfo, ref info);
                     // The parsed info is read only when parseCodeString sets the flag; otherwise
                     // the row is skipped.
-                    if (flag)
+                    if (parsed)
                     {
                         for (int j = 0; j < info.propList.Count; j++)
                         {
@@ -467,128 +467,128 @@ public class EditProbePointForm : Form
         int count = usedRange.Rows.Count;
         // Exclusive end of the used range. For example, if the range starts at row 1 and has 5
         // rows, sheet rows 2 to 5 are read.
-        int num = row + count;
-        for (int i = row + 1; i < num; i++)
+        int endRow = row + count;
+        for (int i = row + 1; i < endRow; i++)
         {
-            Row row2 = PP_grid.Rows.Add();
-            string text = "A";
-            string text2 = "";
-            double num2 = 0.0;
-            Microsoft.Office.Interop.Excel.Range range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            Row gridRow = PP_grid.Rows.Add();
+            string column = "A";
+            string cellText = "";
+            double cellValue = 0.0;
+            Microsoft.Office.Interop.Excel.Range range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                text2 = range.Text.ToString();
-                row2["number"] = text2;
+                cellText = range.Text.ToString();
+                gridRow["number"] = cellText;
             }
             catch
             {
             }
-            text = "B";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "B";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                text2 = range.Text.ToString();
-                row2["obozn"] = text2;
+                cellText = range.Text.ToString();
+                gridRow["obozn"] = cellText;
             }
             catch
             {
             }
-            text = "C";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "C";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                text2 = range.Text.ToString();
-                row2["picket"] = text2;
+                cellText = range.Text.ToString();
+                gridRow["picket"] = cellText;
             }
             catch
             {
             }
-            text = "D";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "D";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                num2 = Convert.ToDouble(range.Value2);
-                row2["plus"] = num2;
+                cellValue = Convert.ToDouble(range.Value2);
+                gridRow["plus"] = cellValue;
             }
             catch
             {
             }
-            text = "E";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "E";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                text2 = range.Text.ToString();
-                row2["rge"] = text2;
+                cellText = range.Text.ToString();
+                gridRow["rge"] = cellText;
             }
             catch
             {
             }
-            text = "F";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "F";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                text2 = range.Text.ToString();
-                row2["grunt"] = text2;
+                cellText = range.Text.ToString();
+                gridRow["grunt"] = cellText;
             }
             catch
             {
             }
-            text = "G";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "G";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                text2 = range.Text.ToString();
-                row2["type"] = text2;
+                cellText = range.Text.ToString();
+                gridRow["type"] = cellText;
             }
             catch
             {
             }
-            text = "H";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "H";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                num2 = Convert.ToDouble(range.Value2);
-                row2["depth"] = num2;
+                cellValue = Convert.ToDouble(range.Value2);
+                gridRow["depth"] = cellValue;
             }
             catch
             {
             }
-            text = "I";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "I";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                num2 = Convert.ToDouble(range.Value2);
-                row2["x"] = num2;
+                cellValue = Convert.ToDouble(range.Value2);
+                gridRow["x"] = cellValue;
             }
             catch
             {
             }
-            text = "J";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "J";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                num2 = Convert.ToDouble(range.Value2);
-                row2["y"] = num2;
+                cellValue = Convert.ToDouble(range.Value2);
+                gridRow["y"] = cellValue;
             }
             catch
             {
             }
-            text = "K";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "K";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                num2 = Convert.ToDouble(range.Value2);
-                row2["PRSdepth"] = num2;
+                cellValue = Convert.ToDouble(range.Value2);
+                gridRow["PRSdepth"] = cellValue;
             }
             catch
             {
             }
-            text = "L";
-            range = worksheet.Range[text + i.ToString(), text + i.ToString()];
+            column = "L";
+            range = worksheet.Range[column + i.ToString(), column + i.ToString()];
             try
             {
-                num2 = Convert.ToDouble(range.Value2);
-                row2["holeDepth"] = num2;
+                cellValue = Convert.ToDouble(range.Value2);
+                gridRow["holeDepth"] = cellValue;
             }
             catch
             {
@@ -705,115 +705,115 @@ public class EditProbePointForm : Form
         drawExcelHeader(row, worksheet);
         for (int i = 1; i < PP_grid.Rows.Count; i++)
         {
-            Row row2 = PP_grid.Rows[i];
-            if (!row2.IsNew)
+            Row gridRow = PP_grid.Rows[i];
+            if (!gridRow.IsNew)
             {
-                if (row2["number"] == null)
+                if (gridRow["number"] == null)
                 {
                     drawExcelCell("A", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("A", i + 1, Convert.ToString(row2["number"]), false, true, true, false, worksheet);
+                    drawExcelCell("A", i + 1, Convert.ToString(gridRow["number"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["obozn"] == null)
+                if (gridRow["obozn"] == null)
                 {
                     drawExcelCell("B", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("B", i + 1, Convert.ToString(row2["obozn"]), false, true, true, false, worksheet);
+                    drawExcelCell("B", i + 1, Convert.ToString(gridRow["obozn"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["picket"] == null)
+                if (gridRow["picket"] == null)
                 {
                     drawExcelCell("C", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("C", i + 1, Convert.ToString(row2["picket"]), false, true, true, false, worksheet);
+                    drawExcelCell("C", i + 1, Convert.ToString(gridRow["picket"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["plus"] == null)
+                if (gridRow["plus"] == null)
                 {
                     drawExcelCell("D", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("D", i + 1, Convert.ToDouble(row2["plus"]), false, true, true, false, worksheet);
+                    drawExcelCell("D", i + 1, Convert.ToDouble(gridRow["plus"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["rge"] == null)
+                if (gridRow["rge"] == null)
                 {
                     drawExcelCell("E", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("E", i + 1, Convert.ToString(row2["rge"]), false, true, true, false, worksheet);
+                    drawExcelCell("E", i + 1, Convert.ToString(gridRow["rge"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["grunt"] == null)
+                if (gridRow["grunt"] == null)
                 {
                     drawExcelCell("F", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("F", i + 1, Convert.ToString(row2["grunt"]), false, true, true, false, worksheet);
+                    drawExcelCell("F", i + 1, Convert.ToString(gridRow["grunt"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["type"] == null)
+                if (gridRow["type"] == null)
                 {
                     drawExcelCell("G", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("G", i + 1, Convert.ToString(row2["type"]), false, true, true, false, worksheet);
+                    drawExcelCell("G", i + 1, Convert.ToString(gridRow["type"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["depth"] == null)
+                if (gridRow["depth"] == null)
                 {
                     drawExcelCell("H", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("H", i + 1, Convert.ToDouble(row2["depth"]), false, true, true, false, worksheet);
+                    drawExcelCell("H", i + 1, Convert.ToDouble(gridRow["depth"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["x"] == null)
+                if (gridRow["x"] == null)
                 {
                     drawExcelCell("I", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("I", i + 1, Convert.ToDouble(row2["x"]), false, true, true, false, worksheet);
+                    drawExcelCell("I", i + 1, Convert.ToDouble(gridRow["x"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["y"] == null)
+                if (gridRow["y"] == null)
                 {
                     drawExcelCell("J", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("J", i + 1, Convert.ToDouble(row2["y"]), false, true, true, false, worksheet);
+                    drawExcelCell("J", i + 1, Convert.ToDouble(gridRow["y"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["PRSdepth"] == null)
+                if (gridRow["PRSdepth"] == null)
                 {
                     drawExcelCell("K", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("K", i + 1, Convert.ToDouble(row2["PRSdepth"]), false, true, true, false, worksheet);
+                    drawExcelCell("K", i + 1, Convert.ToDouble(gridRow["PRSdepth"]), false, true, true, false, worksheet);
                 }
 
-                if (row2["holeDepth"] == null)
+                if (gridRow["holeDepth"] == null)
                 {
                     drawExcelCell("L", i + 1, "", false, true, true, false, worksheet);
                 }
                 else
                 {
-                    drawExcelCell("L", i + 1, Convert.ToDouble(row2["holeDepth"]), false, true, true, false, worksheet);
+                    drawExcelCell("L", i + 1, Convert.ToDouble(gridRow["holeDepth"]), false, true, true, false, worksheet);
                 }
             }
         }
