@@ -82,8 +82,7 @@ public class EditProbePointForm : Form
         IGroundInterface groundInterface = new GroundInterface();
         rgeDataSet = groundInterface.CreateDataSet();
         // The argument is used as the data source of a Jet OLE DB connection string.
-        string str2 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbFile;
-        DBStr = string.Copy(str2);
+        DBStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbFile;
         InitializeComponent(DBStr);
     }
 
@@ -603,14 +602,12 @@ public class EditProbePointForm : Form
     /// </summary>
     private void setWidth(string Let, double wdt, Microsoft.Office.Interop.Excel.Worksheet ws)
     {
-        string str = Let;
-        ws.Range[str + "1", str + "1"].ColumnWidth = wdt;
+        ws.Range[Let + "1", Let + "1"].ColumnWidth = wdt;
     }
 
     private void setDblFormat(string Let, int Num, Microsoft.Office.Interop.Excel.Worksheet ws)
     {
-        string str = Let;
-        ws.Range[str + Num.ToString(), str + Num.ToString()].NumberFormat = "$0.00";
+        ws.Range[Let + Num.ToString(), Let + Num.ToString()].NumberFormat = "$0.00";
     }
 
     /// <summary>
