@@ -96,7 +96,7 @@ public class EditProbePointForm : Form
         string value = this.parsePicketList();
         PP_grid.Rows[0].Height += 1;
         PP_grid.Rows[0].Height -= 1;
-        ((RowCol)PP_grid.Cols["picket"]).ComboList = value;
+        PP_grid.Cols["picket"].ComboList = value;
         for (int i = 0; i < numberList.Count; i++)
         {
             Row row = PP_grid.Rows.Add();
