@@ -378,10 +378,10 @@ public class EditProbePointForm : Form
                     {
                         for (int j = 0; j < info.propList.Count; j++)
                         {
-                            PROPERTYRECORD pROPERTYRECORD = info.propList[j];
-                            if (pROPERTYRECORD.propCode.Equals("TIP"))
+                            PROPERTYRECORD property = info.propList[j];
+                            if (property.propCode.Equals("TIP"))
                             {
-                                string valueCode = pROPERTYRECORD.valueCode;
+                                string valueCode = property.valueCode;
                                 if (rgeDataSet.Tables["Текущие_РГЭ"].Rows[i]["Номер РГЭ"] != null && !Convert.IsDBNull(rgeDataSet.Tables["Текущие_РГЭ"].Rows[i]["Номер РГЭ"]))
                                 {
                                     string rgeNum = Convert.ToString(rgeDataSet.Tables["Текущие_РГЭ"].Rows[i]["Номер РГЭ"]);
@@ -419,9 +419,9 @@ public class EditProbePointForm : Form
         {
             if (PP_grid.Rows[e.Row]["type"] != null && PP_grid.Rows[e.Row]["depth"] != null)
             {
-                string arg = Convert.ToString(PP_grid.Rows[e.Row]["type"]);
-                string arg2 = $"{PP_grid.Rows[e.Row]["depth"],0:F1}";
-                PP_grid.Rows[e.Row]["obozn"] = oboznPrefix + "(" + arg + "-" + arg2 + ")";
+                string typeText = Convert.ToString(PP_grid.Rows[e.Row]["type"]);
+                string depthText = $"{PP_grid.Rows[e.Row]["depth"],0:F1}";
+                PP_grid.Rows[e.Row]["obozn"] = oboznPrefix + "(" + typeText + "-" + depthText + ")";
             }
         }
     }
