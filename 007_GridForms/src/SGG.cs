@@ -34,7 +34,7 @@ namespace GridForms
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menu_window;
 		private System.Windows.Forms.MenuItem menu_window1;
-		private System.Windows.Forms.MenuItem menuItem3;
+		private System.Windows.Forms.MenuItem menu_help;
 		private System.Windows.Forms.MenuItem menu_view;
 		private System.Windows.Forms.MenuItem menu_rh;
 		private System.Windows.Forms.MenuItem menu_rh_min;
@@ -43,9 +43,9 @@ namespace GridForms
 		private System.Windows.Forms.MenuItem menu_font;
 		private System.Windows.Forms.MenuItem menu_font_norm;
 		private System.Windows.Forms.MenuItem menu_font_large;
-		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.MenuItem menuItem2;
-		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem menu_edit;
+		private System.Windows.Forms.MenuItem menu_edit_template;
+		private System.Windows.Forms.MenuItem menu_copy_template;
 		private System.ComponentModel.IContainer components;
 
         public SGG(string DBstr, string sgg, string keyStr)
@@ -154,10 +154,10 @@ namespace GridForms
 			this.menu_font_large = new System.Windows.Forms.MenuItem();
 			this.menu_window = new System.Windows.Forms.MenuItem();
 			this.menu_window1 = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.menu_edit = new System.Windows.Forms.MenuItem();
+			this.menu_edit_template = new System.Windows.Forms.MenuItem();
+			this.menu_copy_template = new System.Windows.Forms.MenuItem();
+			this.menu_help = new System.Windows.Forms.MenuItem();
 			((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid1)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -201,8 +201,8 @@ namespace GridForms
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 																					  this.menu_view,
 																					  this.menu_window,
-																					  this.menuItem1,
-																					  this.menuItem3});
+																					  this.menu_edit,
+																					  this.menu_help});
 			// 
 			// menu_view
 			// 
@@ -274,31 +274,31 @@ namespace GridForms
 			this.menu_window1.Text = "Зафиксировать элементы окна";
 			this.menu_window1.Click += new System.EventHandler(this.menu_window1_Click);
 			// 
-			// menuItem1
+			// menu_edit
 			// 
-			this.menuItem1.Index = 2;
-			this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem2,
-																					  this.menuItem4});
-			this.menuItem1.Text = "Редактирование";
+			this.menu_edit.Index = 2;
+			this.menu_edit.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.menu_edit_template,
+																					  this.menu_copy_template});
+			this.menu_edit.Text = "Редактирование";
 			// 
-			// menuItem2
+			// menu_edit_template
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.Text = "Редактировать шаблон...";
-			this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+			this.menu_edit_template.Index = 0;
+			this.menu_edit_template.Text = "Редактировать шаблон...";
+			this.menu_edit_template.Click += new System.EventHandler(this.menu_edit_template_Click);
 			// 
-			// menuItem4
+			// menu_copy_template
 			// 
-			this.menuItem4.Index = 1;
-			this.menuItem4.Text = "Скопировать с шаблона";
-			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+			this.menu_copy_template.Index = 1;
+			this.menu_copy_template.Text = "Скопировать с шаблона";
+			this.menu_copy_template.Click += new System.EventHandler(this.menu_copy_template_Click);
 			// 
-			// menuItem3
+			// menu_help
 			// 
-			this.menuItem3.Index = 3;
-			this.menuItem3.Text = "Справка";
-			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+			this.menu_help.Index = 3;
+			this.menu_help.Text = "Справка";
+			this.menu_help.Click += new System.EventHandler(this.menu_help_Click);
 			// 
 			// SGG
 			// 
@@ -571,7 +571,7 @@ namespace GridForms
 			this.c1FlexGrid1.AutoSizeRows();
 		}
 
-		private void menuItem2_Click(object sender, System.EventArgs e)
+		private void menu_edit_template_Click(object sender, System.EventArgs e)
 		{
 			// The template is re-read after the editor closes, so a later "copy from template"
 			// uses the edited file. The old set is disposed before it is replaced.
@@ -585,7 +585,7 @@ namespace GridForms
             sggDataSet_sh = gInt.GetSggFromFile(this.shablon);				
 		}
 
-		private void menuItem4_Click(object sender, System.EventArgs e)
+		private void menu_copy_template_Click(object sender, System.EventArgs e)
 		{
             if (sggDataSet_sh == null)
             {
@@ -685,7 +685,7 @@ namespace GridForms
 			}
 		}
 
-		private void menuItem3_Click(object sender, System.EventArgs e)
+		private void menu_help_Click(object sender, System.EventArgs e)
 		{
 			HelpUtils helpUtils = new HelpUtils();
 			helpUtils.ShowHelp(this);

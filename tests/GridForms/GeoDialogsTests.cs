@@ -154,7 +154,7 @@ namespace Tests.GridForms
             With<global::GridForms.SGG>(f =>
             {
                 Assert.Equal(1, f.c1FlexGrid1.Rows.Count);
-                ((MenuItem)Field(f, "menuItem4")).PerformClick();
+                ((MenuItem)Field(f, "menu_copy_template")).PerformClick();
                 f.c1FlexGrid1.Row = 3;
                 Click(f, "btnOK");
                 chooser.Close();
