@@ -506,25 +506,25 @@ namespace GridForms
             // the header.
             for (int i = 0; i < this.c1FlexGrid1.Styles.Count; i++)
             {
-                this.c1FlexGrid1.Styles[i].Font = new Font(this.c1FlexGrid1.Styles[i].Font.FontFamily, (float)8.25);
+                this.c1FlexGrid1.Styles[i].Font = new Font(this.c1FlexGrid1.Styles[i].Font.FontFamily, 8.25f);
             }
             this.c1FlexGrid1.Rows.DefaultSize = 20;
             this.c1FlexGrid1.Rows[0].Height = 36;
             for (int i = 0; i < this.c1FlexGrid2.Styles.Count; i++)
             {
-                this.c1FlexGrid2.Styles[i].Font = new Font(this.c1FlexGrid2.Styles[i].Font.FontFamily, (float)8.25);
+                this.c1FlexGrid2.Styles[i].Font = new Font(this.c1FlexGrid2.Styles[i].Font.FontFamily, 8.25f);
             }
             this.c1FlexGrid2.Rows.DefaultSize = 20;
             this.c1FlexGrid2.Rows[0].Height = 36;
             for (int i = 0; i < this.c1FlexGrid3.Styles.Count; i++)
             {
-                this.c1FlexGrid3.Styles[i].Font = new Font(this.c1FlexGrid3.Styles[i].Font.FontFamily, (float)8.25);
+                this.c1FlexGrid3.Styles[i].Font = new Font(this.c1FlexGrid3.Styles[i].Font.FontFamily, 8.25f);
             }
             this.c1FlexGrid3.Rows.DefaultSize = 20;
             this.c1FlexGrid3.Rows[0].Height = 36;
             for (int i = 0; i < this.c1FlexGrid4.Styles.Count; i++)
             {
-                this.c1FlexGrid4.Styles[i].Font = new Font(this.c1FlexGrid4.Styles[i].Font.FontFamily, (float)8.25);
+                this.c1FlexGrid4.Styles[i].Font = new Font(this.c1FlexGrid4.Styles[i].Font.FontFamily, 8.25f);
             }
             this.c1FlexGrid4.Rows.DefaultSize = 20;
             this.c1FlexGrid4.Rows[0].Height = 36;

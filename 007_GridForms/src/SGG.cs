@@ -551,7 +551,7 @@ namespace GridForms
 			// set to suit 8.25 pt, and the large-font handler uses 42 and 22 for 10 pt.
 			for(int i = 0; i<this.c1FlexGrid1.Styles.Count; ++i)
 			{				
-				c1FlexGrid1.Styles[i].Font =new Font(c1FlexGrid1.Styles[i].Font.FontFamily, (float)8.25);
+				c1FlexGrid1.Styles[i].Font =new Font(c1FlexGrid1.Styles[i].Font.FontFamily, 8.25f);
 			}
 			c1FlexGrid1.Rows.DefaultSize = 20;
 			c1FlexGrid1.Rows[0].Height = 36;
@@ -564,7 +564,7 @@ namespace GridForms
 			menu_font_norm.Checked = false;
 			for(int i = 0; i<this.c1FlexGrid1.Styles.Count; ++i)
 			{				
-				c1FlexGrid1.Styles[i].Font =new Font(c1FlexGrid1.Styles[i].Font.FontFamily, (float)10);
+				c1FlexGrid1.Styles[i].Font =new Font(c1FlexGrid1.Styles[i].Font.FontFamily, 10);
 			}
 			c1FlexGrid1.Rows.DefaultSize = 22;
 			c1FlexGrid1.Rows[0].Height = 42;
