@@ -366,7 +366,7 @@ namespace GridForms
             this.btnCancel.Top = this.btnCancelTop + dh;
         }
 
-        private void menuItem3_Click(object sender, EventArgs e)
+        private void menu_help_Click(object sender, EventArgs e)
         {
             HelpUtils hu = new HelpUtils();
             hu.ShowHelp(this);
@@ -386,7 +386,7 @@ namespace GridForms
         MenuItem menu_font_large;
         MenuItem menu_window;
         MenuItem menu_window1;
-        MenuItem menuItem3;
+        MenuItem menu_help;
         /// <summary> 
         /// Требуется переменная конструктора.
         /// </summary>
@@ -429,7 +429,7 @@ namespace GridForms
             this.menu_font_large = new System.Windows.Forms.MenuItem();
             this.menu_window = new System.Windows.Forms.MenuItem();
             this.menu_window1 = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
+            this.menu_help = new System.Windows.Forms.MenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -476,7 +476,7 @@ namespace GridForms
             this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menu_view,
             this.menu_window,
-            this.menuItem3});
+            this.menu_help});
             // 
             // menu_view
             // 
@@ -548,11 +548,11 @@ namespace GridForms
             this.menu_window1.Text = "Зафиксировать элементы окна";
             this.menu_window1.Click += new System.EventHandler(this.menu_window1_Click);
             // 
-            // menuItem3
+            // menu_help
             // 
-            this.menuItem3.Index = 2;
-            this.menuItem3.Text = "Справка";
-            this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+            this.menu_help.Index = 2;
+            this.menu_help.Text = "Справка";
+            this.menu_help.Click += new System.EventHandler(this.menu_help_Click);
             // 
             // SGGeditor
             // 
@@ -598,7 +598,7 @@ namespace GridForms
             this.menu_font_large = new System.Windows.Forms.MenuItem();
             this.menu_window = new System.Windows.Forms.MenuItem();
             this.menu_window1 = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
+            this.menu_help = new System.Windows.Forms.MenuItem();
             ((System.ComponentModel.ISupportInitialize)(this.c1FlexGrid1)).BeginInit();
             this.SuspendLayout();
             // 
@@ -645,7 +645,7 @@ namespace GridForms
             this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menu_view,
             this.menu_window,
-            this.menuItem3});
+            this.menu_help});
             // 
             // menu_view
             // 
@@ -717,11 +717,11 @@ namespace GridForms
             this.menu_window1.Text = "Зафиксировать элементы окна";
             this.menu_window1.Click += new System.EventHandler(this.menu_window1_Click);
             // 
-            // menuItem3
+            // menu_help
             // 
-            this.menuItem3.Index = 2;
-            this.menuItem3.Text = "Справка";
-            this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+            this.menu_help.Index = 2;
+            this.menu_help.Text = "Справка";
+            this.menu_help.Click += new System.EventHandler(this.menu_help_Click);
             // 
             // SGGeditor
             // 
