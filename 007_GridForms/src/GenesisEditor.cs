@@ -374,11 +374,11 @@ namespace GridForms
 				StreamReader osr = new StreamReader(fileName, System.Text.Encoding.Default);
 
 				bool bRowHasContent = false;
-				string str1;
+				string line;
 				string record = "";
-				while (((str1 = osr.ReadLine()) != null) )
+				while (((line = osr.ReadLine()) != null) )
 				{
-					if ( str1.StartsWith("{\\rtf") )
+					if ( line.StartsWith("{\\rtf") )
 					{
 						c1FlexGrid.Rows.Add();
 						c1FlexGrid.Rows[c1FlexGrid.Rows.Count-1].Height = -1;
@@ -396,28 +396,28 @@ namespace GridForms
 							c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
 						}
 
-						record = str1;
+						record = line;
 						bRowHasContent = false;
 					}
-					else if ( str1.StartsWith(";;") )
+					else if ( line.StartsWith(";;") )
 					{
-						str1 = str1.Substring(2);
+						line = line.Substring(2);
 
 						if ( bRowHasContent )
 						{
-							record += str1;
+							record += line;
 						}
 						else
 						{
 							if ( c1FlexGrid.Rows.Count-1 > 0 )
 								c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
 
-							record = str1;
+							record = line;
 						}
 						bRowHasContent = true;
 					}
 					else
-						record += "\r\n" + str1;
+						record += "\r\n" + line;
 				}
 
 				if ( c1FlexGrid.Rows.Count-1 > 0 )
@@ -536,11 +536,11 @@ namespace GridForms
 			StreamReader osr = new StreamReader(fileStream, System.Text.Encoding.Default);
 
 			bool bRowHasContent = false;
-			string str1;
+			string line;
 			string record = "";
-			while (((str1 = osr.ReadLine()) != null) )
+			while (((line = osr.ReadLine()) != null) )
 			{
-				if ( str1.StartsWith("{\\rtf") )
+				if ( line.StartsWith("{\\rtf") )
 				{
 					c1FlexGrid.Rows.Add();
 					// -1 is the same autoheight setting menu_addrow uses.
@@ -563,30 +563,30 @@ namespace GridForms
 
 					// The collected record is written out only when the next ";;" line, "{\rtf"
 					// line or the end of the file shows which cell it belongs to.
-					record = str1;
+					record = line;
 					bRowHasContent = false;
 				}
-				else if ( str1.StartsWith(";;") )
+				else if ( line.StartsWith(";;") )
 				{
 					// Every ";;" line loses its prefix. While a comment is already open, the rest
 					// is appended to it.
-					str1 = str1.Substring(2);
+					line = line.Substring(2);
 
 					if ( bRowHasContent )
 					{
-						record += str1;
+						record += line;
 					}
 					else
 					{
 						if ( c1FlexGrid.Rows.Count-1 > 0 )
 							c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
 						
-						record = str1;
+						record = line;
 					}
 					bRowHasContent = true;
 				}
 				else
-					record += "\r\n" + str1;
+					record += "\r\n" + line;
 			}
 
 			// Writes out the last record at end of file. With only the header row present, nothing
@@ -929,11 +929,11 @@ namespace GridForms
 
 					StreamReader osr = new StreamReader(fileName, System.Text.Encoding.Default);
 					bool bRowHasContent = false;
-					string str1;
+					string line;
 					string record = "";
-					while (((str1 = osr.ReadLine()) != null) )
+					while (((line = osr.ReadLine()) != null) )
 					{
-						if ( str1.StartsWith("{\\rtf") )
+						if ( line.StartsWith("{\\rtf") )
 						{
 							parent.c1FlexGrid.Rows.Add();
 							parent.c1FlexGrid.Rows[parent.c1FlexGrid.Rows.Count-1].Height = -1;
@@ -950,25 +950,25 @@ namespace GridForms
 								parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 1, record);
 							}
 
-							record = str1;
+							record = line;
 							bRowHasContent = false;
 						}
-						else if ( str1.StartsWith(";;") )
+						else if ( line.StartsWith(";;") )
 						{
-							str1 = str1.Substring(2);
+							line = line.Substring(2);
 							
 							if ( bRowHasContent )
-								record += str1;
+								record += line;
 							else
 							{
 								if ( parent.c1FlexGrid.Rows.Count-1 > 0 )
 									parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 1, record);
-								record = str1;
+								record = line;
 							}
 							bRowHasContent = true;
 						}
 						else
-							record += "\r\n" + str1;
+							record += "\r\n" + line;
 					}
 
 					if ( parent.c1FlexGrid.Rows.Count-1 > 0 )
