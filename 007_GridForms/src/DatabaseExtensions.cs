@@ -7,36 +7,14 @@ namespace GridForms
 {
     public class DatabaseExtensions
     {
-        static class AcDbHatch
-        {
-            public enum HatchLoopType
-            {
-                kDefault = 0,
-                kExternal = 1 << 0,
-                kPolyline = 1 << 1,
-                kDerived = 1 << 2,
-                kTextbox = 1 << 3,
-                kOutermost = 1 << 4,
-                kNotClosed = 1 << 5,
-                kSelfIntersecting = 1 << 6,
-                kTextIsland = 1 << 7,
-                kDuplicate = 1 << 8,
-                kIsAnnotative = 1 << 9,
-                kDoesNotSupportScale = 1 << 10,
-                kForceAnnoAllVisible = 1 << 11,
-                kOrientToPaper = 1 << 12,
-                kIsAnnotativeBlock = 1 << 13,
-            };
-        }
-
         /// <summary>
         /// Holds the last hatch built by GetHatchCount; GetHatchLine reads from it until CloseHatch
         /// disposes it, so calls must follow that order.
         /// </summary>
         public static Teigha.DatabaseServices.Hatch hatch;
-        private static void appendLoop(Teigha.DatabaseServices.Hatch ht, AcDbHatch.HatchLoopType loopType, Point2dCollection vertices, DoubleCollection bulges)
+        private static void appendLoop(Teigha.DatabaseServices.Hatch ht, HatchLoopTypes loopType, Point2dCollection vertices, DoubleCollection bulges)
         {
-            ht.AppendLoop((HatchLoopTypes)loopType, vertices, bulges);
+            ht.AppendLoop(loopType, vertices, bulges);
         }
         public static ErrorStatus GetHatchLineDataAt(Teigha.DatabaseServices.Hatch ht, int index, ref Point2d pt1, ref Point2d pt2)
         {
@@ -81,7 +59,7 @@ namespace GridForms
             hatch.Associative = false;
             hatch.PatternScale = 1.0;
             hatch.SetHatchPattern(HatchPatternType.PreDefined, name);
-            appendLoop(hatch, AcDbHatch.HatchLoopType.kDefault, poly, bulgeCollection);
+            appendLoop(hatch, HatchLoopTypes.Default, poly, bulgeCollection);
             // Lines exist only after evaluation, so the count must be read after this
             // call.
             hatch.EvaluateHatch(false);
