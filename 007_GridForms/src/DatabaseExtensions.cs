@@ -63,8 +63,7 @@ namespace GridForms
             // Lines exist only after evaluation, so the count must be read after this
             // call.
             hatch.EvaluateHatch(false);
-            Int32 dd = hatch.NumberOfHatchLines;
-            return dd;
+            return hatch.NumberOfHatchLines;
         }
         /// <summary>
         /// Returns false and zero coordinates when no hatch is held or it has no line at index i.
