@@ -2479,18 +2479,18 @@ namespace GridForms
 				try
 				{
 					string number = Convert.ToString(parent.c1FlexGrid1.GetData(parent.c1FlexGrid1.Row,3));
-					bool flag = false;
+					bool found = false;
 					// Numbers are compared as strings. An empty column 3 therefore matches table
 					// rows whose number is empty or null.
 					for (int i=0;i<parent.parent.tmpHoleDataSet.Tables["РГЭ"].Rows.Count;i++)
 					{
 						if (Convert.ToString(parent.parent.tmpHoleDataSet.Tables["РГЭ"].Rows[i]["Номер в ИГР"])==number)
 						{
-							flag = true;
+							found = true;
 							break;
 						}
 					}
-					if (flag)
+					if (found)
 					{
 						if (MessageBox.Show("Подтвердите изменение грунта\nво всех скважинах с данным РГЭ", "Предупреждение при изменении данных", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 						{
@@ -2631,16 +2631,16 @@ namespace GridForms
 				try
 				{
 					string number = Convert.ToString(parent2.c1FlexGrid1.GetData(parent2.c1FlexGrid1.Row,3));
-					bool flag = false;
+					bool found = false;
 					for (int i=0;i<parent2.holeDataSet.Tables["РГЭ"].Rows.Count;i++)
 					{
 						if (Convert.ToString(parent2.holeDataSet.Tables["РГЭ"].Rows[i]["Номер в ИГР"])==number)
 						{
-							flag = true;
+							found = true;
 							break;
 						}
 					}
-					if (flag)
+					if (found)
 					{
 						if (MessageBox.Show("Подтвердите изменение грунта\nво всех скважинах с данным РГЭ", "Предупреждение при изменении данных", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 						{
