@@ -42,10 +42,10 @@ namespace GridForms
             MessageBox.Show(t.GetTimeString());
         }
         /// <summary>
-        /// Despite the name, this leaves the list and StartTime unchanged, so later picks keep
-        /// accumulating.
+        /// Adds a checkpoint and shows all of them. The list and StartTime stay unchanged, so later
+        /// picks keep accumulating.
         /// </summary>
-        public static void StopAndShow(string operation)
+        public static void PickAndShowAll(string operation)
         {
             DateTime CurTime = DateTime.Now;
             TimeRecord t = new TimeRecord();
