@@ -6,9 +6,9 @@ namespace ClassLibrary
     using Teigha.Runtime;
     using Teigha.Geometry;
 
-    public class NClass
+    public class HatchTestCommand
     {
-       public NClass(){}
+       public HatchTestCommand(){}
 
 
         [CommandMethod("MNGEOcmd")]
