@@ -240,7 +240,7 @@ namespace GridForms
 
         public Hatch getHatch(int index)
         {
-            return (Hatch)hatchList[index];
+            return hatchList[index];
         }
 
         /// <summary>
