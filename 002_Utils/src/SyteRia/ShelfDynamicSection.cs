@@ -132,8 +132,7 @@ namespace SyteRia
         }
         private Polyline3d Poly3dFromArray(Point3dCollection pts)
         {
-            Polyline3d poly = new Polyline3d(Poly3dType.SimplePoly, pts, false);
-            return poly;
+            return new Polyline3d(Poly3dType.SimplePoly, pts, false);
         }
         private void TransformArrayByMatrix(ref Point3dCollection pts, Matrix3d matrix)
         {
