@@ -405,8 +405,8 @@ namespace SggCreator
             {
                 Row row = SggTable.Rows[i];
                 if (row.IsNew) continue; //пропускаем строку ввода
-                object obj = row["StrGr"];
-                if (obj == null)
+                object cell = row["StrGr"];
+                if (cell == null)
                 {
                     // Row indices are 1-based and match the numbers shown in column 0.
                     nums.Add(i); //это ошибка
@@ -416,7 +416,7 @@ namespace SggCreator
                 {
                     try
                     {
-                        String val = Convert.ToString(obj);
+                        String val = Convert.ToString(cell);
                         val = val.Trim();
                         if (String.IsNullOrEmpty(val))
                         {
@@ -449,47 +449,47 @@ namespace SggCreator
                 if (row.IsNew) continue; //пропускаем строку ввода
                 // Rows are reported by their designation. When a row has none, the text "нет
                 // обозначения" with its row number is shown instead.
-                object obj = row["StrGr"];
-                String str;
-                if (obj == null) str = "нет обозначения( строка №" + i + ")";
+                object cell = row["StrGr"];
+                String groupName;
+                if (cell == null) groupName = "нет обозначения( строка №" + i + ")";
                 else 
                 {
                     try
                     {
-                        str = Convert.ToString(obj);
+                        groupName = Convert.ToString(cell);
                         // The designation is not trimmed here, so a value made only of spaces is
                         // shown as it is rather than replaced by the fallback text.
-                        if (String.IsNullOrEmpty(str))
-                            str="нет обозначения( строка №" + i + ")";
+                        if (String.IsNullOrEmpty(groupName))
+                            groupName="нет обозначения( строка №" + i + ")";
                     }
                     catch
                     {
-                        str = "нет обозначения( строка №" + i + ")";
+                        groupName = "нет обозначения( строка №" + i + ")";
                     }
                 }  
 
                 // Naimen counts as missing when it is null, empty or only whitespace.
-                obj = row["Naimen"];
-                if (obj == null) 
+                cell = row["Naimen"];
+                if (cell == null) 
                 {
-                    nums.Add(str); //это ошибка
+                    nums.Add(groupName); //это ошибка
                     ok = false;
                 }
                 else
                 {
                     try
                     {
-                        String val = Convert.ToString(obj);
+                        String val = Convert.ToString(cell);
                         val = val.Trim();
                         if (String.IsNullOrEmpty(val))
                         {
-                            nums.Add(str); //это ошибка
+                            nums.Add(groupName); //это ошибка
                             ok = false;
                         }
                     }
                     catch
                     {
-                        nums.Add(str);
+                        nums.Add(groupName);
                         ok = false;
                     }
                 }
@@ -510,45 +510,45 @@ namespace SggCreator
             {
                 Row row = SggTable.Rows[i];
                 if (row.IsNew) continue; //пропускаем строку ввода
-                object obj = row["StrGr"];
-                String str;
-                if (obj == null) str = "нет обозначения( строка №" + i + ")";
+                object cell = row["StrGr"];
+                String groupName;
+                if (cell == null) groupName = "нет обозначения( строка №" + i + ")";
                 else
                 {
                     try
                     {
-                        str = Convert.ToString(obj);
-                        if (String.IsNullOrEmpty(str))
-                            str = "нет обозначения( строка №" + i + ")";
+                        groupName = Convert.ToString(cell);
+                        if (String.IsNullOrEmpty(groupName))
+                            groupName = "нет обозначения( строка №" + i + ")";
                     }
                     catch
                     {
-                        str = "нет обозначения( строка №" + i + ")";
+                        groupName = "нет обозначения( строка №" + i + ")";
                     }
                 }  
 
                 // The description lives in the column named "Har".
-                obj = row["Har"];
-                if (obj == null) 
+                cell = row["Har"];
+                if (cell == null) 
                 {
-                    nums.Add(str); //это ошибка
+                    nums.Add(groupName); //это ошибка
                     ok = false;
                 }
                 else
                 {
                     try
                     {
-                        String val = Convert.ToString(obj);
+                        String val = Convert.ToString(cell);
                         val = val.Trim();
                         if (String.IsNullOrEmpty(val))
                         {
-                            nums.Add(str); //это ошибка
+                            nums.Add(groupName); //это ошибка
                             ok = false;
                         }
                     }
                     catch
                     {
-                        nums.Add(str);
+                        nums.Add(groupName);
                         ok = false;
                     }
                 }
@@ -572,15 +572,15 @@ namespace SggCreator
             {
                 Row row = SggTable.Rows[i];
                 if (row.IsNew) continue; //пропускаем строку ввода
-                object obj = row["StrGr"];
-                if (obj != null)
+                object cell = row["StrGr"];
+                if (cell != null)
                 {
                     try
                     {
-                        String str = Convert.ToString(obj);
-                        str = str.Trim();
-                        if (!String.IsNullOrEmpty(str))
-                            groupNameMas.Add(str); 
+                        String groupName = Convert.ToString(cell);
+                        groupName = groupName.Trim();
+                        if (!String.IsNullOrEmpty(groupName))
+                            groupNameMas.Add(groupName); 
                     }
                     catch { }
                 }
@@ -588,27 +588,27 @@ namespace SggCreator
             //проверяем на совпадения
             for (int i = 0; i < groupNameMas.Count; i++)
             {
-                string str = groupNameMas[i];
-                if (groupNameMas.IndexOf(str) != i) continue; //уже проверено
+                string groupName = groupNameMas[i];
+                if (groupNameMas.IndexOf(groupName) != i) continue; //уже проверено
                 CoinStrGrRecord record = new CoinStrGrRecord();
-                record.StrGr = str;
+                record.StrGr = groupName;
                 //ищем на сколько строк повторяются обозначения
                 for (int j = 1; j < SggTable.Rows.Count; j++) //строки начинаются с 1, т.к. 0 - это заголовочная строка
                 {
                     Row row = SggTable.Rows[j];
                     if (row.IsNew) continue; //пропускаем строку ввода
-                    object obj = row["StrGr"];
-                    if (obj != null)
+                    object cell = row["StrGr"];
+                    if (cell != null)
                     {
                         try
                         {
-                            String strCur = Convert.ToString(obj);
+                            String strCur = Convert.ToString(cell);
                             strCur = strCur.Trim();
                             if (!String.IsNullOrEmpty(strCur))
                             {
                                 // The comparison is exact and case-sensitive after trimming on
                                 // both sides.
-                                if (strCur.Equals(str))
+                                if (strCur.Equals(groupName))
                                 {
                                     record.RowNums.Add(j);
                                 }
@@ -642,15 +642,15 @@ namespace SggCreator
             {
                 Row row = SggTable.Rows[i];
                 if (row.IsNew) continue; //пропускаем строку ввода
-                object obj = row["Naimen"];
-                if (obj != null)
+                object cell = row["Naimen"];
+                if (cell != null)
                 {
                     try
                     {
-                        String str = Convert.ToString(obj);
-                        str = str.Trim();
-                        if (!String.IsNullOrEmpty(str))
-                            naimenMas.Add(str); 
+                        String naimen = Convert.ToString(cell);
+                        naimen = naimen.Trim();
+                        if (!String.IsNullOrEmpty(naimen))
+                            naimenMas.Add(naimen); 
                     }
                     catch { }
                 }
@@ -658,46 +658,46 @@ namespace SggCreator
             //проверяем на совпадения
             for (int i = 0; i < naimenMas.Count; i++)
             {
-                string str = naimenMas[i];
-                if (naimenMas.IndexOf(str) != i) continue; //уже проверено
+                string naimen = naimenMas[i];
+                if (naimenMas.IndexOf(naimen) != i) continue; //уже проверено
                 CoinNaimenRecord record = new CoinNaimenRecord();
-                record.Naimen = str;
+                record.Naimen = naimen;
                 //ищем на сколько строк повторяются наименования
                 for (int j = 1; j < SggTable.Rows.Count; j++) //строки начинаются с 1, т.к. 0 - это заголовочная строка
                 {
                     Row row = SggTable.Rows[j];
                     if (row.IsNew) continue; //пропускаем строку ввода
-                    object obj = row["Naimen"];
-                    if (obj != null)
+                    object cell = row["Naimen"];
+                    if (cell != null)
                     {
                         try
                         {
-                            String strCur = Convert.ToString(obj);
+                            String strCur = Convert.ToString(cell);
                             strCur = strCur.Trim();
                             if (!String.IsNullOrEmpty(strCur))
                             {
                                 // For each matching name, the row's designation, or the fallback
                                 // text with its row number, is collected. More than one entry
                                 // means the name is shared.
-                                if (strCur.Equals(str))
+                                if (strCur.Equals(naimen))
                                 {
-                                    obj = row["StrGr"];
-                                    String str1;
-                                    if (obj == null) str1 = "нет обозначения( строка №" + j + ")";
+                                    cell = row["StrGr"];
+                                    String groupName;
+                                    if (cell == null) groupName = "нет обозначения( строка №" + j + ")";
                                     else
                                     {
                                         try
                                         {
-                                            str1 = Convert.ToString(obj);
-                                            if (String.IsNullOrEmpty(str1))
-                                                str1 = "нет обозначения( строка №" + j + ")";
+                                            groupName = Convert.ToString(cell);
+                                            if (String.IsNullOrEmpty(groupName))
+                                                groupName = "нет обозначения( строка №" + j + ")";
                                         }
                                         catch
                                         {
-                                            str1 = "нет обозначения( строка №" + j + ")";
+                                            groupName = "нет обозначения( строка №" + j + ")";
                                         }
                                     }  
-                                    record.StrGroups.Add(str1);
+                                    record.StrGroups.Add(groupName);
                                 }
                             }
                         }
