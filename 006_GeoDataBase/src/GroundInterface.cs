@@ -1446,16 +1446,16 @@ namespace GeoDataBase
                 // The row reference is taken here because Rows[i] changes meaning once a row is
                 // removed.
                 DataRow dRowAdd = addingDataSet.Tables["Текущие_РГЭ"].Rows[i];
-                string num = Convert.ToString(dRowAdd["Номер РГЭ"]);
+                string addingNumber = Convert.ToString(dRowAdd["Номер РГЭ"]);
                 foreach (DataRow dRow in dataSet.Tables["Текущие_РГЭ"].Rows)
                 {
-                    string num2 = Convert.ToString(dRow["Номер РГЭ"]);
+                    string existingNumber = Convert.ToString(dRow["Номер РГЭ"]);
                     // Ordinal-style string comparison of the layer numbers: "1" and "01" count as
                     // different, and two empty numbers count as duplicates.
-                    if (num2.CompareTo(num) == 0)
+                    if (existingNumber.CompareTo(addingNumber) == 0)
                     {
                         // найден дубликат
-                        otmena.Add(num);
+                        otmena.Add(addingNumber);
                         // Removing the row shifts later rows down by one, so i is stepped back to
                         // look at the row that moved into slot i; without this every row after a
                         // duplicate would be skipped.
