@@ -163,7 +163,7 @@ namespace GeoDataBase
                 WarningForm wform = new WarningForm();
                 // Shows only the length of the stored string, which helps tell an empty record
                 // from a corrupted one.
-                wform.textBox1.Text = ((string)xList.StringData).Length.ToString();
+                wform.textBox1.Text = xList.StringData.Length.ToString();
                 HostMgd.ApplicationServices.Application.ShowModalDialog(wform);
                 HostMgd.ApplicationServices.Application.ShowAlertDialog("Ошибка чтения XML");
                 return null;
@@ -205,7 +205,7 @@ namespace GeoDataBase
             catch (XmlException)
             {
                 WarningForm wform = new WarningForm();
-                wform.textBox1.Text = ((string)xList.StringData).Length.ToString();
+                wform.textBox1.Text = xList.StringData.Length.ToString();
                 HostMgd.ApplicationServices.Application.ShowModalDialog(wform);
                 HostMgd.ApplicationServices.Application.ShowAlertDialog("Ошибка чтения XML");
                 return null;

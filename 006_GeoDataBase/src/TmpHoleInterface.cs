@@ -31,8 +31,7 @@ namespace GeoDataBase
 
         XmlDocument ITmpHoleInterface.GetXMLFromRC()
         {
-            XmlDocument xDoc = getRCHoles();
-            return xDoc;
+            return getRCHoles();
         }
 
         bool ITmpHoleInterface.ReadFromRC(out TmpHoleList holes)

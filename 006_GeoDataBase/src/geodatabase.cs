@@ -493,10 +493,9 @@ namespace GeoDataBase
             // Seconds and Milliseconds are only components of the span, not totals. For 1 min 2 s
             // 500 ms this gives sec = 2.5, which prints as "1мин. 2.500сек.". Hours do not appear
             // in the text.
-            double sec = (double)Time.Seconds + (double)(Time.Milliseconds) / 1000;
+            double sec = Time.Seconds + (double)(Time.Milliseconds) / 1000;
             // The "F3" format uses the current culture, so the decimal separator may be a comma.
-            string str = Operation + ": " + Time.Minutes.ToString() + "мин. " + sec.ToString("F3") + "сек.";
-            return str;
+            return Operation + ": " + Time.Minutes.ToString() + "мин. " + sec.ToString("F3") + "сек.";
         }
     }
     #endregion
