@@ -47,27 +47,23 @@ internal partial class Module1
 	{
 		geo_DB.holeList.Holes.Clear();
 		HoleInterface holeInterface = new HoleInterface();
-		void* pointer = db;
-		if (!((IHoleInterface)holeInterface).ReadFromRC(out geo_DB.holeList, (IntPtr)pointer))
+		if (!((IHoleInterface)holeInterface).ReadFromRC(out geo_DB.holeList, (IntPtr)db))
 		{
 			return false;
 		}
 		geo_DB.rgeList.RgeList.Clear();
 		IGroundInterface groundInterface = new GroundInterface();
-		void* pointer2 = db;
-		if (!groundInterface.ReadRgeFromRC(out geo_DB.rgeList, (IntPtr)pointer2))
+		if (!groundInterface.ReadRgeFromRC(out geo_DB.rgeList, (IntPtr)db))
 		{
 			return false;
 		}
 		geo_DB.sggList.SggList.Clear();
-		void* pointer3 = db;
-		if (!groundInterface.ReadSggFromRC(out geo_DB.sggList, (IntPtr)pointer3))
+		if (!groundInterface.ReadSggFromRC(out geo_DB.sggList, (IntPtr)db))
 		{
 			return false;
 		}
 		geo_DB.grCodeList.grCodeList.Clear();
-		void* pointer4 = db;
-		if (!groundInterface.ReadGrCodeFromRC(out geo_DB.grCodeList, (IntPtr)pointer4))
+		if (!groundInterface.ReadGrCodeFromRC(out geo_DB.grCodeList, (IntPtr)db))
 		{
 			return false;
 		}
