@@ -492,34 +492,34 @@ namespace Peldevio.Utils
 
 		public unsafe GruntUtils()
 		{
-			// Allocates 8 bytes, the declared Size of DrabevikGruntUtils. If kr throws, flag stays
+			// Allocates 8 bytes, the declared Size of DrabevikGruntUtils. If kr throws, constructed stays
 			// false and the finally block frees the raw block before the exception propagates. If
 			// the allocation returns null, _pObj stays null.
-			DrabevikGruntUtils* ptr = (DrabevikGruntUtils*)Module1.@new(8uL);
-			bool flag = false;
-			DrabevikGruntUtils* ptr2;
+			DrabevikGruntUtils* block = (DrabevikGruntUtils*)Module1.@new(8uL);
+			bool constructed = false;
+			DrabevikGruntUtils* created;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = Module1.kr(ptr, true);
-					flag = true;
+					created = Module1.kr(block, true);
+					constructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					created = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				// flag is false only when the native constructor call threw.
-				if (!flag)
+				// constructed is false only when the native constructor call threw.
+				if (!constructed)
 				{
-					Module1.delete(ptr, 8uL);
+					Module1.delete(block, 8uL);
 				}
 			}
-			_pObj = ptr2;
+			_pObj = created;
 			// Keeps this instance reachable until the pointer has been stored.
 			GC.KeepAlive(this);
 		}
@@ -577,30 +577,30 @@ namespace Peldevio.Utils
 		{
 			// Allocates 16 bytes, matching the declared Size of DrabevikDigitalGruntModelShelf. It
 			// is freed in the finally block if lk throws.
-			DrabevikDigitalGruntModelShelf* ptr = (DrabevikDigitalGruntModelShelf*)Module1.@new(16uL);
-			bool flag = false;
-			DrabevikDigitalGruntModelShelf* ptr2;
+			DrabevikDigitalGruntModelShelf* block = (DrabevikDigitalGruntModelShelf*)Module1.@new(16uL);
+			bool constructed = false;
+			DrabevikDigitalGruntModelShelf* created;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = Module1.lk(ptr);
-					flag = true;
+					created = Module1.lk(block);
+					constructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					created = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr, 16uL);
+					Module1.delete(block, 16uL);
 				}
 			}
-			digitalModel = ptr2;
+			digitalModel = created;
 			GC.KeepAlive(this);
 		}
 
@@ -789,30 +789,30 @@ namespace Peldevio.Utils
 		{
 			// Allocates 8 bytes, matching the declared Size of DrabevikProfilUtils. It is freed in
 			// the finally block if lr throws.
-			DrabevikProfilUtils* ptr = (DrabevikProfilUtils*)Module1.@new(8uL);
-			bool flag = false;
-			DrabevikProfilUtils* ptr2;
+			DrabevikProfilUtils* block = (DrabevikProfilUtils*)Module1.@new(8uL);
+			bool constructed = false;
+			DrabevikProfilUtils* created;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = Module1.lr(ptr);
-					flag = true;
+					created = Module1.lr(block);
+					constructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					created = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr, 8uL);
+					Module1.delete(block, 8uL);
 				}
 			}
-			_pObj = ptr2;
+			_pObj = created;
 			GC.KeepAlive(this);
 		}
 
