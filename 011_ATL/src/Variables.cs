@@ -526,15 +526,13 @@ namespace Peldevio.Utils
 
 		private unsafe void ReleaseNative()
 		{
-			DrabevikGruntUtils* ptr;
 			DrabevikGruntUtils* pObj = _pObj;
 			if (pObj != null)
 			{
-				ptr = pObj;
 				// kq runs before delete because delete frees the 8 bytes that kq works on.
 				// Clearing _pObj afterwards makes a second Dispose a no-op.
-				Module1.kq(ptr);
-				Module1.delete(ptr, 8uL);
+				Module1.kq(pObj);
+				Module1.delete(pObj, 8uL);
 				_pObj = null;
 			}
 			GC.KeepAlive(this);
@@ -606,15 +604,13 @@ namespace Peldevio.Utils
 
 		private unsafe void ReleaseNative()
 		{
-			DrabevikDigitalGruntModelShelf* ptr;
-			DrabevikDigitalGruntModelShelf* ptr2 = digitalModel;
-			if (ptr2 != null)
+			DrabevikDigitalGruntModelShelf* model = digitalModel;
+			if (model != null)
 			{
-				ptr = ptr2;
 				// lj must run before delete, which frees the 16-byte block. Nulling digitalModel
 				// afterwards lets later calls to check() see the released state.
-				Module1.lj(ptr);
-				Module1.delete(ptr, 16uL);
+				Module1.lj(model);
+				Module1.delete(model, 16uL);
 				digitalModel = null;
 			}
 			GC.KeepAlive(this);
@@ -627,12 +623,12 @@ namespace Peldevio.Utils
 		/// </summary>
 		public unsafe int check()
 		{
-			DrabevikDigitalGruntModelShelf* ptr = digitalModel;
-			if (ptr == null)
+			DrabevikDigitalGruntModelShelf* model = digitalModel;
+			if (model == null)
 			{
 				return -5001;
 			}
-			int result = Module1.li(ptr);
+			int result = Module1.li(model);
 			// Keeps this instance reachable until li has returned, so the pointer it uses stays
 			// owned.
 			GC.KeepAlive(this);
@@ -818,14 +814,12 @@ namespace Peldevio.Utils
 
 		private unsafe void ReleaseNative()
 		{
-			DrabevikProfilUtils* ptr;
 			DrabevikProfilUtils* pObj = _pObj;
 			if (pObj != null)
 			{
-				ptr = pObj;
 				// lq runs before delete. Nulling _pObj makes repeated Dispose calls harmless.
-				Module1.lq(ptr);
-				Module1.delete(ptr, 8uL);
+				Module1.lq(pObj);
+				Module1.delete(pObj, 8uL);
 				_pObj = null;
 			}
 			GC.KeepAlive(this);
