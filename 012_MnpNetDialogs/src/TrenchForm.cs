@@ -70,7 +70,6 @@ namespace MnpNetDialogs
         private const int OkCode = 5100;
         /// <summary>
         /// EmptyCode marks a blank or special value that is neither written nor reported.
-        /// trenchUpdate and the multi-edit loop test it as the literal 5000.
         /// </summary>
         private const int EmptyCode = 5000;
         private const int ErrorCode = -5001;
@@ -392,8 +391,8 @@ namespace MnpNetDialogs
             // written back only when formRead gives OkCode.
             int res;
             res = trenchData[curTab].formRead(this, row);
-            // 5000 is EmptyCode. An empty or special value is neither reported nor written.
-            if (res != OkCode && res != 5000)
+            // An empty or special value is neither reported nor written.
+            if (res != OkCode && res != EmptyCode)
             {
                 // отлавливаем ошибки, вывод сообщений из объектов diag не предусмотрен
                 MessageBox.Show("Некорректный ввод!", "СПЛИТ");
@@ -1323,8 +1322,8 @@ namespace MnpNetDialogs
             }
 
             // переход на вкладку для корректного пересчета коэффициентов (перехода сохранения и восстановления)
-            if (curTab == 0)
-                tabControl.SelectedIndex = 1;
+            if (curTab == sectTab)
+                tabControl.SelectedIndex = gruntTab;
             // The designer leaves tab 0 selected, and setting SelectedIndex to the selected index
             // raises no event. Going through tab 1 first makes the switch to tab 0 a real change.
             // fullLoad is still false, so the tab handler does not close the form.
@@ -2389,9 +2388,9 @@ namespace MnpNetDialogs
 
                 // Чтение новых данных и их проверка
                 int res = trenchData[curTab].formRead(this, row);
-                // 5000 is EmptyCode. On the first rejected value, that cell gets its old value
+                // On the first rejected value, that cell gets its old value
                 // back and the loop stops. Cells changed before it keep the new value.
-                if (res != OkCode && res != 5000)
+                if (res != OkCode && res != EmptyCode)
                 {
                     // отлавливаем ошибки, вывод сообщений из объектов diag не предусмотрен
                     cell.Value = curCellVal;
