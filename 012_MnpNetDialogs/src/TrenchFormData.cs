@@ -28,19 +28,19 @@ namespace MnpNetDialogs
         {
                 // -5001 is the default result of every int operation here, so callers can tell the
                 // base class was not overridden.
-                return (-5001);
+                return Utils.ecError;
         }
         public virtual int setData(int index, bool undoStore)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual int setStart(double startDist, int index, bool undoStore)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual int setEnd(double endDist, int index, bool undoStore)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual double getStart(int index)
         {
@@ -53,11 +53,11 @@ namespace MnpNetDialogs
         }
         public virtual int joinPrev(int index, bool undoStore)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual int joinNext(int index, bool undoStore)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual double getLength(int index)
         {
@@ -65,15 +65,15 @@ namespace MnpNetDialogs
         }
         public virtual int setLength(double length, int index)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual int formRead(TrenchForm form, int index)
         {
-             return (-5001);
+             return Utils.ecError;
         }
         public virtual int formWriteAll(TrenchForm form)
         {
-            return (-5001);
+            return Utils.ecError;
         }
         public virtual void onChange(TrenchForm form, string column, int index) { }
         public virtual void setPopup(TrenchForm form) { }
@@ -83,7 +83,7 @@ namespace MnpNetDialogs
         /// </summary>
         public virtual int insertZone(int index)
         {
-            return(-5001);
+            return Utils.ecError;
         }
         public virtual void delZone(int index) { }
         public virtual void clearZones() { }
