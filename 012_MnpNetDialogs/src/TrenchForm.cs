@@ -1466,11 +1466,11 @@ namespace MnpNetDialogs
             if (grid.SelectedRows.Count >= 1)
                 foreach (object selObj in grid.SelectedRows)
                 {
-                    int num = ((DataGridViewRow)selObj).Index;
-                    if (selectRowsStart < 0 || num < selectRowsStart)
-                        selectRowsStart = num;
-                    if (selectRowsEnd < 0 || num > selectRowsEnd)
-                        selectRowsEnd = num;
+                    int rowIndex = ((DataGridViewRow)selObj).Index;
+                    if (selectRowsStart < 0 || rowIndex < selectRowsStart)
+                        selectRowsStart = rowIndex;
+                    if (selectRowsEnd < 0 || rowIndex > selectRowsEnd)
+                        selectRowsEnd = rowIndex;
                 }
         }
 
@@ -2322,12 +2322,12 @@ namespace MnpNetDialogs
                 if (grid.Columns[colNumber] is DataGridViewComboBoxColumn)
                 {
                     DataGridViewComboBoxColumn comBoxColumn = (DataGridViewComboBoxColumn)grid.Columns[colNumber];
-                    foreach (Object str in comBoxColumn.Items)
+                    foreach (Object item in comBoxColumn.Items)
                     {
-                        string str2 = "";
-                        if (getCell(ref str2, str) == OkCode)
-                            if (!comboBoxItems.Contains(str2))
-                                comboBoxItems.Add(str2);
+                        string itemText = "";
+                        if (getCell(ref itemText, item) == OkCode)
+                            if (!comboBoxItems.Contains(itemText))
+                                comboBoxItems.Add(itemText);
                     }
                 }
             }
