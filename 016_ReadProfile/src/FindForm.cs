@@ -29,29 +29,29 @@ namespace ReadProfile
 
         private IContainer components;
 
-        private GroupBox groupBox1;
+        private GroupBox typeGroupBox;
 
-        private RadioButton radioButton5;
+        private RadioButton picketBtn;
 
-        private RadioButton radioButton4;
+        private RadioButton distPodvBtn;
 
-        private RadioButton radioButton3;
+        private RadioButton otmPodvBtn;
 
-        private RadioButton radioButton2;
+        private RadioButton distProfBtn;
 
-        private RadioButton radioButton1;
+        private RadioButton otmProfBtn;
 
-        private GroupBox groupBox2;
+        private GroupBox valueGroupBox;
 
-        private Label label2;
+        private Label tolLabel;
 
-        private Label label1;
+        private Label valLabel;
 
-        private Button button1;
+        private Button findFirstBtn;
 
-        private Button button2;
+        private Button findNextBtn;
 
-        private Button button3;
+        private Button closeBtn;
 
         public TextBox valBox;
 
@@ -74,7 +74,7 @@ namespace ReadProfile
             this.valBox.Text = "";
             this.tolBox.Text = "";
             this.tolBox.Enabled = false;
-            this.label2.Enabled = false;
+            this.tolLabel.Enabled = false;
             this.ExactBtn.Checked = true;
         }
 
@@ -86,53 +86,53 @@ namespace ReadProfile
             if (this.ExactBtn.Checked)
             {
                 this.tolBox.Enabled = false;
-                this.label2.Enabled = false;
+                this.tolLabel.Enabled = false;
                 return;
             }
             this.tolBox.Enabled = true;
-            this.label2.Enabled = true;
+            this.tolLabel.Enabled = true;
         }
 
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void otmProfBtn_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButton1.Checked)
+            if (this.otmProfBtn.Checked)
             {
                 this.vType = valType.OTM_PROF;
                 this.tolBox.Visible = true;
-                this.label2.Visible = true;
+                this.tolLabel.Visible = true;
                 this.ExactBtn.Visible = true;
             }
         }
 
-        private void radioButton2_CheckedChanged(object sender, EventArgs e)
+        private void distProfBtn_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButton2.Checked)
+            if (this.distProfBtn.Checked)
             {
                 this.vType = valType.DIST_PROF;
                 this.tolBox.Visible = true;
-                this.label2.Visible = true;
+                this.tolLabel.Visible = true;
                 this.ExactBtn.Visible = true;
             }
         }
 
-        private void radioButton3_CheckedChanged(object sender, EventArgs e)
+        private void otmPodvBtn_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButton3.Checked)
+            if (this.otmPodvBtn.Checked)
             {
                 this.vType = valType.OTM_PODV;
                 this.tolBox.Visible = true;
-                this.label2.Visible = true;
+                this.tolLabel.Visible = true;
                 this.ExactBtn.Visible = true;
             }
         }
 
-        private void radioButton4_CheckedChanged(object sender, EventArgs e)
+        private void distPodvBtn_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButton4.Checked)
+            if (this.distPodvBtn.Checked)
             {
                 this.vType = valType.DIST_PODV;
                 this.tolBox.Visible = true;
-                this.label2.Visible = true;
+                this.tolLabel.Visible = true;
                 this.ExactBtn.Visible = true;
             }
         }
@@ -140,13 +140,13 @@ namespace ReadProfile
         /// <summary>
         /// Station search takes raw text, so the tolerance controls are hidden.
         /// </summary>
-        private void radioButton5_CheckedChanged(object sender, EventArgs e)
+        private void picketBtn_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButton5.Checked)
+            if (this.picketBtn.Checked)
             {
                 this.vType = valType.PICKET;
                 this.tolBox.Visible = false;
-                this.label2.Visible = false;
+                this.tolLabel.Visible = false;
                 this.ExactBtn.Visible = false;
             }
         }
@@ -155,22 +155,22 @@ namespace ReadProfile
         /// Builds a low/high range from the value and tolerance and asks the parent for the first
         /// match.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void findFirstBtn_Click(object sender, EventArgs e)
         {
             // Without a parent nothing happens.
             if (this.parent == null)
             {
                 return;
             }
-            double num = 0.0;
-            double num2 = double.NaN;
-            double num3 = double.NaN;
-            string text = "";
+            double tolerance = 0.0;
+            double lowerBound = double.NaN;
+            double upperBound = double.NaN;
+            string picketText = "";
             // Station text is passed on unparsed, with no range or tolerance.
             if (this.vType == valType.PICKET)
             {
-                text = this.valBox.Text;
-                this.parent.findFirstPicketValue(text);
+                picketText = this.valBox.Text;
+                this.parent.findFirstPicketValue(picketText);
                 return;
             }
             try
@@ -178,8 +178,8 @@ namespace ReadProfile
                 // An empty value box leaves both bounds NaN.
                 if (this.valBox.Text.Trim().Length > 0)
                 {
-                    num2 = Convert.ToDouble(this.valBox.Text);
-                    num3 = num2;
+                    lowerBound = Convert.ToDouble(this.valBox.Text);
+                    upperBound = lowerBound;
                 }
             }
             catch
@@ -190,18 +190,18 @@ namespace ReadProfile
                 if (this.tolBox.Text.Trim().Length > 0)
                 {
                     // An empty or unparsable tolerance stays 0.
-                    num = Convert.ToDouble(this.tolBox.Text);
+                    tolerance = Convert.ToDouble(this.tolBox.Text);
                 }
             }
             catch
             {
             }
-            if (!this.ExactBtn.Checked && num2 != double.NaN)
+            if (!this.ExactBtn.Checked && lowerBound != double.NaN)
             {
                 // Widens the range on both sides. A value of 125,5 with tolerance 0,2 gives 125,3
                 // to 125,7. In exact mode both bounds equal the value.
-                num2 -= num;
-                num3 += num;
+                lowerBound -= tolerance;
+                upperBound += tolerance;
             }
             // Codes sent to the parent are 1, 2, 4 and 5. Code 3 is never sent from here.
             int type = 1;
@@ -220,35 +220,35 @@ namespace ReadProfile
                     type = 5;
                     break;
             }
-            this.parent.findFirstValue(type, num2, num3, this.ExactBtn.Checked);
+            this.parent.findFirstValue(type, lowerBound, upperBound, this.ExactBtn.Checked);
         }
 
         /// <summary>
-        /// Same parsing as button1_Click but asks for the next match. Keep the two handlers in
+        /// Same parsing as findFirstBtn_Click but asks for the next match. Keep the two handlers in
         /// step.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void findNextBtn_Click(object sender, EventArgs e)
         {
             if (this.parent == null)
             {
                 return;
             }
-            double num = 0.0;
-            double num2 = double.NaN;
-            double num3 = double.NaN;
-            string text = "";
+            double tolerance = 0.0;
+            double lowerBound = double.NaN;
+            double upperBound = double.NaN;
+            string picketText = "";
             if (this.vType == valType.PICKET)
             {
-                text = this.valBox.Text;
-                this.parent.findNextPicketValue(text);
+                picketText = this.valBox.Text;
+                this.parent.findNextPicketValue(picketText);
                 return;
             }
             try
             {
                 if (this.valBox.Text.Trim().Length > 0)
                 {
-                    num2 = Convert.ToDouble(this.valBox.Text);
-                    num3 = num2;
+                    lowerBound = Convert.ToDouble(this.valBox.Text);
+                    upperBound = lowerBound;
                 }
             }
             catch
@@ -258,16 +258,16 @@ namespace ReadProfile
             {
                 if (this.tolBox.Text.Trim().Length > 0)
                 {
-                    num = Convert.ToDouble(this.tolBox.Text);
+                    tolerance = Convert.ToDouble(this.tolBox.Text);
                 }
             }
             catch
             {
             }
-            if (!this.ExactBtn.Checked && num2 != double.NaN)
+            if (!this.ExactBtn.Checked && lowerBound != double.NaN)
             {
-                num2 -= num;
-                num3 += num;
+                lowerBound -= tolerance;
+                upperBound += tolerance;
             }
             int type = 1;
             switch (this.vType)
@@ -285,10 +285,10 @@ namespace ReadProfile
                     type = 5;
                     break;
             }
-            this.parent.findNextValue(type, num2, num3, this.ExactBtn.Checked);
+            this.parent.findNextValue(type, lowerBound, upperBound, this.ExactBtn.Checked);
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void closeBtn_Click(object sender, EventArgs e)
         {
             base.Close();
         }
@@ -354,90 +354,90 @@ namespace ReadProfile
 
         private void InitializeComponent()
         {
-            this.groupBox1 = new GroupBox();
-            this.radioButton5 = new RadioButton();
-            this.radioButton4 = new RadioButton();
-            this.radioButton3 = new RadioButton();
-            this.radioButton2 = new RadioButton();
-            this.radioButton1 = new RadioButton();
-            this.groupBox2 = new GroupBox();
+            this.typeGroupBox = new GroupBox();
+            this.picketBtn = new RadioButton();
+            this.distPodvBtn = new RadioButton();
+            this.otmPodvBtn = new RadioButton();
+            this.distProfBtn = new RadioButton();
+            this.otmProfBtn = new RadioButton();
+            this.valueGroupBox = new GroupBox();
             this.tolBox = new TextBox();
             this.valBox = new TextBox();
-            this.label2 = new Label();
-            this.label1 = new Label();
-            this.button1 = new Button();
-            this.button2 = new Button();
-            this.button3 = new Button();
+            this.tolLabel = new Label();
+            this.valLabel = new Label();
+            this.findFirstBtn = new Button();
+            this.findNextBtn = new Button();
+            this.closeBtn = new Button();
             this.ExactBtn = new CheckBox();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
+            this.typeGroupBox.SuspendLayout();
+            this.valueGroupBox.SuspendLayout();
             base.SuspendLayout();
-            this.groupBox1.Controls.Add(this.radioButton5);
-            this.groupBox1.Controls.Add(this.radioButton4);
-            this.groupBox1.Controls.Add(this.radioButton3);
-            this.groupBox1.Controls.Add(this.radioButton2);
-            this.groupBox1.Controls.Add(this.radioButton1);
-            this.groupBox1.Location = new System.Drawing.Point(12, 3);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(151, 137);
-            this.groupBox1.TabIndex = 0;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Тип данных для поиска";
-            this.radioButton5.AutoSize = true;
-            this.radioButton5.Location = new System.Drawing.Point(6, 111);
-            this.radioButton5.Name = "radioButton5";
-            this.radioButton5.Size = new System.Drawing.Size(56, 17);
-            this.radioButton5.TabIndex = 4;
-            this.radioButton5.TabStop = true;
-            this.radioButton5.Text = "Пикет";
-            this.radioButton5.UseVisualStyleBackColor = true;
-            this.radioButton5.CheckedChanged += new EventHandler(this.radioButton5_CheckedChanged);
-            this.radioButton4.AutoSize = true;
-            this.radioButton4.Location = new System.Drawing.Point(6, 88);
-            this.radioButton4.Name = "radioButton4";
-            this.radioButton4.Size = new System.Drawing.Size(130, 17);
-            this.radioButton4.TabIndex = 3;
-            this.radioButton4.TabStop = true;
-            this.radioButton4.Text = "Расстояния подвала";
-            this.radioButton4.UseVisualStyleBackColor = true;
-            this.radioButton4.CheckedChanged += new EventHandler(this.radioButton4_CheckedChanged);
-            this.radioButton3.AutoSize = true;
-            this.radioButton3.Location = new System.Drawing.Point(6, 65);
-            this.radioButton3.Name = "radioButton3";
-            this.radioButton3.Size = new System.Drawing.Size(114, 17);
-            this.radioButton3.TabIndex = 2;
-            this.radioButton3.TabStop = true;
-            this.radioButton3.Text = "Отметки подвала";
-            this.radioButton3.UseVisualStyleBackColor = true;
-            this.radioButton3.CheckedChanged += new EventHandler(this.radioButton3_CheckedChanged);
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Location = new System.Drawing.Point(6, 42);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(132, 17);
-            this.radioButton2.TabIndex = 1;
-            this.radioButton2.TabStop = true;
-            this.radioButton2.Text = "Расстояния профиля";
-            this.radioButton2.UseVisualStyleBackColor = true;
-            this.radioButton2.CheckedChanged += new EventHandler(this.radioButton2_CheckedChanged);
-            this.radioButton1.AutoSize = true;
-            this.radioButton1.Location = new System.Drawing.Point(6, 19);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new System.Drawing.Size(116, 17);
-            this.radioButton1.TabIndex = 0;
-            this.radioButton1.TabStop = true;
-            this.radioButton1.Text = "Отметки профиля";
-            this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new EventHandler(this.radioButton1_CheckedChanged);
-            this.groupBox2.Controls.Add(this.ExactBtn);
-            this.groupBox2.Controls.Add(this.tolBox);
-            this.groupBox2.Controls.Add(this.valBox);
-            this.groupBox2.Controls.Add(this.label2);
-            this.groupBox2.Controls.Add(this.label1);
-            this.groupBox2.Location = new System.Drawing.Point(169, 3);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(174, 96);
-            this.groupBox2.TabIndex = 1;
-            this.groupBox2.TabStop = false;
+            this.typeGroupBox.Controls.Add(this.picketBtn);
+            this.typeGroupBox.Controls.Add(this.distPodvBtn);
+            this.typeGroupBox.Controls.Add(this.otmPodvBtn);
+            this.typeGroupBox.Controls.Add(this.distProfBtn);
+            this.typeGroupBox.Controls.Add(this.otmProfBtn);
+            this.typeGroupBox.Location = new System.Drawing.Point(12, 3);
+            this.typeGroupBox.Name = "typeGroupBox";
+            this.typeGroupBox.Size = new System.Drawing.Size(151, 137);
+            this.typeGroupBox.TabIndex = 0;
+            this.typeGroupBox.TabStop = false;
+            this.typeGroupBox.Text = "Тип данных для поиска";
+            this.picketBtn.AutoSize = true;
+            this.picketBtn.Location = new System.Drawing.Point(6, 111);
+            this.picketBtn.Name = "picketBtn";
+            this.picketBtn.Size = new System.Drawing.Size(56, 17);
+            this.picketBtn.TabIndex = 4;
+            this.picketBtn.TabStop = true;
+            this.picketBtn.Text = "Пикет";
+            this.picketBtn.UseVisualStyleBackColor = true;
+            this.picketBtn.CheckedChanged += new EventHandler(this.picketBtn_CheckedChanged);
+            this.distPodvBtn.AutoSize = true;
+            this.distPodvBtn.Location = new System.Drawing.Point(6, 88);
+            this.distPodvBtn.Name = "distPodvBtn";
+            this.distPodvBtn.Size = new System.Drawing.Size(130, 17);
+            this.distPodvBtn.TabIndex = 3;
+            this.distPodvBtn.TabStop = true;
+            this.distPodvBtn.Text = "Расстояния подвала";
+            this.distPodvBtn.UseVisualStyleBackColor = true;
+            this.distPodvBtn.CheckedChanged += new EventHandler(this.distPodvBtn_CheckedChanged);
+            this.otmPodvBtn.AutoSize = true;
+            this.otmPodvBtn.Location = new System.Drawing.Point(6, 65);
+            this.otmPodvBtn.Name = "otmPodvBtn";
+            this.otmPodvBtn.Size = new System.Drawing.Size(114, 17);
+            this.otmPodvBtn.TabIndex = 2;
+            this.otmPodvBtn.TabStop = true;
+            this.otmPodvBtn.Text = "Отметки подвала";
+            this.otmPodvBtn.UseVisualStyleBackColor = true;
+            this.otmPodvBtn.CheckedChanged += new EventHandler(this.otmPodvBtn_CheckedChanged);
+            this.distProfBtn.AutoSize = true;
+            this.distProfBtn.Location = new System.Drawing.Point(6, 42);
+            this.distProfBtn.Name = "distProfBtn";
+            this.distProfBtn.Size = new System.Drawing.Size(132, 17);
+            this.distProfBtn.TabIndex = 1;
+            this.distProfBtn.TabStop = true;
+            this.distProfBtn.Text = "Расстояния профиля";
+            this.distProfBtn.UseVisualStyleBackColor = true;
+            this.distProfBtn.CheckedChanged += new EventHandler(this.distProfBtn_CheckedChanged);
+            this.otmProfBtn.AutoSize = true;
+            this.otmProfBtn.Location = new System.Drawing.Point(6, 19);
+            this.otmProfBtn.Name = "otmProfBtn";
+            this.otmProfBtn.Size = new System.Drawing.Size(116, 17);
+            this.otmProfBtn.TabIndex = 0;
+            this.otmProfBtn.TabStop = true;
+            this.otmProfBtn.Text = "Отметки профиля";
+            this.otmProfBtn.UseVisualStyleBackColor = true;
+            this.otmProfBtn.CheckedChanged += new EventHandler(this.otmProfBtn_CheckedChanged);
+            this.valueGroupBox.Controls.Add(this.ExactBtn);
+            this.valueGroupBox.Controls.Add(this.tolBox);
+            this.valueGroupBox.Controls.Add(this.valBox);
+            this.valueGroupBox.Controls.Add(this.tolLabel);
+            this.valueGroupBox.Controls.Add(this.valLabel);
+            this.valueGroupBox.Location = new System.Drawing.Point(169, 3);
+            this.valueGroupBox.Name = "valueGroupBox";
+            this.valueGroupBox.Size = new System.Drawing.Size(174, 96);
+            this.valueGroupBox.TabIndex = 1;
+            this.valueGroupBox.TabStop = false;
             this.ExactBtn.AutoSize = true;
             this.ExactBtn.Location = new System.Drawing.Point(9, 67);
             this.ExactBtn.Name = "ExactBtn";
@@ -456,47 +456,47 @@ namespace ReadProfile
             this.valBox.Size = new System.Drawing.Size(92, 20);
             this.valBox.TabIndex = 2;
             this.valBox.Validating += new CancelEventHandler(this.valBox_Validating);
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(6, 44);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(57, 13);
-            this.label2.TabIndex = 1;
-            this.label2.Text = "Допуск: ±";
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(6, 21);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(58, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Значение:";
-            this.button1.Location = new System.Drawing.Point(169, 111);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(54, 23);
-            this.button1.TabIndex = 2;
-            this.button1.Text = "Найти";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
-            this.button2.Location = new System.Drawing.Point(229, 111);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(54, 23);
-            this.button2.TabIndex = 3;
-            this.button2.Text = "Далее";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
-            this.button3.Location = new System.Drawing.Point(289, 111);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(54, 23);
-            this.button3.TabIndex = 4;
-            this.button3.Text = "Выход";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new EventHandler(this.button3_Click);
+            this.tolLabel.AutoSize = true;
+            this.tolLabel.Location = new System.Drawing.Point(6, 44);
+            this.tolLabel.Name = "tolLabel";
+            this.tolLabel.Size = new System.Drawing.Size(57, 13);
+            this.tolLabel.TabIndex = 1;
+            this.tolLabel.Text = "Допуск: ±";
+            this.valLabel.AutoSize = true;
+            this.valLabel.Location = new System.Drawing.Point(6, 21);
+            this.valLabel.Name = "valLabel";
+            this.valLabel.Size = new System.Drawing.Size(58, 13);
+            this.valLabel.TabIndex = 0;
+            this.valLabel.Text = "Значение:";
+            this.findFirstBtn.Location = new System.Drawing.Point(169, 111);
+            this.findFirstBtn.Name = "findFirstBtn";
+            this.findFirstBtn.Size = new System.Drawing.Size(54, 23);
+            this.findFirstBtn.TabIndex = 2;
+            this.findFirstBtn.Text = "Найти";
+            this.findFirstBtn.UseVisualStyleBackColor = true;
+            this.findFirstBtn.Click += new EventHandler(this.findFirstBtn_Click);
+            this.findNextBtn.Location = new System.Drawing.Point(229, 111);
+            this.findNextBtn.Name = "findNextBtn";
+            this.findNextBtn.Size = new System.Drawing.Size(54, 23);
+            this.findNextBtn.TabIndex = 3;
+            this.findNextBtn.Text = "Далее";
+            this.findNextBtn.UseVisualStyleBackColor = true;
+            this.findNextBtn.Click += new EventHandler(this.findNextBtn_Click);
+            this.closeBtn.Location = new System.Drawing.Point(289, 111);
+            this.closeBtn.Name = "closeBtn";
+            this.closeBtn.Size = new System.Drawing.Size(54, 23);
+            this.closeBtn.TabIndex = 4;
+            this.closeBtn.Text = "Выход";
+            this.closeBtn.UseVisualStyleBackColor = true;
+            this.closeBtn.Click += new EventHandler(this.closeBtn_Click);
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(356, 148);
-            base.Controls.Add(this.button3);
-            base.Controls.Add(this.button2);
-            base.Controls.Add(this.button1);
-            base.Controls.Add(this.groupBox2);
-            base.Controls.Add(this.groupBox1);
+            base.Controls.Add(this.closeBtn);
+            base.Controls.Add(this.findNextBtn);
+            base.Controls.Add(this.findFirstBtn);
+            base.Controls.Add(this.valueGroupBox);
+            base.Controls.Add(this.typeGroupBox);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;
             base.MinimizeBox = false;
@@ -505,10 +505,10 @@ namespace ReadProfile
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Поиск значений";
             base.Load += new EventHandler(this.FindForm_Load);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
+            this.typeGroupBox.ResumeLayout(false);
+            this.typeGroupBox.PerformLayout();
+            this.valueGroupBox.ResumeLayout(false);
+            this.valueGroupBox.PerformLayout();
             base.ResumeLayout(false);
         }
     }
