@@ -28,21 +28,21 @@ namespace ReadProfile
         /// </summary>
         private void InitializeComponent()
         {
-            this.button1 = new System.Windows.Forms.Button();
+            this.exitBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // button1
+            // exitBtn
             // 
-            this.button1.BackColor = System.Drawing.Color.Gold;
-            this.button1.Font = new System.Drawing.Font("Century", 9.75F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic))), System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.button1.ForeColor = System.Drawing.Color.Maroon;
-            this.button1.Location = new System.Drawing.Point(271, 263);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(66, 27);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Выход";
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.exitBtn.BackColor = System.Drawing.Color.Gold;
+            this.exitBtn.Font = new System.Drawing.Font("Century", 9.75F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic))), System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.exitBtn.ForeColor = System.Drawing.Color.Maroon;
+            this.exitBtn.Location = new System.Drawing.Point(271, 263);
+            this.exitBtn.Name = "exitBtn";
+            this.exitBtn.Size = new System.Drawing.Size(66, 27);
+            this.exitBtn.TabIndex = 0;
+            this.exitBtn.Text = "Выход";
+            this.exitBtn.UseVisualStyleBackColor = false;
+            this.exitBtn.Click += new System.EventHandler(this.exitBtn_Click);
             // 
             // AboutForm
             // 
@@ -51,7 +51,7 @@ namespace ReadProfile
             this.BackgroundImage = global::ReadProfile.Properties.Resources.Background;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.ClientSize = new System.Drawing.Size(400, 300);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.exitBtn);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "AboutForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -66,6 +66,6 @@ namespace ReadProfile
 
         #endregion
 
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button exitBtn;
     }
 }

@@ -15,7 +15,7 @@ namespace ReadProfile
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void exitBtn_Click(object sender, EventArgs e)
         {
             this.Close();
         }
