@@ -86,24 +86,24 @@ namespace ReadProfile
         /// </summary>
         public void loadFileList(ref List<FileRecord> list)
         {
-            int num = 1;
+            int fileNumber = 1;
             foreach (FileRecord current in list)
             {
                 this.fileTable.Rows.Add();
-                this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Num"] = num;
+                this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Num"] = fileNumber;
                 this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Add"] = true;
                 this.fileTable.Rows[this.fileTable.Rows.Count - 1]["File"] = current.fileName;
-                string value;
-                // The lookup needs exact double equality. A scale not in the map leaves value null
+                string xScaleText;
+                // The lookup needs exact double equality. A scale not in the map leaves xScaleText null
                 // and the cell blank.
-                this.XscInvMap.TryGetValue(current.scaleX, out value);
-                this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Xscale"] = value;
-                string value2;
-                this.YscInvMap.TryGetValue(current.scaleY, out value2);
-                this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Yscale"] = value2;
+                this.XscInvMap.TryGetValue(current.scaleX, out xScaleText);
+                this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Xscale"] = xScaleText;
+                string yScaleText;
+                this.YscInvMap.TryGetValue(current.scaleY, out yScaleText);
+                this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Yscale"] = yScaleText;
                 // Every row starts left-to-right, whatever the record's dir.
                 this.fileTable.Rows[this.fileTable.Rows.Count - 1]["Dir"] = "LR";
-                num++;
+                fileNumber++;
             }
         }
 
@@ -143,7 +143,7 @@ namespace ReadProfile
 
         private void fileTable_MouseMove(object sender, MouseEventArgs e)
         {
-            string text = "";
+            string tooltipText = "";
             // The header row and column 0 clear the tooltip.
             if (this.fileTable.MouseCol > 0 && this.fileTable.MouseCol < this.fileTable.Cols.Count && this.fileTable.MouseRow > 0 && this.fileTable.MouseRow < this.fileTable.Rows.Count)
             {
@@ -152,16 +152,16 @@ namespace ReadProfile
                 {
                     try
                     {
-                        text = Convert.ToString(this.fileTable[this.fileTable.MouseRow, 2]);
+                        tooltipText = Convert.ToString(this.fileTable[this.fileTable.MouseRow, 2]);
                     }
                     catch
                     {
                     }
                 }
                 // The tooltip is set only when its text changes, not on every mouse move.
-                if (!text.Equals(this.toolTip.GetToolTip(this.fileTable)))
+                if (!tooltipText.Equals(this.toolTip.GetToolTip(this.fileTable)))
                 {
-                    this.toolTip.SetToolTip(this.fileTable, text);
+                    this.toolTip.SetToolTip(this.fileTable, tooltipText);
                     return;
                 }
             }
@@ -174,8 +174,8 @@ namespace ReadProfile
         private void fileTable_Resize(object sender, EventArgs e)
         {
             // Column 2 takes the width left after the other columns' fixed 234 px.
-            double num = (double)this.fileTable.Width - 234.0;
-            this.fileTable.Cols[2].Width = (int)num;
+            double width = (double)this.fileTable.Width - 234.0;
+            this.fileTable.Cols[2].Width = (int)width;
             // Centres the buttons with a 6 px gap. For a 505 px form, OK goes to 174 and Cancel to
             // 255.
             this.OKbtn.Left = base.Width / 2 - (this.OKbtn.Width + 3);
