@@ -174,7 +174,7 @@ namespace ReadProfile
         private void fileTable_Resize(object sender, EventArgs e)
         {
             // Column 2 takes the width left after the other columns' fixed 234 px.
-            double width = (double)this.fileTable.Width - 234.0;
+            double width = this.fileTable.Width - 234.0;
             this.fileTable.Cols[2].Width = (int)width;
             // Centres the buttons with a 6 px gap. For a 505 px form, OK goes to 174 and Cancel to
             // 255.
