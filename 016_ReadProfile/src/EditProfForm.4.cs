@@ -429,22 +429,22 @@ namespace ReadProfile
             reCheck ();
         }
 
-        private void button2_Click (object sender, EventArgs e)
+        private void toFileBtn_Click (object sender, EventArgs e)
         {
             сохранитьФайлToolStripMenuItem_Click (null, null);
         }
 
-        private void button3_Click (object sender, EventArgs e)
+        private void checkBtn_Click (object sender, EventArgs e)
         {
             reCheck ();
         }
 
-        private void button4_Click (object sender, EventArgs e)
+        private void settingsBtn_Click (object sender, EventArgs e)
         {
             настройкаToolStripMenuItem_Click (null, null);
         }
 
-        private void button5_Click (object sender, EventArgs e)
+        private void helpBtn_Click (object sender, EventArgs e)
         {
             справкаToolStripMenuItem_Click (null, null);
         }
@@ -607,7 +607,7 @@ namespace ReadProfile
         {
             dataList.CalcPicketLength(settings.pkLengthPrec);
         }
-        private void button6_Click (object sender, EventArgs e)
+        private void findBtn_Click (object sender, EventArgs e)
         {
             поискToolStripMenuItem_Click (null, null);
         }

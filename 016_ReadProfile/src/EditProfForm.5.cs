@@ -503,7 +503,7 @@ namespace ReadProfile
             fillTable();            
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void exitBtn_Click(object sender, EventArgs e)
         {
             выходToolStripMenuItem_Click(null, null);
         }
@@ -598,7 +598,7 @@ namespace ReadProfile
             statusStrip_ep.Items.Remove(pb);
         }
 
-        private void button7_Click(object sender, EventArgs e)
+        private void fullProfileBtn_Click(object sender, EventArgs e)
         {
             отрисоватьПолныйПрофильToolStripMenuItem_Click(null, null);
         }

@@ -33,19 +33,19 @@ namespace ReadProfile {
 
 		private FlowLayoutPanel buttonPanel;
 
-		private Button button1;
+		private Button exitBtn;
 
-		private Button button2;
+		private Button toFileBtn;
 
-		private Button button3;
+		private Button checkBtn;
 
-		private Button button4;
+		private Button settingsBtn;
 
-		private Button button5;
+		private Button helpBtn;
 
-		private Button button6;
+		private Button findBtn;
 
-		private Button button7;
+		private Button fullProfileBtn;
 
 		private Button undoBtn;
 
@@ -203,13 +203,13 @@ namespace ReadProfile {
 			this.statusStrip_ep = new StatusStrip();
 			this.menuStrip_ep = new MenuStrip();
 			this.buttonPanel = new FlowLayoutPanel();
-			this.button1 = new Button();
-			this.button2 = new Button();
-			this.button3 = new Button();
-			this.button4 = new Button();
-			this.button5 = new Button();
-			this.button6 = new Button();
-			this.button7 = new Button();
+			this.exitBtn = new Button();
+			this.toFileBtn = new Button();
+			this.checkBtn = new Button();
+			this.settingsBtn = new Button();
+			this.helpBtn = new Button();
+			this.findBtn = new Button();
+			this.fullProfileBtn = new Button();
 			this.undoBtn = new Button();
 			this.redoBtn = new Button();
 			this.saveFileDialog_Excel = new SaveFileDialog();
@@ -332,20 +332,20 @@ namespace ReadProfile {
 			this.menuStrip_ep.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip_ep.Name = "menuStrip_ep";
 			this.menuStrip_ep.TabIndex = 0;
-			this.buttonPanel.Controls.AddRange(new Control[] { this.undoBtn, this.redoBtn, this.button3, this.button6, this.button2, this.button7, this.button4, this.button5, this.button1 });
+			this.buttonPanel.Controls.AddRange(new Control[] { this.undoBtn, this.redoBtn, this.checkBtn, this.findBtn, this.toFileBtn, this.fullProfileBtn, this.settingsBtn, this.helpBtn, this.exitBtn });
 			this.buttonPanel.Dock = DockStyle.Top;
 			this.buttonPanel.Name = "buttonPanel";
 			this.buttonPanel.AutoSize = true;
 			this.buttonPanel.TabIndex = 1;
 			this.button(this.undoBtn, "undoBtn", "Отменить", new EventHandler(this.undoBtn_Click));
 			this.button(this.redoBtn, "redoBtn", "Вернуть", new EventHandler(this.redoBtn_Click));
-			this.button(this.button3, "button3", "Проверить", new EventHandler(this.button3_Click));
-			this.button(this.button6, "button6", "Поиск", new EventHandler(this.button6_Click));
-			this.button(this.button2, "button2", "В файл", new EventHandler(this.button2_Click));
-			this.button(this.button7, "button7", "Полный профиль", new EventHandler(this.button7_Click));
-			this.button(this.button4, "button4", "Настройка", new EventHandler(this.button4_Click));
-			this.button(this.button5, "button5", "Справка", new EventHandler(this.button5_Click));
-			this.button(this.button1, "button1", "Выход", new EventHandler(this.button1_Click));
+			this.button(this.checkBtn, "checkBtn", "Проверить", new EventHandler(this.checkBtn_Click));
+			this.button(this.findBtn, "findBtn", "Поиск", new EventHandler(this.findBtn_Click));
+			this.button(this.toFileBtn, "toFileBtn", "В файл", new EventHandler(this.toFileBtn_Click));
+			this.button(this.fullProfileBtn, "fullProfileBtn", "Полный профиль", new EventHandler(this.fullProfileBtn_Click));
+			this.button(this.settingsBtn, "settingsBtn", "Настройка", new EventHandler(this.settingsBtn_Click));
+			this.button(this.helpBtn, "helpBtn", "Справка", new EventHandler(this.helpBtn_Click));
+			this.button(this.exitBtn, "exitBtn", "Выход", new EventHandler(this.exitBtn_Click));
 			this.undoBtn.Enabled = false;
 			this.redoBtn.Enabled = false;
 			this.отменитьToolStripMenuItem.Enabled = false;
