@@ -343,7 +343,7 @@ namespace ReadProfile
 			
 			// The save prompt appears only when exitCode is 0 and there are records to save.
 			if (exitCode == 0 && dataList.Count > 0 && MessageBox.Show("Сохранить текущий сеанс редактирования?", "Запрос", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes){
-				cохранитьСеансToolStripMenuItem_Click(null, null);
+				сохранитьСеансToolStripMenuItem_Click(null, null);
 			}
 		}
 		
@@ -404,14 +404,14 @@ namespace ReadProfile
 			undoBtn.Enabled = true;
 			отменитьToolStripMenuItem.Enabled = true;
 			
-			deleteColimn();
+			deleteColumn();
 			// Record numbers and picket lengths depend on neighbouring records, so both are
 			// recomputed after any removal.
 			renumber();
 			dataList.CalcPicketLength(settings.pkLengthPrec);
 		}
 		
-		void deleteColimn(){
+		void deleteColumn(){
 			String fileName = "";
 			if (settings.tableHorizontal){
 				if (table_ep.Col > 0){

@@ -103,7 +103,7 @@ namespace ReadProfile
                         // index is deleted once per selected column. For example, selecting
                         // columns 3 to 5 deletes column 3 three times.
                         table_ep.Col = leftCol;
-                        deleteColimn();
+                        deleteColumn();
                     }
                     renumber();
                     dataList.CalcPicketLength(settings.pkLengthPrec);
@@ -159,7 +159,7 @@ namespace ReadProfile
                     for (int i = topRow; i <= bottomRow; i++)
                     {
                         table_ep.Row = topRow;
-                        deleteColimn();
+                        deleteColumn();
                     }
                     renumber();
                     dataList.CalcPicketLength(settings.pkLengthPrec);
@@ -204,7 +204,7 @@ namespace ReadProfile
             dataList.CalcPicketLength(settings.pkLengthPrec);
         }
 
-        private void ыставитьКолонкуПослеToolStripMenuItem_Click(object sender, EventArgs e)
+        private void вставитьКолонкуПослеToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // This is the same undo order as above: snapshot before the insert.
             undoFiler.add(dataList);

@@ -61,7 +61,7 @@ namespace ReadProfile
 
         #region Сохранение-загрузка сеанса редактирования с добавлением файла
 
-        private void cохранитьСеансToolStripMenuItem_Click(object sender, EventArgs e)
+        private void сохранитьСеансToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //индикация процесса
             ToolStripProgressBar pb = new ToolStripProgressBar();

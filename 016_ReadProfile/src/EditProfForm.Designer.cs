@@ -57,7 +57,7 @@ namespace ReadProfile {
 
 		private ToolStripMenuItem файлToolStripMenuItem;
 
-		private ToolStripMenuItem cохранитьСеансToolStripMenuItem;
+		private ToolStripMenuItem сохранитьСеансToolStripMenuItem;
 
 		private ToolStripMenuItem загрузитьСеансToolStripMenuItem;
 
@@ -89,7 +89,7 @@ namespace ReadProfile {
 
 		private ToolStripMenuItem вставитьКолонкуДоToolStripMenuItem;
 
-		private ToolStripMenuItem ыставитьКолонкуПослеToolStripMenuItem;
+		private ToolStripMenuItem вставитьКолонкуПослеToolStripMenuItem;
 
 		private ToolStripMenuItem очиститьКолонкуToolStripMenuItem;
 
@@ -215,7 +215,7 @@ namespace ReadProfile {
 			this.saveFileDialog_Excel = new SaveFileDialog();
 			this.openFileDialog_Excel = new OpenFileDialog();
 			this.файлToolStripMenuItem = new ToolStripMenuItem();
-			this.cохранитьСеансToolStripMenuItem = new ToolStripMenuItem();
+			this.сохранитьСеансToolStripMenuItem = new ToolStripMenuItem();
 			this.загрузитьСеансToolStripMenuItem = new ToolStripMenuItem();
 			this.файлSeparator1 = new ToolStripSeparator();
 			this.экспортВExcelToolStripMenuItem = new ToolStripMenuItem();
@@ -231,7 +231,7 @@ namespace ReadProfile {
 			this.правкаSeparator1 = new ToolStripSeparator();
 			this.удалитьКолонкуToolStripMenuItem = new ToolStripMenuItem();
 			this.вставитьКолонкуДоToolStripMenuItem = new ToolStripMenuItem();
-			this.ыставитьКолонкуПослеToolStripMenuItem = new ToolStripMenuItem();
+			this.вставитьКолонкуПослеToolStripMenuItem = new ToolStripMenuItem();
 			this.очиститьКолонкуToolStripMenuItem = new ToolStripMenuItem();
 			this.правкаSeparator2 = new ToolStripSeparator();
 			this.удалитьЯчейкиToolStripMenuItem = new ToolStripMenuItem();
@@ -250,9 +250,9 @@ namespace ReadProfile {
 			this.menuStrip_ep.SuspendLayout();
 			this.buttonPanel.SuspendLayout();
 			base.SuspendLayout();
-			this.cохранитьСеансToolStripMenuItem.Name = "cохранитьСеансToolStripMenuItem";
-			this.cохранитьСеансToolStripMenuItem.Text = "Сохранить сеанс";
-			this.cохранитьСеансToolStripMenuItem.Click += new EventHandler(this.cохранитьСеансToolStripMenuItem_Click);
+			this.сохранитьСеансToolStripMenuItem.Name = "сохранитьСеансToolStripMenuItem";
+			this.сохранитьСеансToolStripMenuItem.Text = "Сохранить сеанс";
+			this.сохранитьСеансToolStripMenuItem.Click += new EventHandler(this.сохранитьСеансToolStripMenuItem_Click);
 			this.загрузитьСеансToolStripMenuItem.Name = "загрузитьСеансToolStripMenuItem";
 			this.загрузитьСеансToolStripMenuItem.Text = "Загрузить сеанс";
 			this.загрузитьСеансToolStripMenuItem.Click += new EventHandler(this.загрузитьСеансToolStripMenuItem_Click);
@@ -271,7 +271,7 @@ namespace ReadProfile {
 			this.выходToolStripMenuItem.Name = "выходToolStripMenuItem";
 			this.выходToolStripMenuItem.Text = "Выход";
 			this.выходToolStripMenuItem.Click += new EventHandler(this.выходToolStripMenuItem_Click);
-			this.файлToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.cохранитьСеансToolStripMenuItem, this.загрузитьСеансToolStripMenuItem, this.файлSeparator1, this.экспортВExcelToolStripMenuItem, this.импортИзExcelToolStripMenuItem, this.файлSeparator2, this.сохранитьФайлToolStripMenuItem, this.отрисоватьПолныйПрофильToolStripMenuItem, this.файлSeparator3, this.выходToolStripMenuItem });
+			this.файлToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.сохранитьСеансToolStripMenuItem, this.загрузитьСеансToolStripMenuItem, this.файлSeparator1, this.экспортВExcelToolStripMenuItem, this.импортИзExcelToolStripMenuItem, this.файлSeparator2, this.сохранитьФайлToolStripMenuItem, this.отрисоватьПолныйПрофильToolStripMenuItem, this.файлSeparator3, this.выходToolStripMenuItem });
 			this.файлToolStripMenuItem.Name = "файлToolStripMenuItem";
 			this.файлToolStripMenuItem.Text = "Файл";
 			this.отменитьToolStripMenuItem.Name = "отменитьToolStripMenuItem";
@@ -286,9 +286,9 @@ namespace ReadProfile {
 			this.вставитьКолонкуДоToolStripMenuItem.Name = "вставитьКолонкуДоToolStripMenuItem";
 			this.вставитьКолонкуДоToolStripMenuItem.Text = "Вставить колонку до";
 			this.вставитьКолонкуДоToolStripMenuItem.Click += new EventHandler(this.вставитьКолонкуДоToolStripMenuItem_Click);
-			this.ыставитьКолонкуПослеToolStripMenuItem.Name = "ыставитьКолонкуПослеToolStripMenuItem";
-			this.ыставитьКолонкуПослеToolStripMenuItem.Text = "Вставить колонку после";
-			this.ыставитьКолонкуПослеToolStripMenuItem.Click += new EventHandler(this.ыставитьКолонкуПослеToolStripMenuItem_Click);
+			this.вставитьКолонкуПослеToolStripMenuItem.Name = "вставитьКолонкуПослеToolStripMenuItem";
+			this.вставитьКолонкуПослеToolStripMenuItem.Text = "Вставить колонку после";
+			this.вставитьКолонкуПослеToolStripMenuItem.Click += new EventHandler(this.вставитьКолонкуПослеToolStripMenuItem_Click);
 			this.очиститьКолонкуToolStripMenuItem.Name = "очиститьКолонкуToolStripMenuItem";
 			this.очиститьКолонкуToolStripMenuItem.Text = "Очистить колонку";
 			this.очиститьКолонкуToolStripMenuItem.Click += new EventHandler(this.очиститьКолонкуToolStripMenuItem_Click);
@@ -310,7 +310,7 @@ namespace ReadProfile {
 			this.поискToolStripMenuItem.Name = "поискToolStripMenuItem";
 			this.поискToolStripMenuItem.Text = "Поиск";
 			this.поискToolStripMenuItem.Click += new EventHandler(this.поискToolStripMenuItem_Click);
-			this.правкаToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.отменитьToolStripMenuItem, this.восстановитьToolStripMenuItem, this.правкаSeparator1, this.удалитьКолонкуToolStripMenuItem, this.вставитьКолонкуДоToolStripMenuItem, this.ыставитьКолонкуПослеToolStripMenuItem, this.очиститьКолонкуToolStripMenuItem, this.правкаSeparator2, this.удалитьЯчейкиToolStripMenuItem, this.очиститьЯчейкиToolStripMenuItem1, this.вставитьЯчейкуДоToolStripMenuItem, this.вставитьЯчейкуПослеToolStripMenuItem, this.правкаSeparator3, this.сброситьДанныеПодвалаВПрофильToolStripMenuItem, this.поискToolStripMenuItem });
+			this.правкаToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.отменитьToolStripMenuItem, this.восстановитьToolStripMenuItem, this.правкаSeparator1, this.удалитьКолонкуToolStripMenuItem, this.вставитьКолонкуДоToolStripMenuItem, this.вставитьКолонкуПослеToolStripMenuItem, this.очиститьКолонкуToolStripMenuItem, this.правкаSeparator2, this.удалитьЯчейкиToolStripMenuItem, this.очиститьЯчейкиToolStripMenuItem1, this.вставитьЯчейкуДоToolStripMenuItem, this.вставитьЯчейкуПослеToolStripMenuItem, this.правкаSeparator3, this.сброситьДанныеПодвалаВПрофильToolStripMenuItem, this.поискToolStripMenuItem });
 			this.правкаToolStripMenuItem.Name = "правкаToolStripMenuItem";
 			this.правкаToolStripMenuItem.Text = "Правка";
 			this.проверитьРассогласованиеToolStripMenuItem.Name = "проверитьРассогласованиеToolStripMenuItem";
