@@ -269,7 +269,7 @@ namespace ReadProfile
             dataList.CalcPicketLength(settings.pkLengthPrec);
         }
 
-        private void очиститьЯчейкиToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void очиститьЯчейкиToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // This handler only empties values. The number of columns, rows and records is
             // unchanged, so renumber is not needed.

@@ -97,7 +97,7 @@ namespace ReadProfile {
 
 		private ToolStripMenuItem удалитьЯчейкиToolStripMenuItem;
 
-		private ToolStripMenuItem очиститьЯчейкиToolStripMenuItem1;
+		private ToolStripMenuItem очиститьЯчейкиToolStripMenuItem;
 
 		private ToolStripMenuItem вставитьЯчейкуДоToolStripMenuItem;
 
@@ -235,7 +235,7 @@ namespace ReadProfile {
 			this.очиститьКолонкуToolStripMenuItem = new ToolStripMenuItem();
 			this.правкаSeparator2 = new ToolStripSeparator();
 			this.удалитьЯчейкиToolStripMenuItem = new ToolStripMenuItem();
-			this.очиститьЯчейкиToolStripMenuItem1 = new ToolStripMenuItem();
+			this.очиститьЯчейкиToolStripMenuItem = new ToolStripMenuItem();
 			this.вставитьЯчейкуДоToolStripMenuItem = new ToolStripMenuItem();
 			this.вставитьЯчейкуПослеToolStripMenuItem = new ToolStripMenuItem();
 			this.правкаSeparator3 = new ToolStripSeparator();
@@ -295,9 +295,9 @@ namespace ReadProfile {
 			this.удалитьЯчейкиToolStripMenuItem.Name = "удалитьЯчейкиToolStripMenuItem";
 			this.удалитьЯчейкиToolStripMenuItem.Text = "Удалить ячейки";
 			this.удалитьЯчейкиToolStripMenuItem.Click += new EventHandler(this.удалитьЯчейкиToolStripMenuItem_Click);
-			this.очиститьЯчейкиToolStripMenuItem1.Name = "очиститьЯчейкиToolStripMenuItem1";
-			this.очиститьЯчейкиToolStripMenuItem1.Text = "Очистить ячейки";
-			this.очиститьЯчейкиToolStripMenuItem1.Click += new EventHandler(this.очиститьЯчейкиToolStripMenuItem1_Click);
+			this.очиститьЯчейкиToolStripMenuItem.Name = "очиститьЯчейкиToolStripMenuItem";
+			this.очиститьЯчейкиToolStripMenuItem.Text = "Очистить ячейки";
+			this.очиститьЯчейкиToolStripMenuItem.Click += new EventHandler(this.очиститьЯчейкиToolStripMenuItem_Click);
 			this.вставитьЯчейкуДоToolStripMenuItem.Name = "вставитьЯчейкуДоToolStripMenuItem";
 			this.вставитьЯчейкуДоToolStripMenuItem.Text = "Вставить ячейку до";
 			this.вставитьЯчейкуДоToolStripMenuItem.Click += new EventHandler(this.вставитьЯчейкуДоToolStripMenuItem_Click);
@@ -310,7 +310,7 @@ namespace ReadProfile {
 			this.поискToolStripMenuItem.Name = "поискToolStripMenuItem";
 			this.поискToolStripMenuItem.Text = "Поиск";
 			this.поискToolStripMenuItem.Click += new EventHandler(this.поискToolStripMenuItem_Click);
-			this.правкаToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.отменитьToolStripMenuItem, this.восстановитьToolStripMenuItem, this.правкаSeparator1, this.удалитьКолонкуToolStripMenuItem, this.вставитьКолонкуДоToolStripMenuItem, this.вставитьКолонкуПослеToolStripMenuItem, this.очиститьКолонкуToolStripMenuItem, this.правкаSeparator2, this.удалитьЯчейкиToolStripMenuItem, this.очиститьЯчейкиToolStripMenuItem1, this.вставитьЯчейкуДоToolStripMenuItem, this.вставитьЯчейкуПослеToolStripMenuItem, this.правкаSeparator3, this.сброситьДанныеПодвалаВПрофильToolStripMenuItem, this.поискToolStripMenuItem });
+			this.правкаToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.отменитьToolStripMenuItem, this.восстановитьToolStripMenuItem, this.правкаSeparator1, this.удалитьКолонкуToolStripMenuItem, this.вставитьКолонкуДоToolStripMenuItem, this.вставитьКолонкуПослеToolStripMenuItem, this.очиститьКолонкуToolStripMenuItem, this.правкаSeparator2, this.удалитьЯчейкиToolStripMenuItem, this.очиститьЯчейкиToolStripMenuItem, this.вставитьЯчейкуДоToolStripMenuItem, this.вставитьЯчейкуПослеToolStripMenuItem, this.правкаSeparator3, this.сброситьДанныеПодвалаВПрофильToolStripMenuItem, this.поискToolStripMenuItem });
 			this.правкаToolStripMenuItem.Name = "правкаToolStripMenuItem";
 			this.правкаToolStripMenuItem.Text = "Правка";
 			this.проверитьРассогласованиеToolStripMenuItem.Name = "проверитьРассогласованиеToolStripMenuItem";
