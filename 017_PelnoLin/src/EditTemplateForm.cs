@@ -163,11 +163,11 @@ namespace PelnoLin
                         {
                             if (node.Name.Equals("GRUNT"))
                             {
-                                string str2 = "";
-                                this.readShablonAttr(node, ref str2);
+                                string gruntName = "";
+                                this.readShablonAttr(node, ref gruntName);
                                 Row row = this.sh_grunt_table.Rows.Add();
                                 this.sh_grunt_table.Rows[this.sh_grunt_table.Rows.Count - 1]["sh_name"] = name;
-                                this.sh_grunt_table.Rows[this.sh_grunt_table.Rows.Count - 1]["name"] = str2;
+                                this.sh_grunt_table.Rows[this.sh_grunt_table.Rows.Count - 1]["name"] = gruntName;
                                 // The row stores the GRUNT node, not the template element.
                                 // BeforeDeleteRow depends on this because it removes the node's
                                 // parent.
@@ -205,11 +205,11 @@ namespace PelnoLin
                         {
                             if (node.Name.Equals("PROPERTY"))
                             {
-                                string str2 = "";
-                                this.readShablonAttr(node, ref str2);
+                                string propertyName = "";
+                                this.readShablonAttr(node, ref propertyName);
                                 Row row = this.sh_property_table.Rows.Add();
                                 this.sh_property_table.Rows[this.sh_property_table.Rows.Count - 1]["sh_name"] = name;
-                                this.sh_property_table.Rows[this.sh_property_table.Rows.Count - 1]["name"] = str2;
+                                this.sh_property_table.Rows[this.sh_property_table.Rows.Count - 1]["name"] = propertyName;
                                 this.sh_property_table.Rows[this.sh_property_table.Rows.Count - 1]["node"] = node;
                             }
                         }
@@ -290,24 +290,24 @@ namespace PelnoLin
             {
                 if (currentNode.Name.Equals("GRUNT"))
                 {
-                    string s = "";
-                    string str2 = "";
-                    string str3 = "";
-                    string str4 = "";
-                    string str5 = "";
-                    this.readGruntAttr(currentNode, ref s, ref str2, ref str3, ref str4, ref str5);
-                    double num = 1.0;
+                    string name = "";
+                    string descr = "";
+                    string code = "";
+                    string hatch = "";
+                    string scale = "";
+                    this.readGruntAttr(currentNode, ref name, ref descr, ref code, ref hatch, ref scale);
+                    double scaleValue = 1.0;
                     // Example: scale="0.5" becomes "0,5" and parses to 0.5. When the attribute is
                     // absent or not a number, the conversion throws and the scale stays 1.0.
-                    str5 = str5.Replace('.', ',');
+                    scale = scale.Replace('.', ',');
                     try
                     {
-                        num = Convert.ToDouble(str5, this.provider);
+                        scaleValue = Convert.ToDouble(scale, this.provider);
                     }
                     catch
                     {
                     }
-                    this.addGruntNode(curLevel, s, str2, str3, str4, num);
+                    this.addGruntNode(curLevel, name, descr, code, hatch, scaleValue);
                     foreach (XmlNode newNode in currentNode.ChildNodes)
                     {
                         this.readXMLgrunts(newNode, curLevel + 1);
@@ -315,21 +315,21 @@ namespace PelnoLin
                 }
                 else if (currentNode.Name.Equals("PROPERTY"))
                 {
-                    string str6 = "";
-                    string str7 = "";
-                    string str8 = "";
-                    string str9 = "";
+                    string name = "";
+                    string descr = "";
+                    string code = "";
+                    string typeText = "";
                     bool inclusion = false;
-                    this.readParamAttr(currentNode, ref str6, ref str7, ref str8, ref str9, ref inclusion);
+                    this.readParamAttr(currentNode, ref name, ref descr, ref code, ref typeText, ref inclusion);
                     PARAMTYPE type = PARAMTYPE.PARAM_LIST;
                     // Only the exact value "Check" gives PARAM_CHECK. Any other type, or no type
                     // attribute, is treated as PARAM_LIST.
-                    if (str9.Equals("Check"))
+                    if (typeText.Equals("Check"))
                     {
                         type = PARAMTYPE.PARAM_CHECK;
                     }
                     DataTable table = this.createTable(currentNode);
-                    this.addParamNode(curLevel, str6, str7, str8, type, inclusion, table);
+                    this.addParamNode(curLevel, name, descr, code, type, inclusion, table);
                     foreach (XmlNode newNode in currentNode.ChildNodes)
                     {
                         this.readXMLgrunts(newNode, curLevel + 1);
@@ -462,20 +462,20 @@ namespace PelnoLin
                     string auxscale = "";
                     string repscale = "";
                     this.readRowAttr(node, ref value, ref code, ref auxhatch, ref rephatch, ref auxscale, ref repscale);
-                    double num = 1.0;
+                    double auxScaleValue = 1.0;
                     auxscale = auxscale.Replace('.', ',');
                     try
                     {
-                        num = Convert.ToDouble(auxscale, this.provider);
+                        auxScaleValue = Convert.ToDouble(auxscale, this.provider);
                     }
                     catch
                     {
                     }
-                    double num2 = 1.0;
+                    double repScaleValue = 1.0;
                     repscale = repscale.Replace('.', ',');
                     try
                     {
-                        num2 = Convert.ToDouble(repscale, this.provider);
+                        repScaleValue = Convert.ToDouble(repscale, this.provider);
                     }
                     catch
                     {
@@ -497,19 +497,19 @@ namespace PelnoLin
                     }
                     row["D_hat_name"] = auxhatch;
                     row["Z_hat_name"] = rephatch;
-                    row["D_scale"] = num;
-                    row["Z_scale"] = num2;
+                    row["D_scale"] = auxScaleValue;
+                    row["Z_scale"] = repScaleValue;
                     // Every row gets an inclusion table, empty when there is no INCLUSIONS child.
                     // If there are several INCLUSIONS elements, the last one wins.
-                    DataTable table2 = this.createEmptyInclusionTable();
-                    foreach (XmlNode node2 in node.ChildNodes)
+                    DataTable inclusionTable = this.createEmptyInclusionTable();
+                    foreach (XmlNode inclusionsNode in node.ChildNodes)
                     {
-                        if ((node2.NodeType == XmlNodeType.Element) && node2.Name.Equals("INCLUSIONS"))
+                        if ((inclusionsNode.NodeType == XmlNodeType.Element) && inclusionsNode.Name.Equals("INCLUSIONS"))
                         {
-                            table2 = this.createInclusionTable(node2);
+                            inclusionTable = this.createInclusionTable(inclusionsNode);
                         }
                     }
-                    row["inclusion_table"] = table2;
+                    row["inclusion_table"] = inclusionTable;
                     table.Rows.Add(row);
                 }
             }
@@ -548,13 +548,13 @@ namespace PelnoLin
                     string hatch = "";
                     string scale = "";
                     this.readInclusionAttr(node, ref value, ref code, ref hatch, ref scale);
-                    double num = 1.0;
+                    double scaleValue = 1.0;
                     // Same parsing rule as the other scales: '.' is accepted, and a missing or bad
                     // value gives 1.0.
                     scale = scale.Replace('.', ',');
                     try
                     {
-                        num = Convert.ToDouble(scale, this.provider);
+                        scaleValue = Convert.ToDouble(scale, this.provider);
                     }
                     catch
                     {
@@ -568,7 +568,7 @@ namespace PelnoLin
                         row["hatch"] = true;
                     }
                     row["hatch_name"] = hatch;
-                    row["scale"] = num;
+                    row["scale"] = scaleValue;
                     table.Rows.Add(row);
                 }
             }
@@ -761,12 +761,12 @@ namespace PelnoLin
                     // Property nodes carry no hatch, so the label is cleared here rather than
                     // keeping the previous node's hatch.
                     this.hatch_label.Text = "";
-                    bool flag = false;
+                    bool inclusion = false;
                     if (row["inclusion"] != null)
                     {
-                        flag = Convert.ToBoolean(row["inclusion"]);
+                        inclusion = Convert.ToBoolean(row["inclusion"]);
                     }
-                    if (flag)
+                    if (inclusion)
                     {
                         this.param_panel1.count_check.Checked = true;
                     }
@@ -788,19 +788,19 @@ namespace PelnoLin
                     this.param_panel1.prop_table.Rows.RemoveRange(1, this.param_panel1.prop_table.Rows.Count - 1);
                     for (int i = 0; i < table.Rows.Count; i++)
                     {
-                        DataRow row2 = table.Rows[i];
+                        DataRow valueRow = table.Rows[i];
                         this.param_panel1.prop_table.Rows.Add();
                         // AllowAddNew is on, so the row just added sits before the new-row template.
-                        Row row3 = this.param_panel1.prop_table.Rows[this.param_panel1.prop_table.Rows.Count - 2];
-                        row3["val"] = row2["val"];
-                        row3["code"] = row2["code"];
-                        row3["D_hat"] = row2["D_hat"];
-                        row3["Z_hat"] = row2["Z_hat"];
-                        row3["D_hat_name"] = row2["D_hat_name"];
-                        row3["Z_hat_name"] = row2["Z_hat_name"];
-                        row3["D_scale"] = row2["D_scale"];
-                        row3["Z_scale"] = row2["Z_scale"];
-                        row3["inclusion_table"] = row2["inclusion_table"];
+                        Row gridRow = this.param_panel1.prop_table.Rows[this.param_panel1.prop_table.Rows.Count - 2];
+                        gridRow["val"] = valueRow["val"];
+                        gridRow["code"] = valueRow["code"];
+                        gridRow["D_hat"] = valueRow["D_hat"];
+                        gridRow["Z_hat"] = valueRow["Z_hat"];
+                        gridRow["D_hat_name"] = valueRow["D_hat_name"];
+                        gridRow["Z_hat_name"] = valueRow["Z_hat_name"];
+                        gridRow["D_scale"] = valueRow["D_scale"];
+                        gridRow["Z_scale"] = valueRow["Z_scale"];
+                        gridRow["inclusion_table"] = valueRow["inclusion_table"];
                     }
                     this.param_panel1.prop_table.AllowAddNew = false;
                     this.param_panel1.prop_table.AllowDelete = false;
