@@ -392,8 +392,7 @@ namespace PelnoLin
                 }
                 if (attribute.Name == "inclusion")
                 {
-                    string a = attribute.Value;
-                    if (a.Equals("On"))
+                    if (attribute.Value.Equals("On"))
                     {
                         inclusion = true;
                     }
@@ -448,9 +447,6 @@ namespace PelnoLin
             table.Columns.Add("D_scale", typeof(double));
             table.Columns.Add("Z_scale", typeof(double));
             table.Columns.Add("inclusion_table", typeof(DataTable));
-            using (IDisposable enumerator = currentNode.ChildNodes.GetEnumerator() as IDisposable)
-            {
-            }
             foreach (XmlNode node in currentNode.ChildNodes)
             {
                 if ((node.NodeType == XmlNodeType.Element) && node.Name.Equals("ROW"))
