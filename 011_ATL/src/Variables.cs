@@ -492,49 +492,47 @@ namespace Peldevio.Utils
 
 		public unsafe GruntUtils()
 		{
-			// Allocates 8 bytes, the declared Size of DrabevikGruntUtils. If kr throws, flag stays
+			// Allocates 8 bytes, the declared Size of DrabevikGruntUtils. If kr throws, constructed stays
 			// false and the finally block frees the raw block before the exception propagates. If
 			// the allocation returns null, _pObj stays null.
-			DrabevikGruntUtils* ptr = (DrabevikGruntUtils*)Module1.@new(8uL);
-			bool flag = false;
-			DrabevikGruntUtils* ptr2;
+			DrabevikGruntUtils* block = (DrabevikGruntUtils*)Module1.@new(8uL);
+			bool constructed = false;
+			DrabevikGruntUtils* created;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = Module1.kr(ptr, true);
-					flag = true;
+					created = Module1.kr(block, true);
+					constructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					created = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				// flag is false only when the native constructor call threw.
-				if (!flag)
+				// constructed is false only when the native constructor call threw.
+				if (!constructed)
 				{
-					Module1.delete(ptr, 8uL);
+					Module1.delete(block, 8uL);
 				}
 			}
-			_pObj = ptr2;
+			_pObj = created;
 			// Keeps this instance reachable until the pointer has been stored.
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void ReleaseNative()
 		{
-			DrabevikGruntUtils* ptr;
 			DrabevikGruntUtils* pObj = _pObj;
 			if (pObj != null)
 			{
-				ptr = pObj;
 				// kq runs before delete because delete frees the 8 bytes that kq works on.
 				// Clearing _pObj afterwards makes a second Dispose a no-op.
-				Module1.kq(ptr);
-				Module1.delete(ptr, 8uL);
+				Module1.kq(pObj);
+				Module1.delete(pObj, 8uL);
 				_pObj = null;
 			}
 			GC.KeepAlive(this);
@@ -577,44 +575,42 @@ namespace Peldevio.Utils
 		{
 			// Allocates 16 bytes, matching the declared Size of DrabevikDigitalGruntModelShelf. It
 			// is freed in the finally block if lk throws.
-			DrabevikDigitalGruntModelShelf* ptr = (DrabevikDigitalGruntModelShelf*)Module1.@new(16uL);
-			bool flag = false;
-			DrabevikDigitalGruntModelShelf* ptr2;
+			DrabevikDigitalGruntModelShelf* block = (DrabevikDigitalGruntModelShelf*)Module1.@new(16uL);
+			bool constructed = false;
+			DrabevikDigitalGruntModelShelf* created;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = Module1.lk(ptr);
-					flag = true;
+					created = Module1.lk(block);
+					constructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					created = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr, 16uL);
+					Module1.delete(block, 16uL);
 				}
 			}
-			digitalModel = ptr2;
+			digitalModel = created;
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void ReleaseNative()
 		{
-			DrabevikDigitalGruntModelShelf* ptr;
-			DrabevikDigitalGruntModelShelf* ptr2 = digitalModel;
-			if (ptr2 != null)
+			DrabevikDigitalGruntModelShelf* model = digitalModel;
+			if (model != null)
 			{
-				ptr = ptr2;
 				// lj must run before delete, which frees the 16-byte block. Nulling digitalModel
 				// afterwards lets later calls to check() see the released state.
-				Module1.lj(ptr);
-				Module1.delete(ptr, 16uL);
+				Module1.lj(model);
+				Module1.delete(model, 16uL);
 				digitalModel = null;
 			}
 			GC.KeepAlive(this);
@@ -627,12 +623,12 @@ namespace Peldevio.Utils
 		/// </summary>
 		public unsafe int check()
 		{
-			DrabevikDigitalGruntModelShelf* ptr = digitalModel;
-			if (ptr == null)
+			DrabevikDigitalGruntModelShelf* model = digitalModel;
+			if (model == null)
 			{
 				return -5001;
 			}
-			int result = Module1.li(ptr);
+			int result = Module1.li(model);
 			// Keeps this instance reachable until li has returned, so the pointer it uses stays
 			// owned.
 			GC.KeepAlive(this);
@@ -789,43 +785,41 @@ namespace Peldevio.Utils
 		{
 			// Allocates 8 bytes, matching the declared Size of DrabevikProfilUtils. It is freed in
 			// the finally block if lr throws.
-			DrabevikProfilUtils* ptr = (DrabevikProfilUtils*)Module1.@new(8uL);
-			bool flag = false;
-			DrabevikProfilUtils* ptr2;
+			DrabevikProfilUtils* block = (DrabevikProfilUtils*)Module1.@new(8uL);
+			bool constructed = false;
+			DrabevikProfilUtils* created;
 			try
 			{
-				if (ptr != null)
+				if (block != null)
 				{
-					ptr2 = Module1.lr(ptr);
-					flag = true;
+					created = Module1.lr(block);
+					constructed = true;
 				}
 				else
 				{
-					ptr2 = null;
-					flag = true;
+					created = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr, 8uL);
+					Module1.delete(block, 8uL);
 				}
 			}
-			_pObj = ptr2;
+			_pObj = created;
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void ReleaseNative()
 		{
-			DrabevikProfilUtils* ptr;
 			DrabevikProfilUtils* pObj = _pObj;
 			if (pObj != null)
 			{
-				ptr = pObj;
 				// lq runs before delete. Nulling _pObj makes repeated Dispose calls harmless.
-				Module1.lq(ptr);
-				Module1.delete(ptr, 8uL);
+				Module1.lq(pObj);
+				Module1.delete(pObj, 8uL);
 				_pObj = null;
 			}
 			GC.KeepAlive(this);

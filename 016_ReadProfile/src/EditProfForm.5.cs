@@ -61,7 +61,7 @@ namespace ReadProfile
 
         #region Сохранение-загрузка сеанса редактирования с добавлением файла
 
-        private void cохранитьСеансToolStripMenuItem_Click(object sender, EventArgs e)
+        private void сохранитьСеансToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //индикация процесса
             ToolStripProgressBar pb = new ToolStripProgressBar();
@@ -503,7 +503,7 @@ namespace ReadProfile
             fillTable();            
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void exitBtn_Click(object sender, EventArgs e)
         {
             выходToolStripMenuItem_Click(null, null);
         }
@@ -598,7 +598,7 @@ namespace ReadProfile
             statusStrip_ep.Items.Remove(pb);
         }
 
-        private void button7_Click(object sender, EventArgs e)
+        private void fullProfileBtn_Click(object sender, EventArgs e)
         {
             отрисоватьПолныйПрофильToolStripMenuItem_Click(null, null);
         }

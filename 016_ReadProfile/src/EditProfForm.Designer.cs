@@ -33,19 +33,19 @@ namespace ReadProfile {
 
 		private FlowLayoutPanel buttonPanel;
 
-		private Button button1;
+		private Button exitBtn;
 
-		private Button button2;
+		private Button toFileBtn;
 
-		private Button button3;
+		private Button checkBtn;
 
-		private Button button4;
+		private Button settingsBtn;
 
-		private Button button5;
+		private Button helpBtn;
 
-		private Button button6;
+		private Button findBtn;
 
-		private Button button7;
+		private Button fullProfileBtn;
 
 		private Button undoBtn;
 
@@ -57,7 +57,7 @@ namespace ReadProfile {
 
 		private ToolStripMenuItem файлToolStripMenuItem;
 
-		private ToolStripMenuItem cохранитьСеансToolStripMenuItem;
+		private ToolStripMenuItem сохранитьСеансToolStripMenuItem;
 
 		private ToolStripMenuItem загрузитьСеансToolStripMenuItem;
 
@@ -89,7 +89,7 @@ namespace ReadProfile {
 
 		private ToolStripMenuItem вставитьКолонкуДоToolStripMenuItem;
 
-		private ToolStripMenuItem ыставитьКолонкуПослеToolStripMenuItem;
+		private ToolStripMenuItem вставитьКолонкуПослеToolStripMenuItem;
 
 		private ToolStripMenuItem очиститьКолонкуToolStripMenuItem;
 
@@ -97,7 +97,7 @@ namespace ReadProfile {
 
 		private ToolStripMenuItem удалитьЯчейкиToolStripMenuItem;
 
-		private ToolStripMenuItem очиститьЯчейкиToolStripMenuItem1;
+		private ToolStripMenuItem очиститьЯчейкиToolStripMenuItem;
 
 		private ToolStripMenuItem вставитьЯчейкуДоToolStripMenuItem;
 
@@ -203,19 +203,19 @@ namespace ReadProfile {
 			this.statusStrip_ep = new StatusStrip();
 			this.menuStrip_ep = new MenuStrip();
 			this.buttonPanel = new FlowLayoutPanel();
-			this.button1 = new Button();
-			this.button2 = new Button();
-			this.button3 = new Button();
-			this.button4 = new Button();
-			this.button5 = new Button();
-			this.button6 = new Button();
-			this.button7 = new Button();
+			this.exitBtn = new Button();
+			this.toFileBtn = new Button();
+			this.checkBtn = new Button();
+			this.settingsBtn = new Button();
+			this.helpBtn = new Button();
+			this.findBtn = new Button();
+			this.fullProfileBtn = new Button();
 			this.undoBtn = new Button();
 			this.redoBtn = new Button();
 			this.saveFileDialog_Excel = new SaveFileDialog();
 			this.openFileDialog_Excel = new OpenFileDialog();
 			this.файлToolStripMenuItem = new ToolStripMenuItem();
-			this.cохранитьСеансToolStripMenuItem = new ToolStripMenuItem();
+			this.сохранитьСеансToolStripMenuItem = new ToolStripMenuItem();
 			this.загрузитьСеансToolStripMenuItem = new ToolStripMenuItem();
 			this.файлSeparator1 = new ToolStripSeparator();
 			this.экспортВExcelToolStripMenuItem = new ToolStripMenuItem();
@@ -231,11 +231,11 @@ namespace ReadProfile {
 			this.правкаSeparator1 = new ToolStripSeparator();
 			this.удалитьКолонкуToolStripMenuItem = new ToolStripMenuItem();
 			this.вставитьКолонкуДоToolStripMenuItem = new ToolStripMenuItem();
-			this.ыставитьКолонкуПослеToolStripMenuItem = new ToolStripMenuItem();
+			this.вставитьКолонкуПослеToolStripMenuItem = new ToolStripMenuItem();
 			this.очиститьКолонкуToolStripMenuItem = new ToolStripMenuItem();
 			this.правкаSeparator2 = new ToolStripSeparator();
 			this.удалитьЯчейкиToolStripMenuItem = new ToolStripMenuItem();
-			this.очиститьЯчейкиToolStripMenuItem1 = new ToolStripMenuItem();
+			this.очиститьЯчейкиToolStripMenuItem = new ToolStripMenuItem();
 			this.вставитьЯчейкуДоToolStripMenuItem = new ToolStripMenuItem();
 			this.вставитьЯчейкуПослеToolStripMenuItem = new ToolStripMenuItem();
 			this.правкаSeparator3 = new ToolStripSeparator();
@@ -250,9 +250,9 @@ namespace ReadProfile {
 			this.menuStrip_ep.SuspendLayout();
 			this.buttonPanel.SuspendLayout();
 			base.SuspendLayout();
-			this.cохранитьСеансToolStripMenuItem.Name = "cохранитьСеансToolStripMenuItem";
-			this.cохранитьСеансToolStripMenuItem.Text = "Сохранить сеанс";
-			this.cохранитьСеансToolStripMenuItem.Click += new EventHandler(this.cохранитьСеансToolStripMenuItem_Click);
+			this.сохранитьСеансToolStripMenuItem.Name = "сохранитьСеансToolStripMenuItem";
+			this.сохранитьСеансToolStripMenuItem.Text = "Сохранить сеанс";
+			this.сохранитьСеансToolStripMenuItem.Click += new EventHandler(this.сохранитьСеансToolStripMenuItem_Click);
 			this.загрузитьСеансToolStripMenuItem.Name = "загрузитьСеансToolStripMenuItem";
 			this.загрузитьСеансToolStripMenuItem.Text = "Загрузить сеанс";
 			this.загрузитьСеансToolStripMenuItem.Click += new EventHandler(this.загрузитьСеансToolStripMenuItem_Click);
@@ -271,7 +271,7 @@ namespace ReadProfile {
 			this.выходToolStripMenuItem.Name = "выходToolStripMenuItem";
 			this.выходToolStripMenuItem.Text = "Выход";
 			this.выходToolStripMenuItem.Click += new EventHandler(this.выходToolStripMenuItem_Click);
-			this.файлToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.cохранитьСеансToolStripMenuItem, this.загрузитьСеансToolStripMenuItem, this.файлSeparator1, this.экспортВExcelToolStripMenuItem, this.импортИзExcelToolStripMenuItem, this.файлSeparator2, this.сохранитьФайлToolStripMenuItem, this.отрисоватьПолныйПрофильToolStripMenuItem, this.файлSeparator3, this.выходToolStripMenuItem });
+			this.файлToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.сохранитьСеансToolStripMenuItem, this.загрузитьСеансToolStripMenuItem, this.файлSeparator1, this.экспортВExcelToolStripMenuItem, this.импортИзExcelToolStripMenuItem, this.файлSeparator2, this.сохранитьФайлToolStripMenuItem, this.отрисоватьПолныйПрофильToolStripMenuItem, this.файлSeparator3, this.выходToolStripMenuItem });
 			this.файлToolStripMenuItem.Name = "файлToolStripMenuItem";
 			this.файлToolStripMenuItem.Text = "Файл";
 			this.отменитьToolStripMenuItem.Name = "отменитьToolStripMenuItem";
@@ -286,18 +286,18 @@ namespace ReadProfile {
 			this.вставитьКолонкуДоToolStripMenuItem.Name = "вставитьКолонкуДоToolStripMenuItem";
 			this.вставитьКолонкуДоToolStripMenuItem.Text = "Вставить колонку до";
 			this.вставитьКолонкуДоToolStripMenuItem.Click += new EventHandler(this.вставитьКолонкуДоToolStripMenuItem_Click);
-			this.ыставитьКолонкуПослеToolStripMenuItem.Name = "ыставитьКолонкуПослеToolStripMenuItem";
-			this.ыставитьКолонкуПослеToolStripMenuItem.Text = "Вставить колонку после";
-			this.ыставитьКолонкуПослеToolStripMenuItem.Click += new EventHandler(this.ыставитьКолонкуПослеToolStripMenuItem_Click);
+			this.вставитьКолонкуПослеToolStripMenuItem.Name = "вставитьКолонкуПослеToolStripMenuItem";
+			this.вставитьКолонкуПослеToolStripMenuItem.Text = "Вставить колонку после";
+			this.вставитьКолонкуПослеToolStripMenuItem.Click += new EventHandler(this.вставитьКолонкуПослеToolStripMenuItem_Click);
 			this.очиститьКолонкуToolStripMenuItem.Name = "очиститьКолонкуToolStripMenuItem";
 			this.очиститьКолонкуToolStripMenuItem.Text = "Очистить колонку";
 			this.очиститьКолонкуToolStripMenuItem.Click += new EventHandler(this.очиститьКолонкуToolStripMenuItem_Click);
 			this.удалитьЯчейкиToolStripMenuItem.Name = "удалитьЯчейкиToolStripMenuItem";
 			this.удалитьЯчейкиToolStripMenuItem.Text = "Удалить ячейки";
 			this.удалитьЯчейкиToolStripMenuItem.Click += new EventHandler(this.удалитьЯчейкиToolStripMenuItem_Click);
-			this.очиститьЯчейкиToolStripMenuItem1.Name = "очиститьЯчейкиToolStripMenuItem1";
-			this.очиститьЯчейкиToolStripMenuItem1.Text = "Очистить ячейки";
-			this.очиститьЯчейкиToolStripMenuItem1.Click += new EventHandler(this.очиститьЯчейкиToolStripMenuItem1_Click);
+			this.очиститьЯчейкиToolStripMenuItem.Name = "очиститьЯчейкиToolStripMenuItem";
+			this.очиститьЯчейкиToolStripMenuItem.Text = "Очистить ячейки";
+			this.очиститьЯчейкиToolStripMenuItem.Click += new EventHandler(this.очиститьЯчейкиToolStripMenuItem_Click);
 			this.вставитьЯчейкуДоToolStripMenuItem.Name = "вставитьЯчейкуДоToolStripMenuItem";
 			this.вставитьЯчейкуДоToolStripMenuItem.Text = "Вставить ячейку до";
 			this.вставитьЯчейкуДоToolStripMenuItem.Click += new EventHandler(this.вставитьЯчейкуДоToolStripMenuItem_Click);
@@ -310,7 +310,7 @@ namespace ReadProfile {
 			this.поискToolStripMenuItem.Name = "поискToolStripMenuItem";
 			this.поискToolStripMenuItem.Text = "Поиск";
 			this.поискToolStripMenuItem.Click += new EventHandler(this.поискToolStripMenuItem_Click);
-			this.правкаToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.отменитьToolStripMenuItem, this.восстановитьToolStripMenuItem, this.правкаSeparator1, this.удалитьКолонкуToolStripMenuItem, this.вставитьКолонкуДоToolStripMenuItem, this.ыставитьКолонкуПослеToolStripMenuItem, this.очиститьКолонкуToolStripMenuItem, this.правкаSeparator2, this.удалитьЯчейкиToolStripMenuItem, this.очиститьЯчейкиToolStripMenuItem1, this.вставитьЯчейкуДоToolStripMenuItem, this.вставитьЯчейкуПослеToolStripMenuItem, this.правкаSeparator3, this.сброситьДанныеПодвалаВПрофильToolStripMenuItem, this.поискToolStripMenuItem });
+			this.правкаToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.отменитьToolStripMenuItem, this.восстановитьToolStripMenuItem, this.правкаSeparator1, this.удалитьКолонкуToolStripMenuItem, this.вставитьКолонкуДоToolStripMenuItem, this.вставитьКолонкуПослеToolStripMenuItem, this.очиститьКолонкуToolStripMenuItem, this.правкаSeparator2, this.удалитьЯчейкиToolStripMenuItem, this.очиститьЯчейкиToolStripMenuItem, this.вставитьЯчейкуДоToolStripMenuItem, this.вставитьЯчейкуПослеToolStripMenuItem, this.правкаSeparator3, this.сброситьДанныеПодвалаВПрофильToolStripMenuItem, this.поискToolStripMenuItem });
 			this.правкаToolStripMenuItem.Name = "правкаToolStripMenuItem";
 			this.правкаToolStripMenuItem.Text = "Правка";
 			this.проверитьРассогласованиеToolStripMenuItem.Name = "проверитьРассогласованиеToolStripMenuItem";
@@ -332,20 +332,20 @@ namespace ReadProfile {
 			this.menuStrip_ep.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip_ep.Name = "menuStrip_ep";
 			this.menuStrip_ep.TabIndex = 0;
-			this.buttonPanel.Controls.AddRange(new Control[] { this.undoBtn, this.redoBtn, this.button3, this.button6, this.button2, this.button7, this.button4, this.button5, this.button1 });
+			this.buttonPanel.Controls.AddRange(new Control[] { this.undoBtn, this.redoBtn, this.checkBtn, this.findBtn, this.toFileBtn, this.fullProfileBtn, this.settingsBtn, this.helpBtn, this.exitBtn });
 			this.buttonPanel.Dock = DockStyle.Top;
 			this.buttonPanel.Name = "buttonPanel";
 			this.buttonPanel.AutoSize = true;
 			this.buttonPanel.TabIndex = 1;
 			this.button(this.undoBtn, "undoBtn", "Отменить", new EventHandler(this.undoBtn_Click));
 			this.button(this.redoBtn, "redoBtn", "Вернуть", new EventHandler(this.redoBtn_Click));
-			this.button(this.button3, "button3", "Проверить", new EventHandler(this.button3_Click));
-			this.button(this.button6, "button6", "Поиск", new EventHandler(this.button6_Click));
-			this.button(this.button2, "button2", "В файл", new EventHandler(this.button2_Click));
-			this.button(this.button7, "button7", "Полный профиль", new EventHandler(this.button7_Click));
-			this.button(this.button4, "button4", "Настройка", new EventHandler(this.button4_Click));
-			this.button(this.button5, "button5", "Справка", new EventHandler(this.button5_Click));
-			this.button(this.button1, "button1", "Выход", new EventHandler(this.button1_Click));
+			this.button(this.checkBtn, "checkBtn", "Проверить", new EventHandler(this.checkBtn_Click));
+			this.button(this.findBtn, "findBtn", "Поиск", new EventHandler(this.findBtn_Click));
+			this.button(this.toFileBtn, "toFileBtn", "В файл", new EventHandler(this.toFileBtn_Click));
+			this.button(this.fullProfileBtn, "fullProfileBtn", "Полный профиль", new EventHandler(this.fullProfileBtn_Click));
+			this.button(this.settingsBtn, "settingsBtn", "Настройка", new EventHandler(this.settingsBtn_Click));
+			this.button(this.helpBtn, "helpBtn", "Справка", new EventHandler(this.helpBtn_Click));
+			this.button(this.exitBtn, "exitBtn", "Выход", new EventHandler(this.exitBtn_Click));
 			this.undoBtn.Enabled = false;
 			this.redoBtn.Enabled = false;
 			this.отменитьToolStripMenuItem.Enabled = false;
