@@ -1,7 +1,7 @@
 namespace GridForms
 {
-  // drawNewHatch and drawOldHatch of the borehole manager: RGEworkSet's (RGEworkSet.5.cs, RGEworkSet.6.cs) fill this
-  // form's hatchList and isHatch, with RGEworkSet.hatch_Data entries.
+  // drawNewHatch and drawOldHatch of the borehole manager: RGEworkSet's (RGEworkSet.ReplaceRecordAndNewHatch.cs,
+  // RGEworkSet.OldHatch.cs) fill this form's hatchList and isHatch, with RGEworkSet.hatch_Data entries.
   public partial class HolesDisp2
   {
     private void drawNewHatch(string codeString)

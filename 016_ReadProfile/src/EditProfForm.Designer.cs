@@ -8,7 +8,7 @@ using C1.Win.C1FlexGrid;
 namespace ReadProfile {
 	/// <summary>
 	/// The editor's core part: its fields, constructor, controls and menus, the named cell styles and the grid's
-	/// layout (formTable). The other parts hold the handlers; Dispose is in EditProfForm.5.cs.
+	/// layout (formTable). The other parts hold the handlers; Dispose is in EditProfForm.SessionAndProfile.cs.
 	/// </summary>
 	public partial class EditProfForm : Form {
 		public Settings_ep settings;
