@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid.C1FlexGrid): the members the geology screens
-// (007_GridForms) call beyond the core: sorting (by column and by comparer, header clicks), owner
+// (GridForms) call beyond the core: sorting (by column and by comparer, header clicks), owner
 // drawing, hit testing, the cell button ("..." in ComboList), node rows, partial auto-sizing and
 // tab-text export.
 using System;

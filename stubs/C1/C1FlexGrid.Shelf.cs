@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid.C1FlexGrid): the members the shelf dialog
-// (002 SyteRia.CreateShelfForm) calls beyond the core: clearing the whole grid by flags, selecting a range,
+// (SyteRia.CreateShelfForm) calls beyond the core: clearing the whole grid by flags, selecting a range,
 // adding a row from values, cell images and the selection's text (Clip).
 using System;
 using System.Collections.Generic;

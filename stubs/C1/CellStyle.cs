@@ -37,7 +37,7 @@ namespace C1.Win.C1FlexGrid
         public TextAlignEnum TextAlign { get => _align ?? Parent?.TextAlign ?? TextAlignEnum.GeneralCenter; set { _align = value; Grid.Invalidate(); } }
         public bool WordWrap { get => _wrap ?? Parent?.WordWrap ?? false; set { _wrap = value; Grid.Invalidate(); } }
         public Type DataType { get => _dataType ?? Parent?.DataType; set => _dataType = value; }
-        /// <summary>Up / Down: the text is drawn turned a quarter turn (016's narrow columns).</summary>
+        /// <summary>Up / Down: the text is drawn turned a quarter turn (ReadProfile's narrow columns).</summary>
         public TextDirectionEnum TextDirection { get => _textDir ?? Parent?.TextDirection ?? TextDirectionEnum.Normal; set { _textDir = value; Grid.Invalidate(); } }
 
         /// <summary>Sets one element from its StyleInfo / ColumnInfo text form; unknown keys are ignored.</summary>

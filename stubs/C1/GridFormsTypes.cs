@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the sort, mouse and owner-draw types the
-// geology screens (007_GridForms) use, and the C1Input date box.
+// geology screens (GridForms) use, and the C1Input date box.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
 // Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): selection-change events, tree nodes
 // (Rows.InsertNode, Node.Image, Tree), check-box cells of Boolean columns, and the display settings
-// the soil template editor (017) sets. Written from what that code calls.
+// the soil template editor (PelnoLin) sets. Written from what that code calls.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

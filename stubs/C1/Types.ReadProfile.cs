@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the enums and event types 016_ReadProfile names
+// Stand-in for ComponentOne C1FlexGrid (C1.Win.C1FlexGrid): the enums and event types ReadProfile names
 // beside those in Types.cs.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host: curves and the geometry the shelf section (002 SyteRia) calls: Curve (closest point,
+// Stand-in for the CAD host: curves and the geometry the shelf section (SyteRia) calls: Curve (closest point,
 // first derivative, area, intersections of straight-segment chains), Polyline3d, Point3dCollection, Matrix3d
 // mirroring, Line3d, Plane, RotatedDimension, the transient viewport geometry, the editor's point monitor and text prompt.
 // Curves here are chains of straight segments (polylines); bulges are not followed.

@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's hatches (Teigha.DatabaseServices.Hatch and its loops), the infinite line Xline and the geometry collections
-// they take, with the members the geology screens (007_GridForms) call. A pattern is read from the host's
+// they take, with the members the geology screens (GridForms) call. A pattern is read from the host's
 // pattern file (a .pat file named after the pattern, or acad.pat / ncad.pat, found through FindFile); evaluating
 // the hatch cuts each line family of the pattern (dashes ignored) with the boundary loops.
 using System;

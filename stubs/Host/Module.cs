@@ -1,4 +1,4 @@
-// Stand-in for the CAD host: the parts the pipeline module (008-013) calls. NrxGate is the host's gate to entities
+// Stand-in for the CAD host: the parts the pipeline module calls. NrxGate is the host's gate to entities
 // whose class a native (C++) module registers: the managed wrapper is the drawing's entity, the native object is a
 // block of unmanaged memory that the module's own code reads and writes through the pointer; the host keeps the
 // block with the entity and stores its bytes in the drawing file. Also the editor's entity pick, the wrapper

@@ -1,5 +1,5 @@
 // Stand-in for the CAD host: a 2D line (Teigha.Geometry.Line2d) and the lightweight polyline entity
-// (Teigha.DatabaseServices.Polyline), with the members the plug-ins call (007 DialogsRun: extents, offset curves of
+// (Teigha.DatabaseServices.Polyline), with the members the plug-ins call (GridForms DialogsRun: extents, offset curves of
 // straight segments).
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for the native half of the pipeline module: the native functions that the shelf members of 011's
+// Stand-in for the native half of the pipeline module: the native functions that the shelf members of Peldevio's
 // Peldevio.Utils wrappers call (plan route, ground model, slope utilities), with managed bodies over ShelfGround
 // and ShelfMath.
 using System;

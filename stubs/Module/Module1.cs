@@ -1,4 +1,4 @@
-// Stand-in for the native half of the pipeline module: the native functions that the managed code of 011 calls
+// Stand-in for the native half of the pipeline module: the native functions that the managed code of Peldevio.Utils calls
 // through Module1 (the decompiler's name for the module's global functions), with managed bodies.
 using System;
 using System.Runtime.InteropServices;

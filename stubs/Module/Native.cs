@@ -1,5 +1,5 @@
 // Stand-in for the native half of the pipeline module (its C++ entity classes, not in the repo): the native objects
-// that the managed wrappers of 010 read and write through pointers. Each is a plain block of fields in native memory
+// that the managed wrappers of Peldevio read and write through pointers. Each is a plain block of fields in native memory
 // (NrxGate.NativeHeap), so the values a dialog stores stay in the drawing's entity and are saved with the drawing.
 using System;
 using NrxGate;

@@ -1,6 +1,6 @@
 // Stand-in for the native half of the pipeline module (its C++ shelf classes, not in the repo): the shelf data
 // (MnpShelfPrepareData), the shelf cross-section (MnpShelfSection) and the composite shelf entity (MnpCompositeShelf)
-// that the wrappers of 010 and the shelf dialog's bridge (002 SyteRia) reach through pointers. Each object is a block
+// that the wrappers of Peldevio and the shelf dialog's bridge (SyteRia) reach through pointers. Each object is a block
 // of native memory (NrxGate.NativeHeap); a composite shelf keeps its sections inside its own block, so a shelf put in
 // the drawing is saved with it. The arithmetic of a cross-section is in ShelfMath (ShelfGround.cs reads the route
 // and the ground from the drawing).

@@ -1,5 +1,5 @@
 // Stand-in for the native half of the pipeline module (its C++ trench dialog records, not in the repo): the records
-// that 013's trench data objects (MnpNetDialogs.TrenchFormDataOver and its subclasses) point to, and the native
+// that the trench data objects (MnpNetDialogs.TrenchFormDataOver and its subclasses) point to, and the native
 // function Module1.kr they call. A record holds, per tab of the trench dialog, the zones along the route (start and
 // end distance, the tab's values) and the current zone, plus the categories of the additional properties; the
 // extension record holds the depths of the section zones. Here each record is a block in native memory
@@ -133,7 +133,7 @@ public unsafe struct MnpTrenchDialogData
 	}
 
 	/// <summary>
-	/// The station text of a distance along the route (stations as 002's Utils.Piket counts them).
+	/// The station text of a distance along the route (stations as Utils.Piket counts them).
 	/// </summary>
 	public static string piket(double dist)
 	{

@@ -44,7 +44,7 @@ namespace Tests.AccessReader
         }
 
         [Fact]
-        public void ReaderWritesTheSixFilesWithTheDatabasesDataIn006sForm()
+        public void ReaderWritesTheSixFilesWithTheDatabasesDataInGeoDataBasesForm()
         {
             string dir = Run(new[] { Hole(1, "С-1", 0), Hole(2, "С-2", 2) }, new[] { new object[] { "С-1", 1.5, S, "Вода" } });
 
@@ -64,7 +64,7 @@ namespace Tests.AccessReader
         }
 
         [Fact]
-        public void OldTypeAndSampleCodesBecome006sMembers()
+        public void OldTypeAndSampleCodesBecomeGeoDataBaseMembers()
         {
             string dir = Run(Enumerable.Range(0, 6).Select(i => Hole(i, "С-" + i, i)).ToArray(),
                 new[] { "Вода", "Разрушенный", "Монолит", "Иной" }.Select(v => new object[] { "С-1", 1.0, S, v }).ToArray());

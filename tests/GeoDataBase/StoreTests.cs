@@ -13,7 +13,7 @@ namespace Tests.GeoDataBase
     [Collection("Drawing")]
     public class StoreTests
     {
-        /// <summary>006 serializes through the user's Templates folder, which Windows always has.</summary>
+        /// <summary>GeoDataBase serializes through the user's Templates folder, which Windows always has.</summary>
         static StoreTests()
         {
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Templates));

@@ -15,7 +15,7 @@ using Application = HostMgd.ApplicationServices.Application;
 
 namespace Tests.GridForms
 {
-    /// <summary>The geology screens of 007 as the commands HOLESDISP2 and RGELIST join them, on a drawing with stored holes and soils.</summary>
+    /// <summary>The geology screens of GridForms as the commands HOLESDISP2 and RGELIST join them, on a drawing with stored holes and soils.</summary>
     public class GridFormsTests : IDisposable
     {
         readonly CommandLine commandLine = new CommandLine();

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.MnpNetDialogs
 {
-    // The trench dialog over 013's data objects and the native records, as the caller builds them.
+    // The trench dialog over the trench data objects and the native records, as the caller builds them.
     public unsafe class TrenchFormTests
     {
         static readonly string Settings = Path.Combine(Path.GetTempPath(), "trench-settings-test.txt");

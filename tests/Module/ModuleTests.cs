@@ -128,7 +128,7 @@ namespace Tests.Module
         [Fact]
         public void Module1RoundTripsTheDrawingsGeology()
         {
-            // 006 writes its scratch XML to the user's Templates folder, which a Windows profile always has.
+            // GeoDataBase writes its scratch XML to the user's Templates folder, which a Windows profile always has.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Templates));
             // A drawing with geology data, as the geology screens or ConvertOldDB leave it.
             ((global::GeoDataBase.IHoleInterface)new global::GeoDataBase.HoleInterface()).SaveToRC(new global::GeoDataBase.HoleList());
