@@ -367,72 +367,9 @@ namespace GridForms
 			this.c1FlexGrid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
 
 			fileName.Trim();
-			// An empty name opens with only the header row. The loop below parses the same way as
-			// readFile, but from a path.
+			// An empty name opens with only the header row.
 			if ( fileName.Length > 0 )
-			{
-				StreamReader osr = new StreamReader(fileName, System.Text.Encoding.Default);
-
-				bool bRowHasContent = false;
-				string line;
-				string record = "";
-				while (((line = osr.ReadLine()) != null) )
-				{
-					if ( line.StartsWith("{\\rtf") )
-					{
-						c1FlexGrid.Rows.Add();
-						c1FlexGrid.Rows[c1FlexGrid.Rows.Count-1].Height = -1;
-					
-						if ( bRowHasContent )
-						{
-							if ( c1FlexGrid.Rows.Count-2 > 0 )
-								c1FlexGrid.SetData(c1FlexGrid.Rows.Count-2, 2, record);
-						}
-						else
-						{
-							if ( c1FlexGrid.Rows.Count-2 > 0 )
-								c1FlexGrid.SetData(c1FlexGrid.Rows.Count-2, 2, "");
-							
-							c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
-						}
-
-						record = line;
-						bRowHasContent = false;
-					}
-					else if ( line.StartsWith(";;") )
-					{
-						line = line.Substring(2);
-
-						if ( bRowHasContent )
-						{
-							record += line;
-						}
-						else
-						{
-							if ( c1FlexGrid.Rows.Count-1 > 0 )
-								c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
-
-							record = line;
-						}
-						bRowHasContent = true;
-					}
-					else
-						record += "\r\n" + line;
-				}
-
-				if ( c1FlexGrid.Rows.Count-1 > 0 )
-				{
-					if ( bRowHasContent )
-						c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 2, record);
-					else
-					{
-						c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
-						c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 2, "");
-					}
-				}
-
-				osr.Close();
-			}
+				readFile(File.OpenRead(fileName), c1FlexGrid);
 
 			// The text box and its buttons are usable only while a data row is current.
 			if ( c1FlexGrid.Row>0 && c1FlexGrid.Row<c1FlexGrid.Rows.Count )
@@ -495,7 +432,7 @@ namespace GridForms
 					// Keeps the header row and drops all data rows. With none, it removes zero
 					// rows.
 					c1FlexGrid.Rows.RemoveRange(1, c1FlexGrid.Rows.Count-1);
-					readFile(masterStream);
+					readFile(masterStream, c1FlexGrid);
 					masterStream.Close();
 
 					if ( c1FlexGrid.Row>0 && c1FlexGrid.Row<c1FlexGrid.Rows.Count )
@@ -526,12 +463,12 @@ namespace GridForms
 		}
 
 		/// <summary>
-		/// Reads the genesis format into grid rows from 1 up. A line starting with "{\rtf" opens a
+		/// Reads the genesis format into the grid's rows from 1 up (this form's or the parent's). A line starting with "{\rtf" opens a
 		/// new row. A line starting with ";;" starts that row's comment for column 2. Any other
 		/// line is appended to whatever is being collected. Lines are joined with a line break
 		/// between them.
 		/// </summary>
-		private void readFile(Stream fileStream)
+		private static void readFile(Stream fileStream, C1.Win.C1FlexGrid.C1FlexGrid grid)
 		{
 			StreamReader osr = new StreamReader(fileStream, System.Text.Encoding.Default);
 
@@ -542,23 +479,23 @@ namespace GridForms
 			{
 				if ( line.StartsWith("{\\rtf") )
 				{
-					c1FlexGrid.Rows.Add();
+					grid.Rows.Add();
 					// -1 is the same autoheight setting menu_addrow uses.
-					c1FlexGrid.Rows[c1FlexGrid.Rows.Count-1].Height = -1;
+					grid.Rows[grid.Rows.Count-1].Height = -1;
 							
 					if ( bRowHasContent )
 					{
 						// Count-2 is the row before the one just added. The guard keeps row 0 from
 						// being written.
-						if ( c1FlexGrid.Rows.Count-2 > 0 )
-							c1FlexGrid.SetData(c1FlexGrid.Rows.Count-2, 2, record);
+						if ( grid.Rows.Count-2 > 0 )
+							grid.SetData(grid.Rows.Count-2, 2, record);
 					}
 					else
 					{
-						if ( c1FlexGrid.Rows.Count-2 > 0 )
-							c1FlexGrid.SetData(c1FlexGrid.Rows.Count-2, 2, "");
+						if ( grid.Rows.Count-2 > 0 )
+							grid.SetData(grid.Rows.Count-2, 2, "");
 						
-						c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
+						grid.SetData(grid.Rows.Count-1, 1, record);
 					}
 
 					// The collected record is written out only when the next ";;" line, "{\rtf"
@@ -578,8 +515,8 @@ namespace GridForms
 					}
 					else
 					{
-						if ( c1FlexGrid.Rows.Count-1 > 0 )
-							c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
+						if ( grid.Rows.Count-1 > 0 )
+							grid.SetData(grid.Rows.Count-1, 1, record);
 						
 						record = line;
 					}
@@ -591,14 +528,14 @@ namespace GridForms
 
 			// Writes out the last record at end of file. With only the header row present, nothing
 			// is written.
-			if ( c1FlexGrid.Rows.Count-1 > 0 )
+			if ( grid.Rows.Count-1 > 0 )
 			{
 				if ( bRowHasContent )
-					c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 2, record);
+					grid.SetData(grid.Rows.Count-1, 2, record);
 				else
 				{
-					c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 1, record);
-					c1FlexGrid.SetData(c1FlexGrid.Rows.Count-1, 2, "");
+					grid.SetData(grid.Rows.Count-1, 1, record);
+					grid.SetData(grid.Rows.Count-1, 2, "");
 				}
 			}
 
@@ -924,65 +861,9 @@ namespace GridForms
 				if ( fileName.Length > 0 )
 				{
 					// The parent grid is rebuilt from the file just written, not copied from this
-					// grid, so it shows exactly what was saved. The parse matches readFile.
+					// grid, so it shows exactly what was saved.
 					parent.c1FlexGrid.Rows.RemoveRange(1, parent.c1FlexGrid.Rows.Count-1);
-
-					StreamReader osr = new StreamReader(fileName, System.Text.Encoding.Default);
-					bool bRowHasContent = false;
-					string line;
-					string record = "";
-					while (((line = osr.ReadLine()) != null) )
-					{
-						if ( line.StartsWith("{\\rtf") )
-						{
-							parent.c1FlexGrid.Rows.Add();
-							parent.c1FlexGrid.Rows[parent.c1FlexGrid.Rows.Count-1].Height = -1;
-					
-							if ( bRowHasContent )
-							{
-								if ( parent.c1FlexGrid.Rows.Count-2 > 0 )
-									parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-2, 2, record);
-							}
-							else
-							{
-								if ( parent.c1FlexGrid.Rows.Count-2 > 0 )
-									parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-2, 2, "");
-								parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 1, record);
-							}
-
-							record = line;
-							bRowHasContent = false;
-						}
-						else if ( line.StartsWith(";;") )
-						{
-							line = line.Substring(2);
-							
-							if ( bRowHasContent )
-								record += line;
-							else
-							{
-								if ( parent.c1FlexGrid.Rows.Count-1 > 0 )
-									parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 1, record);
-								record = line;
-							}
-							bRowHasContent = true;
-						}
-						else
-							record += "\r\n" + line;
-					}
-
-					if ( parent.c1FlexGrid.Rows.Count-1 > 0 )
-					{
-						if ( bRowHasContent )
-							parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 2, record);
-						else
-						{
-							parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 1, record);
-							parent.c1FlexGrid.SetData(parent.c1FlexGrid.Rows.Count-1, 2, "");
-						}
-					}
-
-					osr.Close();
+					readFile(File.OpenRead(fileName), parent.c1FlexGrid);
 				}
 			}
 
