@@ -415,14 +415,17 @@ namespace ReadProfile
 			String fileName = "";
 			if (settings.tableHorizontal){
 				if (table_ep.Col > 0){
+					// Kept before the removal, which moves the cursor off a last column.
+					int col = table_ep.Col;
 					fileName = dataList.getRecord(table_ep.Col - 1).FileName;
 					table_ep.Cols.Remove(table_ep.Col);
-					dataList.delRecord(table_ep.Col - 1);
+					dataList.delRecord(col - 1);
 				}
 			} else if (table_ep.Row > 0){
+				int row = table_ep.Row;
 				fileName = dataList.getRecord(table_ep.Row - 1).FileName;
 				table_ep.Rows.Remove(table_ep.Row);
-				dataList.delRecord(table_ep.Row - 1);
+				dataList.delRecord(row - 1);
 			}
 			
 			// Deleting the last record of a file removes a whole group, so the alternating group

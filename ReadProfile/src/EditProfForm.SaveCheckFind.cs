@@ -107,7 +107,9 @@ namespace ReadProfile
                 rec2.Otm_prof = currOtm;
                 rec2.Dist_prof = currDist;
                 newList.addRecord (rec2);
-                currDist += profDist;
+                // A record without a profile distance (a table-only one) adds no segment.
+                if (!Double.IsNaN(profDist))
+                    currDist += profDist;
             }
             // The form is hidden while drawing so the CAD window and document switch are not
             // covered by it.

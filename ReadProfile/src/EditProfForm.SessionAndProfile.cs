@@ -145,6 +145,12 @@ namespace ReadProfile
                 String appDataDir = System.Windows.Forms.Application.UserAppDataPath;
                 String appName = System.Windows.Forms.Application.ProductName;
                 String fileName = appDataDir + "\\" + appName + ".snc";
+                if (!File.Exists(fileName))
+                {
+                    statusStrip_ep.Items.Remove(pb);
+                    MessageBox.Show("Сохраненный сеанс не найден", "Предупреждение", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 // The undo history is dropped because its snapshots describe the data being
                 // replaced.
                 undoFiler.clear(); //очистка файла отмен                
@@ -165,9 +171,10 @@ namespace ReadProfile
 
         private bool loadSeance(String fileName)
         {
-            // dataList is emptied before reading, so if the load fails part way, the list keeps
-            // only the records read so far.
+            // dataList and fileList are emptied before reading, so if the load fails part way, the
+            // lists keep only the records read so far.
             dataList.clear();
+            fileList.Clear();
             //считывание сеанса
             using (StreamReader r = new StreamReader(fileName, Encoding.UTF8))
             {
@@ -566,7 +573,9 @@ namespace ReadProfile
                 // 20, 50.
                 ndr.Dist_prof = lastDist;
                 tdL.addRecord(ndr);
-                lastDist += distProf;
+                // A record without a profile distance (a table-only one) adds no segment.
+                if (!Double.IsNaN(distProf))
+                    lastDist += distProf;
             }
             //определение индекса файла
             bool report = false;
