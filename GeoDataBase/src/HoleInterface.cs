@@ -767,9 +767,8 @@ namespace GeoDataBase
                 dRow["Номер скважины"] = 0;
                 dRow["Номер точки LDD"] = 0;
                 dRow["Обозначение"] = hole.Obozn;
-                // Throws FormatException or OverflowException if the stored picket is not a whole
-                // number in Int16 range.
-                if (!String.IsNullOrEmpty(hole.Picket)) dRow["Пикет"] = Convert.ToInt16(hole.Picket);
+                // A picket that is not a whole number in Int16 range leaves the cell empty.
+                if (Int16.TryParse(hole.Picket, out short picket)) dRow["Пикет"] = picket;
                 // Null members are skipped, so the column keeps its default, or DBNull when it has
                 // none.
                 if (hole.Plus != null) dRow["Плюсовка"] = hole.Plus;

@@ -621,10 +621,10 @@ namespace GeoDataBase
                 // they are always reset here and SaveHoleTable never reads them back.
                 row["Номер точки LDD"] = 0;
                 row["Обозначение"] = hole.Obozn;
-                // Convert.ToInt16 throws on a picket text that is not an integer within the short
-                // range (-32768..32767), which aborts building the whole data set.
-                if (!string.IsNullOrEmpty(hole.Picket))
-                    row["Пикет"] = System.Convert.ToInt16(hole.Picket);
+                // A picket text that is not an integer within the short range (-32768..32767)
+                // leaves the cell empty.
+                if (short.TryParse(hole.Picket, out short picket))
+                    row["Пикет"] = picket;
                 if (hole.Plus.HasValue) row["Плюсовка"] = hole.Plus.Value;
                 if (hole.Z.HasValue) row["Отметка устья Z"] = hole.Z.Value;
                 if (hole.ProfOtm.HasValue) row["Отметка на профиле"] = hole.ProfOtm.Value;

@@ -57,6 +57,10 @@ namespace Tests.GeoDataBase
             Assert.Equal(new object[] { "Ш-1", 15.0, HoleType.SHURF, "12" }, new object[] { h.Obozn, h.Depth, h.HType, h.Picket });
             Assert.Equal("рыхлый", h.RGEList.Single().sgg.Description);
             Assert.Equal(OtborVid.WATER, h.OtborList.Single().Vid);
+            // A picket the whole-number column cannot hold leaves its cell empty.
+            list.Holes[0].Picket = "ПК5";
+            Assert.True(holes.SaveToRC(list));
+            Assert.Equal(DBNull.Value, holes.CreateDataSet().Tables["СКВАЖИНЫ"].Rows[0]["Пикет"]);
         }
 
         [Fact]
