@@ -84,12 +84,15 @@ namespace GridForms
                                 rowIndex++;
                             }
                         }
+                        // The trailing empty row for new entry comes back below the layers.
+                        holeGrid.Rows.Add();
+                        holeGrid.Rows[holeGrid.Rows.Count - 1].Height = -1;
                         // Column 11 holds the full soil description, which can wrap. Rows are
                         // sized to fit it, with 4 pixels of extra space.
                         holeGrid.AutoSizeRows(1, 11, holeGrid.Rows.Count - 1, 11, 4, AutoSizeFlags.None);
                         // The row count is unchanged by the rebuild, because the same borehole
-                        // filter is applied. So the earlier selection index still points at the
-                        // same layer.
+                        // filter is applied and the entry row is added again. So the earlier
+                        // selection index still points at the same layer.
                         holeGrid.Row = selectedRow;
 
                         // A single space is written so the grid matches the value stored in the

@@ -296,6 +296,11 @@ namespace Tests.GridForms
                 Click(f, "btn_workset");
                 With<RGEworkSet>(w =>
                 {
+                    // Clearing a soil's index (answered Yes) shows the hole's layers again with the entry row below.
+                    int rows = f.c1FlexGrid2.Rows.Count;
+                    w.c1FlexGrid1.Row = 1;
+                    Menu(w, "menu_delgindex");
+                    Assert.Equal(rows, f.c1FlexGrid2.Rows.Count);
                     w.c1FlexGrid1.Row = 2;
                     Click(w, "btnInsert");
                     Assert.Equal(new object[] { "Глина", "2" }, new[] { f.c1FlexGrid2[1, 2], f.c1FlexGrid2[1, 3] });
@@ -388,6 +393,8 @@ namespace Tests.GridForms
             Run("HOLESDISP2");
             Assert.Contains("<Depth>12</Depth>", File.ReadAllText(holes));
             Assert.Equal(10, Saved("С-1").Depth);
+            // A picket the whole-number column cannot hold is left empty by the import.
+            File.WriteAllText(holes, File.ReadAllText(holes).Replace("<Obozn>С-1</Obozn>", "<Obozn>С-1</Obozn><Picket>ПК5</Picket>"));
             With<HolesDisp2>(f => { Files((FileDialog)Field(f, "openFileDialog"), soils, holes); Menu(f, "menu_imp_XML"); });
             Run("HOLESDISP2");
             Assert.Contains(messages, m => m.Contains("Заменить полностью"));
