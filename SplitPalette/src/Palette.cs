@@ -36,6 +36,9 @@ namespace SplitPalette
             // the drawing that was active when the palette was built. Palettes are shared by all
             // open drawings.
             Document doc = Application.DocumentManager.MdiActiveDocument;
+            // With every drawing closed there is no command line to send the command to.
+            if (doc == null)
+                return;
             // The palette is modeless and runs outside any command context, so the document is
             // locked before queuing input to it. The lock is released once the string has been
             // handed over.
